@@ -90,7 +90,7 @@ public class DailyInfo
 			RewardToastManager.RewardToast(null);
 			if(!ControllerTool.Instance.isAndroidDebug)
 			{
-				SwiftSDK.getGoods("Coin", value, 1,9999);
+				SwiftSDK.SwiftSDK.getGoods("Coin", value, 1,9999);
 			}
 			break;
 		case TypeInfoData._ID_TYPE_CAR:
@@ -102,7 +102,7 @@ public class DailyInfo
 					GameSettings.AddCountCoin(AddCoins);
 					if(!ControllerTool.Instance.isAndroidDebug)
 					{
-						SwiftSDK.getGoods("Coin", AddCoins, 1, 9999);
+						SwiftSDK.SwiftSDK.getGoods("Coin", AddCoins, 1, 9999);
 					}
 					RewardToastManager.toastItem.Clear();
 					RewardToastManager.toastItem.Add(new reItem(rewardType.Coin, AddCoins, -1));
@@ -114,7 +114,7 @@ public class DailyInfo
 				GameSettings.AddCountCoin(AddCoins*isdouble);
 				if(!ControllerTool.Instance.isAndroidDebug)
 				{
-					SwiftSDK.getGoods("Coin", AddCoins*isdouble, 1, 9999);
+					SwiftSDK.SwiftSDK.getGoods("Coin", AddCoins*isdouble, 1, 9999);
 				}
 				RewardToastManager.toastItem.Clear();
 				RewardToastManager.toastItem.Add(new reItem(rewardType.Coin, AddCoins * isdouble, -1));
@@ -128,7 +128,7 @@ public class DailyInfo
 			GameSettings.AddCountEXPCoin(value);
 			if(!ControllerTool.Instance.isAndroidDebug)
 			{
-				SwiftSDK.getGoods("ExpCoin", value, 1, 9999);
+				SwiftSDK.SwiftSDK.getGoods("ExpCoin", value, 1, 9999);
 			}
 			RewardToastManager.toastItem.Clear();
 			RewardToastManager.toastItem.Add(new reItem(rewardType.EXPCoin, value, -1));

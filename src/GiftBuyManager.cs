@@ -174,13 +174,13 @@ public class GiftBuyManager : MonoBehaviour {
             {
 				if(!ControllerTool.Instance.isAndroidDebug){
 					// Interface ids 8 and 9 match the win and lose codes used in GetInterFaceId.
-					SwiftSDK.getGoods("Coin", AdController.instance.videoBag[bagsId * 2], 8,LevelInfoManager.GetSelectedLevelInfo().Id);
+					SwiftSDK.SwiftSDK.getGoods("Coin", AdController.instance.videoBag[bagsId * 2], 8,LevelInfoManager.GetSelectedLevelInfo().Id);
 				}
             }
             else
             {
 				if(!ControllerTool.Instance.isAndroidDebug){
-					SwiftSDK.getGoods("Coin", AdController.instance.videoBag[bagsId * 2], 9,LevelInfoManager.GetSelectedLevelInfo().Id);
+					SwiftSDK.SwiftSDK.getGoods("Coin", AdController.instance.videoBag[bagsId * 2], 9,LevelInfoManager.GetSelectedLevelInfo().Id);
 				}
             }
         }
@@ -188,8 +188,8 @@ public class GiftBuyManager : MonoBehaviour {
 		{
 			RewardToastManager.RewardToast(GameObject.FindObjectOfType<NewResultView>().parentPan);
 			if(!ControllerTool.Instance.isAndroidDebug){
-				SwiftSDK.getGoods("Coin", AdController.instance.videoBag[bagsId * 2], GetInterFaceId(), 9999);
-				SwiftSDK.getGoods("ExpCoin", AdController.instance.videoBag[bagsId * 2+1], GetInterFaceId(), 9999);
+				SwiftSDK.SwiftSDK.getGoods("Coin", AdController.instance.videoBag[bagsId * 2], GetInterFaceId(), 9999);
+				SwiftSDK.SwiftSDK.getGoods("ExpCoin", AdController.instance.videoBag[bagsId * 2+1], GetInterFaceId(), 9999);
 			}
 
 		}
@@ -197,8 +197,8 @@ public class GiftBuyManager : MonoBehaviour {
         {
             RewardToastManager.RewardToast(null);
             if(!ControllerTool.Instance.isAndroidDebug){
-					SwiftSDK.getGoods("Coin", AdController.instance.videoBag[bagsId * 2], 2,9999);
-					SwiftSDK.getGoods("ExpCoin", AdController.instance.videoBag[bagsId * 2+1], 2,9999);
+					SwiftSDK.SwiftSDK.getGoods("Coin", AdController.instance.videoBag[bagsId * 2], 2,9999);
+					SwiftSDK.SwiftSDK.getGoods("ExpCoin", AdController.instance.videoBag[bagsId * 2+1], 2,9999);
 				}
         }
         Btn_Cancel();

@@ -1105,7 +1105,7 @@ public class RaceUI_NGUI : RaceUIBase
 
 	protected void TurnOnBlackLights()
 	{
-		watchCar.TurnOnBlackLights(turnOn: true);
+		watchCar.TurnOnBlackLights(true);
 	}
 
 	public override TutorialController ShowHelp()

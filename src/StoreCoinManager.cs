@@ -128,19 +128,19 @@ public class StoreCoinManager : MonoBehaviour
     public void BuyBag_73()
     {
         if(!ControllerTool.Instance.isAndroidDebug)
-            SwiftSDK.buttonClick("GiftBag1", interFaceID);
+            SwiftSDK.SwiftSDK.buttonClick("GiftBag1", interFaceID);
         GiftShowManager.instance.ShowGiftPopup(1);
     }
     public void BuyBag_74()
     {
         if (!ControllerTool.Instance.isAndroidDebug)
-            SwiftSDK.buttonClick("GiftBag2", interFaceID);
+            SwiftSDK.SwiftSDK.buttonClick("GiftBag2", interFaceID);
         GiftShowManager.instance.ShowGiftPopup(2);
     }
     public void BuyBag_75()
     {
         if (!ControllerTool.Instance.isAndroidDebug)
-            SwiftSDK.buttonClick("GiftBag3", interFaceID);
+            SwiftSDK.SwiftSDK.buttonClick("GiftBag3", interFaceID);
         GiftShowManager.instance.ShowGiftPopup(3);
     }
 
@@ -351,18 +351,18 @@ public class StoreCoinManager : MonoBehaviour
             case 1:
                 GameSettings.AddCountCoin(1000);
                 RewardToastManager.toastItem.Clear();
-                RewardToastManager.toastItem.Add(new reItem(rewardType.Coin, 1000));
-                RewardToastManager.RewardToast();
+                RewardToastManager.toastItem.Add(new reItem(rewardType.Coin, 1000, -1));
+                RewardToastManager.RewardToast(null);
                 if (!ControllerTool.Instance.isAndroidDebug)
-                    SwiftSDK.getGoods("Coin", 1000, interFaceID);
+                    SwiftSDK.SwiftSDK.getGoods("Coin", 1000, interFaceID);
                 break;
             case 2:
                 GameSettings.AddCountCoin(3000);
                 RewardToastManager.toastItem.Clear();
-                RewardToastManager.toastItem.Add(new reItem(rewardType.Coin, 3000));
-                RewardToastManager.RewardToast();
+                RewardToastManager.toastItem.Add(new reItem(rewardType.Coin, 3000, -1));
+                RewardToastManager.RewardToast(null);
                 if (!ControllerTool.Instance.isAndroidDebug)
-                    SwiftSDK.getGoods("Coin", 3000, interFaceID);
+                    SwiftSDK.SwiftSDK.getGoods("Coin", 3000, interFaceID);
                 break;
             default:
                 break;

@@ -44,7 +44,7 @@ public class StrategyGroup
 	/// </summary>
 	private static float[] speedRatios = {1.1f, 1.0f, 0.9f, 0.8f, 0.7f};
 	
-	private WMCar.CarType		groupType	= WMCar.CarType.PLAYER;
+	private WMCar.CarType		groupType	= WMCar.CarType.NONE;
 	
 	public StrategyGroup(WMCar.CarType type, RaceManager raceMgr) {
 		hero		= raceMgr.racer;

@@ -122,7 +122,7 @@ public class ViewOnline : AbstractView {
 		}
 
 		if (mainController != null) {
-			mainController.UpdateUserInfo();
+			mainController.UpdateUserInfo(null);
 			mainController.mainView.drawerAvatar.OnUpdate();
 		}
 		OnlineController.Instance.UpdateAll();

@@ -98,7 +98,7 @@ public class WMCar_Ghost : WMCar
 	{
 		SetupSkidmarks();
 		SetupNitro();
-		SetupRacerCard(show: false);
+		SetupRacerCard(false);
 		SetupEatNitro();
 	}
 

@@ -183,7 +183,7 @@ public class WMCar_Hero : WMCar
 		sound.SetEngineAudioVol(0f);
 		// The player driver is stored before auto mode takes over, so Reset can restore it.
 		savedDriver = carDriver;
-		SetDriver(RaceConst.DriverMode.AutoMode);
+		SetDriver(RaceConst.DriverMode.AutoMode, null);
 	}
 
 	protected void OnCollisionEnter(Collision collInfo)
