@@ -1,0 +1,32 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Starts each test from a new game on this machine: engine reset, empty PlayerPrefs, scenes registered.</summary>
+public static class TestGame
+{
+	/// <summary>A first run: a new empty data folder.</summary>
+	public static void Fresh()
+	{
+		EngineHost.DataPath = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
+		Restart();
+	}
+
+	/// <summary>A later run of the same player: the engine starts again, the data folder stays.</summary>
+	public static void Restart()
+	{
+		EngineHost.Reset();
+		GamePlayer.RegisterAll();
+	}
+
+	/// <summary>Runs typed commands through the player and returns what it printed.</summary>
+	public static string Play(params string[] commands)
+	{
+		var output = new StringWriter();
+		foreach (string c in commands) GamePlayer.Execute(c, output);
+		return output.ToString();
+	}
+}
