@@ -1,0 +1,99 @@
+using System;
+using UnityEngine;
+using ShopType = ShopInfoManager.ShopType;
+
+public static class BuyInfoModel {
+	/// <summary>
+	/// The coin pack the buy-with-coins dialog suggests.
+	/// </summary>
+	private static ShopInfo suggestedShopInfo;
+
+	/// <summary>
+	/// Pays the price and, once paid, hands over the coin, N2O or gift goods (unless deliver is
+	/// false) and runs onSuccess with the product name. A coin, EXP-coin or N2O price is taken
+	/// from GameSettings and is refused, with nothing changed, when the balance is short; a
+	/// real-money price goes through the platform's billing. unused4 and unused6 are always null.
+	/// </summary>
+	public static void Buy(BuyInfo buyInfo, int interfaceId, int levelId, object unused4, Action<string> onSuccess, object unused6 = null, bool deliver = true){
+		Action<string> paid = name => {
+			if (deliver)
+			{
+				Deliver(buyInfo.shopInfo);
+			}
+			if (onSuccess != null)
+			{
+				onSuccess(name);
+			}
+		};
+		if (buyInfo.priceType == BuyInfo.RMB)
+		{
+			PaymentTool.PurchaseProduct(buyInfo.productName, interfaceId, levelId, name => {
+				GameSettings.Charged();
+				paid(name);
+			}, () => Debug.Log("BuyInfoModel: not paid " + buyInfo.productName));
+		}
+		else if (Pay(buyInfo.priceType, buyInfo.price))
+		{
+			paid(buyInfo.productName);
+		}
+		else
+		{
+			Debug.Log("BuyInfoModel: balance too low for entry " + buyInfo.shopInfo.Id);
+		}
+	}
+
+	private static bool Pay(int priceType, int price){
+		switch (priceType)
+		{
+		case BuyInfo.COIN:
+			return GameSettings.SubCountCoin(price);
+		case BuyInfo.EXP:
+			return GameSettings.SubCountEXPCoin(price);
+		case BuyInfo.N2O:
+			return GameSettings.SubCountN2O(price);
+		}
+		return false;
+	}
+
+	private static void Deliver(ShopInfo info){
+		switch (info.Type)
+		{
+		case ShopType.SHOP_COIN:
+			GameSettings.AddCountCoin(info.GoodAmountOrId);
+			break;
+		case ShopType.SHOP_N2O:
+			GameSettings.AddCountN2O(info.GoodAmountOrId);
+			break;
+		case ShopType.SHOP_GIFT:
+			info.IsGot = true;
+			GameSettings.AddCountCoin(info.GoodAmountOrId);
+			GameSettings.AddCountEXPCoin(info.GoodAmountOrId2);
+			break;
+		}
+	}
+
+	/// <summary>
+	/// The shop entry a price belongs to.
+	/// </summary>
+	public static object GetItem(BuyInfo buyInfo){
+		return buyInfo.shopInfo;
+	}
+
+	public static void SetShopInfo(ShopInfo info){
+		suggestedShopInfo = info;
+	}
+
+	/// <summary>
+	/// The store reports a purchase made earlier under this product name: a gift pack is marked
+	/// got again.
+	/// </summary>
+	public static void restore(string msg){
+		foreach (ShopInfo info in ShopInfoData.datas)
+		{
+			if (info.Type == ShopType.SHOP_GIFT && info.BuyInfo.productName == msg)
+			{
+				info.IsGot = true;
+			}
+		}
+	}
+}
