@@ -1,0 +1,13 @@
+// Stands in for NGUI (the UI library) on this machine: TweenPosition moves the object's localPosition.
+using UnityEngine;
+
+public class TweenPosition : UITweener
+{
+	public Vector3 from;
+	public Vector3 to;
+
+	protected override void OnUpdate(float factor, bool isFinished)
+	{
+		transform.localPosition = from * (1f - factor) + to * factor;
+	}
+}

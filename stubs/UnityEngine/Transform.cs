@@ -1,0 +1,211 @@
+// Stand-in for the Unity engine (Unity 4.x API) used to run the game on this machine:
+// Transform, the object hierarchy with local/world position, rotation and scale.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public class Transform : Component, IEnumerable
+	{
+		internal Vector3 m_LocalPosition = Vector3.zero;
+		internal Quaternion m_LocalRotation = Quaternion.identity;
+		internal Vector3 m_LocalScale = Vector3.one;
+		internal Transform m_Parent;
+		internal readonly List<Transform> m_Children = new List<Transform>();
+
+		protected Transform() { }
+
+		public Vector3 localPosition { get { return m_LocalPosition; } set { m_LocalPosition = value; } }
+		public Quaternion localRotation { get { return m_LocalRotation; } set { m_LocalRotation = value.Normalized(); } }
+		public Vector3 localScale { get { return m_LocalScale; } set { m_LocalScale = value; } }
+
+		public Vector3 position
+		{
+			get { return (object)m_Parent == null ? m_LocalPosition : m_Parent.TransformPoint(m_LocalPosition); }
+			set { m_LocalPosition = (object)m_Parent == null ? value : m_Parent.InverseTransformPoint(value); }
+		}
+
+		public Quaternion rotation
+		{
+			get { return (object)m_Parent == null ? m_LocalRotation : m_Parent.rotation * m_LocalRotation; }
+			set { m_LocalRotation = ((object)m_Parent == null ? value : Quaternion.Inverse(m_Parent.rotation) * value).Normalized(); }
+		}
+
+		public Vector3 lossyScale
+		{
+			get { return (object)m_Parent == null ? m_LocalScale : Vector3.Scale(m_Parent.lossyScale, m_LocalScale); }
+		}
+
+		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
+		public Vector3 localEulerAngles { get { return m_LocalRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
+
+		public Vector3 forward { get { return rotation * Vector3.forward; } set { rotation = Quaternion.LookRotation(value); } }
+		public Vector3 up { get { return rotation * Vector3.up; } set { rotation = Quaternion.FromToRotation(Vector3.up, value); } }
+		public Vector3 right { get { return rotation * Vector3.right; } set { rotation = Quaternion.FromToRotation(Vector3.right, value); } }
+
+		// Setting the parent keeps the world position, rotation and scale, as Unity's setter does.
+		public Transform parent { get { return m_Parent; } set { SetParent(value, true); } }
+
+		public Transform root
+		{
+			get
+			{
+				Transform t = this;
+				while ((object)t.m_Parent != null) t = t.m_Parent;
+				return t;
+			}
+		}
+
+		public int childCount { get { return m_Children.Count; } }
+
+		public Transform GetChild(int index)
+		{
+			if (index < 0 || index >= m_Children.Count) throw new UnityException("Transform child out of bounds");
+			return m_Children[index];
+		}
+
+		public void SetParent(Transform parent) { SetParent(parent, true); }
+
+		public void SetParent(Transform parent, bool worldPositionStays)
+		{
+			if (ReferenceEquals(parent, m_Parent)) return;
+			for (Transform t = parent; (object)t != null; t = t.m_Parent)
+			{
+				if (ReferenceEquals(t, this))
+				{
+					Debug.LogError("Setting the parent of a transform would create a cycle: " + name);
+					return;
+				}
+			}
+			Vector3 wp = position;
+			Quaternion wr = rotation;
+			Vector3 ws = lossyScale;
+			if ((object)m_Parent != null) m_Parent.m_Children.Remove(this);
+			m_Parent = parent;
+			if ((object)parent != null) parent.m_Children.Add(this);
+			if (worldPositionStays)
+			{
+				position = wp;
+				rotation = wr;
+				m_LocalScale = (object)parent == null ? ws : InverseScale(ws, parent.lossyScale);
+			}
+			Engine.Reconcile(m_GameObject);
+		}
+
+		public int GetSiblingIndex() { return (object)m_Parent == null ? 0 : m_Parent.m_Children.IndexOf(this); }
+		public void SetSiblingIndex(int index)
+		{
+			if ((object)m_Parent == null) return;
+			List<Transform> l = m_Parent.m_Children;
+			l.Remove(this);
+			l.Insert(Math.Max(0, Math.Min(index, l.Count)), this);
+		}
+		public void SetAsFirstSibling() { SetSiblingIndex(0); }
+		public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
+
+		public bool IsChildOf(Transform parent)
+		{
+			for (Transform t = this; (object)t != null; t = t.m_Parent)
+				if (ReferenceEquals(t, parent)) return true;
+			return false;
+		}
+
+		// Direct child by name, or a path "a/b" below this transform.
+		public Transform Find(string name)
+		{
+			if (name == null) return null;
+			Transform t = this;
+			foreach (string part in name.Split('/'))
+			{
+				if (part.Length == 0) continue;
+				Transform next = null;
+				foreach (Transform c in t.m_Children)
+				{
+					if (c.m_GameObject.m_Name == part) { next = c; break; }
+				}
+				if ((object)next == null) return null;
+				t = next;
+			}
+			return t;
+		}
+
+		public Transform FindChild(string name) { return Find(name); }
+
+		public Vector3 TransformPoint(Vector3 position)
+		{
+			Vector3 v = m_LocalPosition + m_LocalRotation * Vector3.Scale(m_LocalScale, position);
+			return (object)m_Parent == null ? v : m_Parent.TransformPoint(v);
+		}
+		public Vector3 TransformPoint(float x, float y, float z) { return TransformPoint(new Vector3(x, y, z)); }
+
+		public Vector3 InverseTransformPoint(Vector3 position)
+		{
+			Vector3 v = (object)m_Parent == null ? position : m_Parent.InverseTransformPoint(position);
+			v = Quaternion.Inverse(m_LocalRotation) * (v - m_LocalPosition);
+			return InverseScale(v, m_LocalScale);
+		}
+		public Vector3 InverseTransformPoint(float x, float y, float z) { return InverseTransformPoint(new Vector3(x, y, z)); }
+
+		public Vector3 TransformDirection(Vector3 direction) { return rotation * direction; }
+		public Vector3 TransformDirection(float x, float y, float z) { return TransformDirection(new Vector3(x, y, z)); }
+		public Vector3 InverseTransformDirection(Vector3 direction) { return Quaternion.Inverse(rotation) * direction; }
+		public Vector3 InverseTransformDirection(float x, float y, float z) { return InverseTransformDirection(new Vector3(x, y, z)); }
+
+		static Vector3 InverseScale(Vector3 v, Vector3 s)
+		{
+			return new Vector3(s.x == 0f ? 0f : v.x / s.x, s.y == 0f ? 0f : v.y / s.y, s.z == 0f ? 0f : v.z / s.z);
+		}
+
+		public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
+		public void Translate(Vector3 translation, Space relativeTo)
+		{
+			if (relativeTo == Space.World) position += translation;
+			else position += TransformDirection(translation);
+		}
+		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z), Space.Self); }
+		public void Translate(float x, float y, float z, Space relativeTo) { Translate(new Vector3(x, y, z), relativeTo); }
+
+		public void Rotate(Vector3 eulerAngles) { Rotate(eulerAngles, Space.Self); }
+		public void Rotate(Vector3 eulerAngles, Space relativeTo)
+		{
+			Quaternion q = Quaternion.Euler(eulerAngles);
+			if (relativeTo == Space.Self) localRotation = m_LocalRotation * q;
+			else rotation = q * rotation;
+		}
+		public void Rotate(float xAngle, float yAngle, float zAngle) { Rotate(new Vector3(xAngle, yAngle, zAngle), Space.Self); }
+		public void Rotate(float xAngle, float yAngle, float zAngle, Space relativeTo) { Rotate(new Vector3(xAngle, yAngle, zAngle), relativeTo); }
+		public void Rotate(Vector3 axis, float angle) { Rotate(axis, angle, Space.Self); }
+		public void Rotate(Vector3 axis, float angle, Space relativeTo)
+		{
+			Quaternion q = Quaternion.AngleAxis(angle, axis);
+			if (relativeTo == Space.Self) localRotation = m_LocalRotation * q;
+			else rotation = q * rotation;
+		}
+
+		public void RotateAround(Vector3 point, Vector3 axis, float angle)
+		{
+			Quaternion q = Quaternion.AngleAxis(angle, axis);
+			position = point + q * (position - point);
+			rotation = q * rotation;
+		}
+
+		public void LookAt(Transform target) { if ((object)target != null) LookAt(target.position, Vector3.up); }
+		public void LookAt(Transform target, Vector3 worldUp) { if ((object)target != null) LookAt(target.position, worldUp); }
+		public void LookAt(Vector3 worldPosition) { LookAt(worldPosition, Vector3.up); }
+		public void LookAt(Vector3 worldPosition, Vector3 worldUp)
+		{
+			Vector3 d = worldPosition - position;
+			if (d.sqrMagnitude < 1e-12f) return;
+			rotation = Quaternion.LookRotation(d, worldUp);
+		}
+
+		public IEnumerator GetEnumerator() { return m_Children.ToArray().GetEnumerator(); }
+	}
+
+	public class UnityException : Exception
+	{
+		public UnityException() { }
+		public UnityException(string message) : base(message) { }
+	}
+}
