@@ -4,26 +4,9 @@ using UnityEngine;
 
 public static class NGUITools
 {
-	static bool mLoaded = false;
-	static float mGlobalVolume = 1f;
-
 	public static float soundVolume
 	{
-		get
-		{
-			if (!mLoaded)
-			{
-				mLoaded = true;
-				mGlobalVolume = PlayerPrefs.GetFloat("Sound", 1f);
-			}
-			return mGlobalVolume;
-		}
-		set
-		{
-			mLoaded = true;
-			if (mGlobalVolume == value) return;
-			mGlobalVolume = value;
-			PlayerPrefs.SetFloat("Sound", value);
-		}
+		get { return PlayerPrefs.GetFloat("Sound", 1f); }
+		set { PlayerPrefs.SetFloat("Sound", value); }
 	}
 }
