@@ -163,13 +163,21 @@ public class PhonePlatform : PlatformInterface
 
     /// <summary>
     /// Plays the video to its end and reports so, as the SDK does, with the message
-    /// OnVideoClosed("true").
+    /// OnVideoClosed("true"): to AdTool when it showed the video, else to the scene's objects that
+    /// listen for it (MainController).
     /// </summary>
     public void QX_ShowVideo()
     {
         videosShown++;
         Log("QX_ShowVideo");
-        PlatformUtil.OnVideoClosed("true");
+        if (AdTool.OnVideoClosed("true"))
+        {
+            return;
+        }
+        foreach (GameObject go in EngineHost.SceneObjects)
+        {
+            go.SendMessage("OnVideoClosed", "true", SendMessageOptions.DontRequireReceiver);
+        }
     }
 
     public bool QX_HasMore() { return false; }
