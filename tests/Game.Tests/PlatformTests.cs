@@ -1,12 +1,11 @@
 using System;
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The phone platform on this machine: billing, video ads, analytics, demo and dead time, tutorial.</summary>
+/// <summary>The phone platform on this machine: billing, video ads, analytics, demo and dead time, tutorial (part 2).</summary>
 public class PlatformTests
 {
-	/// <summary>A first run with a new platform stand-in (billing unpaid, no online config).</summary>
+	/// <summary>A first run with a new platform stand-in: billing unpaid, no online config.</summary>
 	static PhonePlatform FreshPlatform()
 	{
 		TestGame.Fresh();
@@ -15,8 +14,15 @@ public class PlatformTests
 		return platform;
 	}
 
+	/// <summary>Loads the settings as a new start of the program does.</summary>
+	static void Load()
+	{
+		GameSettings.isLoaded = false;
+		GameSettings.LoadData();
+	}
+
 	[Fact]
-	public void PaidItemIsGrantedOnlyWhenTheTestMakesBillingAnswerPaid()
+	public void RealMoneyProductFailsUnpaidAndIsGrantedOnlyWhenTheTestMakesItPaid()
 	{
 		PhonePlatform platform = FreshPlatform();
 		string product = ControllerTool.Instance.productName[10].productName;
@@ -28,18 +34,23 @@ public class PlatformTests
 
 		platform.SetPaid(true);
 		PaymentTool.PurchaseProduct(product, 999, 999, name => granted = name, () => failed++);
+		// Each answer reaches its order's callbacks once: a later one finds none.
+		AdPayCallback.Instance.OnPayFail("restore");
 		Assert.Equal(product, granted);
 		Assert.Equal(1, failed);
 	}
 
 	[Fact]
-	public void VideoShownThroughAdToolIsWatchedAndRewarded()
+	public void VideoShownThroughAdToolIsWatchedAndRewardedOnce()
 	{
 		PhonePlatform platform = FreshPlatform();
 		int rewarded = 0, failed = 0;
 		AdTool.ShowAdAndVideo(AdTool.AdShowType.VideoAd03, 9999, () => rewarded++, () => failed++);
 		Assert.Equal((1, 0), (rewarded, failed));
 		Assert.Equal(1, platform.videosShown);
+		// An answer nobody waits for is not AdTool's.
+		Assert.False(AdTool.OnVideoClosed("true"));
+		Assert.Equal(1, rewarded);
 	}
 
 	[Fact]
@@ -56,23 +67,23 @@ public class PlatformTests
 	}
 
 	[Fact]
-	public void DeadTimeAndOnlineDemoTimeStayInForce()
+	public void DeadTimeAndTheOnlineDemoTimeStayInForce()
 	{
 		PhonePlatform platform = FreshPlatform();
 		Assert.False(Constant.IsDeadTime());
-		// No online config on this machine: no demo time, the full game.
-		Constant.OnlineDemoTime = PlatformUtil.GetOnlineDemoTime();
-		Assert.False(Constant.isDemo);
-
 		platform.configParams["online_demo_time"] = DateTime.Now.AddDays(1).ToString();
-		Constant.OnlineDemoTime = PlatformUtil.GetOnlineDemoTime();
+		Load();
 		Assert.True(Constant.isDemo);
 		Assert.False(Constant.isRealPay);
 
-		platform.configParams["online_demo_time"] = DateTime.Now.AddDays(-1).ToString();
-		Constant.OnlineDemoTime = PlatformUtil.GetOnlineDemoTime();
-		Assert.False(Constant.isDemo);
-		Assert.True(Constant.isRealPay);
+		// Once the time has come, or with no (or no readable) demo time online, it is the full game.
+		foreach (string online in new[] { DateTime.Now.AddDays(-1).ToString(), "", "soon" })
+		{
+			platform.configParams["online_demo_time"] = online;
+			Load();
+			Assert.False(Constant.isDemo);
+			Assert.True(Constant.isRealPay);
+		}
 	}
 
 	[Fact]
@@ -91,5 +102,45 @@ public class PlatformTests
 		GameSettings.TutorialUpgradeCarId = 2;
 		ad.RefreshMode();
 		Assert.Equal(TutorialMode.over, ad.tutorialMode);
+
+		// Five steps end it whatever else is kept.
+		TestGame.Fresh();
+		GameSettings.TutorialId = 5;
+		ad.RefreshMode();
+		Assert.Equal(TutorialMode.over, ad.tutorialMode);
 	}
+
+#if WAITING_ON_OTHER_PARTS
+	// Not compiled yet: StoreCoinManager and MainController need the screen framework, the shop
+	// prefab and the menu scene (part 4). Drop the #if when they are in.
+	[Fact]
+	public void ShopBuysAdsRemovalOnlyWhenPaidAndPaysCoinsForAVideo()
+	{
+		PhonePlatform platform = FreshPlatform();
+		Load();
+		StoreCoinManager shop = StoreCoinManager.CreateShop(new GameObject("Root"), StoreCoinManager.showType.coin, 2).GetComponent<StoreCoinManager>();
+		shop.BuyAdsFree();
+		Assert.Equal(0, PlayerPrefs.GetInt("no_ads", 0));
+		platform.SetPaid(true);
+		shop.BuyAdsFree();
+		Assert.Equal(1, PlayerPrefs.GetInt("no_ads", 0));
+
+		int coins = GameSettings.CountCoin;
+		shop.WatchVideoCoin();
+		Assert.Equal(coins + 1000, GameSettings.CountCoin);
+	}
+
+	[Fact]
+	public void VideoFromTheMainMenuAddsTheCoinsItsDialogPromises()
+	{
+		FreshPlatform();
+		Load();
+		EngineHost.LoadScene(Constant.SCENE_NAME_MAIN);
+		MainController menu = UnityEngine.Object.FindObjectOfType<MainController>();
+		int coins = GameSettings.CountCoin;
+		// The confirm of the video dialog (ShowOnline).
+		menu.SendMessage("OnVideoConfirm", (GameObject)null);
+		Assert.Equal(coins + 300, GameSettings.CountCoin);
+	}
+#endif
 }
