@@ -21,6 +21,7 @@ public static class GamePlayer
 	{
 		Scenes.Register();
 		Prefabs.Register();
+		MenuScenes.Register();
 	}
 
 	/// <summary>Loads the game's first scene and steps its first frame.</summary>

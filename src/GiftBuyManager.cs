@@ -201,6 +201,7 @@ public class GiftBuyManager : MonoBehaviour {
 					SwiftSDK.SwiftSDK.getGoods("ExpCoin", AdController.instance.videoBag[bagsId * 2+1], 2,9999);
 				}
         }
+        NewTitleBarInfoWidget.UpdateDataAfterGetReward();
         Btn_Cancel();
     }
 }

@@ -319,6 +319,7 @@ public class MainController : AbstractController
 
     private void ShowSetting(GameObject button)
     {
+        NewSettingController.Create(BackToMainView, mainView.panelMain.transform);
     }
 
     private void ShowOfflineMode(GameObject button)

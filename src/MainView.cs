@@ -77,6 +77,8 @@ public class MainView : AbstractView {
     void Start()
     {
         btnSetting.SetDelegate(delSetting);
+        btnAbout.SetDelegate(delAbout); btnHelp.SetDelegate(delHelp); btnQuit.SetDelegate(delQuit);
+        btnGarage.SetDelegate(delShowGarage); btnOffline.SetDelegate(delOffline); btnService.SetDelegate(delService);
 
         btnSetting.SetLabel(255);
 

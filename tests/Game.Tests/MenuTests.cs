@@ -1,0 +1,337 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The menus (part 4), played through the player: scenes, clicks and frames.</summary>
+public class MenuTests
+{
+	/// <summary>A first run with settings loaded, opening scene (the common scene on screen view).</summary>
+	static void Open(string scene, int view = SceneConstant.VIEW_MAIN, bool signInDue = false)
+	{
+		TestGame.Fresh();
+		GameSettings.isLoaded = false;
+		GameSettings.LoadData();
+		if (!signInDue) GameSettings.SignInDataTime = DateTime.Now.Date.ToString();
+		// A later run: the tutorial is over.
+		GameSettings.IsFirstGame = -1;
+		PlayerPrefs.SetInt("EnterGameOver", 1);
+		AdController.instance.tutorialMode = TutorialMode.over;
+		NewMainView.openGame = 0;
+		SceneConstant.commonView = view;
+		EngineHost.LoadScene(scene);
+		TestGame.Play("wait 0.2");
+	}
+
+	static GameObject Find(string name) { return GamePlayer.Find(name); }
+
+	static void Click(params string[] names)
+	{
+		foreach (string name in names)
+		{
+			Assert.True(Find(name) != null, "no active " + name);
+			TestGame.Play("click " + name, "wait 0.5");
+		}
+	}
+
+	static string Text(string name) { return Find(name).GetComponent<UILabel>().text; }
+
+	[Fact]
+	public void MainMenuShowsThePlayerAndItsButtonsLeadToTheScreens()
+	{
+		Open(Constant.SCENE_NAME_MAIN);
+		Assert.Equal(GameSettings.HeroName, Text("btnUserInfo/label"));
+		Assert.Equal("Avatar_0", Find("btnUserInfo/imgFG").GetComponent<UISprite>().spriteName);
+		Click("btnUserInfo", "btnNextAvatar");
+		Assert.Equal("Avatar_1", Find("btnUserInfo/imgFG").GetComponent<UISprite>().spriteName);
+		TestGame.Play("key Escape");
+		Assert.Null(Find("drawerAvatar"));
+		Click("btnHelp");
+		Assert.NotNull(Find("ViewHelp(Clone)"));
+		Click("ViewHelp(Clone)/btnCancel", "btnSetting");
+		Assert.Null(Find("ViewHelp(Clone)"));
+		Assert.NotNull(Find("NewViewSetting(Clone)"));
+		Click("btnQuit", "DialogCommon(Clone)/btnCancel");
+		Assert.False(EngineHost.QuitRequested);
+		Click("btnQuit", "DialogCommon(Clone)/btnConfirm");
+		Assert.True(EngineHost.QuitRequested);
+		foreach (var (button, screen) in new[] { ("btnGarage", "ViewMain(Clone)"), ("btnOffline", "ViewLevel(Clone)"), ("btnExam", "ViewExam(Clone)") })
+		{
+			Open(Constant.SCENE_NAME_MAIN);
+			Click(button);
+			Assert.Equal(Constant.SCENE_NAME_COMMON, EngineHost.ActiveScene);
+			Assert.NotNull(Find(screen));
+		}
+	}
+
+	[Fact]
+	public void OpeningTheGameShowsSignInWhenADayPassedElseTheNextGiftOrTheVideoBag()
+	{
+		Open(Constant.SCENE_NAME_COMMON, signInDue: true);
+		Click("ViewSignIn(Clone)/btnCancel");
+		GameSettings.SignInDataTime = DateTime.Now.Date.ToString();
+		for (int gift = 73; gift <= 75; gift++)
+		{
+			Reopen();
+			Assert.NotNull(Find("GiftBag" + gift + "(Clone)"));
+		}
+		ShopInfoData.datas[73].IsGot = true;
+		Reopen();
+		Assert.NotNull(Find("GiftBag74(Clone)"));
+		PlayerPrefs.SetString("LastEnterGame", DateTime.Now.AddHours(-AdController.instance.LastEnterGameTime - 1).ToString());
+		Reopen();
+		Assert.NotNull(Find("VideoBag(Clone)/bags2"));
+	}
+
+	/// <summary>The main menu opened again in the same run, as the game opens it.</summary>
+	static void Reopen()
+	{
+		NewMainView.openGame = 1;
+		SceneConstant.ShowCommonScene(SceneConstant.VIEW_MAIN);
+		TestGame.Play("wait 0.2");
+	}
+
+	[Fact]
+	public void SignInTakesTheDaysRewardOnceOrTwiceAndKeepsTheRow()
+	{
+		Open(Constant.SCENE_NAME_COMMON);
+		int coins = GameSettings.CountCoin;
+		Click("btnSign");
+		Assert.Equal(DailyInfoData.datas[0].AwardHint, Text("ViewSignIn(Clone)/labelContent"));
+		Click("ViewSignIn(Clone)/btnConfirm");
+		Assert.Null(Find("ViewSignIn(Clone)"));
+		int day1 = GameSettings.CountCoin - coins;
+		Assert.True(day1 >= DailyInfoData.datas[0].AwardCountOrId);
+		Assert.Equal(1, GameSettings.CountSignIn);
+		Assert.Equal(1, GameSettings.CountSigninContinue);
+		Assert.Equal(DateTime.Now.Date, DateTime.Parse(GameSettings.SignInDataTime));
+		// Two days in a row, then the third day's coins twice after a video.
+		GameSettings.SignInDataTime = DateTime.Now.Date.AddDays(-1).ToString();
+		GameSettings.CountSigninContinue = 2;
+		coins = GameSettings.CountCoin;
+		Click("btnSign", "ViewSignIn(Clone)/btnVideo");
+		Assert.Equal(2 * day1 * DailyInfoData.datas[2].AwardCountOrId / DailyInfoData.datas[0].AwardCountOrId, GameSettings.CountCoin - coins);
+		Assert.Equal(3, GameSettings.CountSigninContinue);
+		// A missed day starts the row again at day 1.
+		GameSettings.SignInDataTime = DateTime.Now.Date.AddDays(-3).ToString();
+		Click("btnSign");
+		Assert.Equal("Day 1", Text("ViewSignIn(Clone)/labelTitle"));
+		Click("ViewSignIn(Clone)/btnCancel");
+	}
+
+	[Fact]
+	public void GiftPacksAreRefusedUnpaidAndTheVideoBagPaysCoinsAndEXPCoins()
+	{
+		Open(Constant.SCENE_NAME_COMMON);
+		int coins = GameSettings.CountCoin, exp = GameSettings.CountEXPCoin;
+		GiftShowManager.instance.ShowGiftPopup(1);
+		Click("GiftBag73(Clone)/BtnBuy");
+		Assert.Equal(coins, GameSettings.CountCoin);
+		Assert.False(ShopInfoData.datas[73].IsGot);
+		Click("GiftBag73(Clone)/BtnClose");
+		Assert.Null(Find("GiftBag73(Clone)"));
+		GiftShowManager.instance.ShowVideoBag(null, 1);
+		Click("VideoBag(Clone)/BtnVideo");
+		Assert.Equal(coins + AdController.instance.videoBag[2], GameSettings.CountCoin);
+		Assert.Equal(exp + AdController.instance.videoBag[3], GameSettings.CountEXPCoin);
+		Assert.Null(Find("VideoBag(Clone)"));
+		Assert.NotNull(Find("RewardToast(Clone)"));
+		Assert.Equal(GameSettings.CountCoin.ToString(), Text("btnCoin/label"));
+	}
+
+	[Fact]
+	public void GarageBrowsesBuysPaintsAndUpgradesCars()
+	{
+		Open(Constant.SCENE_NAME_COMMON);
+		Click("btnGarage");
+		Assert.NotNull(Find("ViewCar(Clone)"));
+		int coins = GameSettings.CountCoin;
+		Click("cars1");
+		Assert.Equal(0, GameSettings.MainCarId);
+		Assert.NotNull(Find("cars1/imgLock"));
+		Click("btnBuyCar");
+		Assert.Equal(coins - CarInfoData.datas[1].BuyShopInfo.BuyInfo.price, GameSettings.CountCoin);
+		Assert.Equal(1, GameSettings.MainCarId);
+		Assert.Null(Find("cars1/imgLock"));
+		Assert.Equal(GameSettings.CountCoin.ToString(), Text("ViewCar(Clone)/TitleBarInfo/btnCoin/label"));
+		Assert.Equal(CarInfoData.datas[1].Alias + "(Clone)", CommonController.instance.carShowWidget.carCube.name);
+		// An EXP-coin car: refused while short, bought once the EXP coins are there.
+		Click("cars5", "btnBuyCarByEXPCoin");
+		Assert.True(CarInfoData.datas[5].IsLocked);
+		GameSettings.AddCountEXPCoin(CarInfoData.datas[5].VideoTimesOrEXPCoin);
+		Click("btnBuyCarByEXPCoin");
+		Assert.False(CarInfoData.datas[5].IsLocked);
+		// A video car unlocks after its videos.
+		Click("cars12", "btnVideoCar");
+		for (int i = 0; i < CarInfoData.datas[12].VideoTimesOrEXPCoin; i++) Click("btnWatchVideo");
+		Assert.False(CarInfoData.datas[12].IsLocked);
+		Assert.Equal(12, GameSettings.MainCarId);
+		Click("btnToPaintPanel", "paints1");
+		Assert.Equal(1, GameSettings.GetIndexCarPaint(CarInfoData.datas[12]));
+		Assert.EndsWith("_Paint" + CarInfoData.datas[12].PaintArray[1].Id, CommonController.instance.carShowWidget.carCube.transform.FindChild("Body").renderer.material.name);
+		Click("btnBack", "btnToUpgradePanel");
+		Assert.NotNull(Find("panelUpgrade"));
+		GameSettings.AddCountCoin(100000);
+		coins = GameSettings.CountCoin;
+		Click("btnUpgrade");
+		Assert.Equal(1, CarInfoData.datas[12].Level);
+		Assert.True(GameSettings.CountCoin < coins);
+		Click("btnBack", "btnBack");
+		Assert.NotNull(Find("ViewMain(Clone)"));
+		Assert.Null(Find("ViewCar(Clone)"));
+		Assert.Equal(CarInfoData.datas[12].CarName, Text("labelCarName"));
+	}
+
+	[Fact]
+	public void TitleBarShowsTheWalletAndOpensTheStoresAndSettings()
+	{
+		Open(Constant.SCENE_NAME_COMMON);
+		Assert.Equal(GameSettings.CountCoin.ToString(), Text("btnCoin/label"));
+		Assert.Equal(GameSettings.CountEXPCoin.ToString(), Text("btnExpCoin/label"));
+		GameSettings.AddCountEXPCoin(7);
+		NewTitleBarInfoWidget.UpdateDataAfterGetReward();
+		Assert.Equal(GameSettings.CountEXPCoin.ToString(), Text("btnExpCoin/label"));
+		Click("btnCoin");
+		Assert.NotNull(Find("Shop(Clone)"));
+		Assert.Null(Find("TitleBarInfo(Clone)/btnUserInfo"));
+		Click("TitleBarInfo(Clone)/btnBack");
+		Assert.Null(Find("Shop(Clone)"));
+		Assert.Null(Find("TitleBarInfo(Clone)/btnBack"));
+		Assert.NotNull(Find("TitleBarInfo(Clone)/btnUserInfo"));
+	}
+
+	[Fact]
+	public void CoinStoreGivesFreeVideoCoinsThenWaitsAndTheN2OStoreSellsForCoins()
+	{
+		Open(Constant.SCENE_NAME_COMMON);
+		Click("btnCoin", "BtnCoin1");
+		int coins = GameSettings.CountCoin;
+		Assert.Equal(10000, coins);
+		Assert.Equal("Free", Text("Shop(Clone)/CoolTime"));
+		Click("coinShop/VideoButton/Button_1");
+		Click("coinShop/VideoButton/Button_2");
+		Assert.Equal(coins + 4000, GameSettings.CountCoin);
+		Assert.Null(Find("coinShop/VideoButton/Button_1"));
+		Assert.NotNull(Find("coinShop/VideoButton/Button_1_hide"));
+		Assert.Matches(@"^00:(29|30):\d\d$", Text("Shop(Clone)/CoolTime"));
+		Find("Shop(Clone)").GetComponent<StoreCoinManager>().date = DateTime.Now.AddSeconds(-1).ToString();
+		TestGame.Play("wait 0.1");
+		Assert.Equal("Free", Text("Shop(Clone)/CoolTime"));
+		coins = GameSettings.CountCoin;
+		int n2o = GameSettings.CountN2O;
+		Click("BtnTabN2O", "BtnN2O1");
+		ShopInfo pack = ShopInfoManager.GetShopInfoByShopType(ShopInfoManager.ShopType.SHOP_N2O.ToString())[0];
+		Assert.Equal(coins - pack.BuyInfo.price, GameSettings.CountCoin);
+		Assert.Equal(n2o + pack.GoodAmountOrId, GameSettings.CountN2O);
+	}
+
+	[Fact]
+	public void BuyWithCoinDialogTellsTheLackAndCloses()
+	{
+		Open(Constant.SCENE_NAME_COMMON);
+		ComponentConstant.CreateDialogBuyWithCoin(GameSettings.CountCoin + 5000);
+		TestGame.Play("wait 0.1");
+		Assert.Contains("5000", Text("DialogBuyWithCoin(Clone)/labelLackCoin"));
+		Click("DialogBuyWithCoin(Clone)/btnCancel");
+		Assert.Null(Find("DialogBuyWithCoin(Clone)"));
+	}
+
+	[Fact]
+	public void SettingsAreSavedAndShownAgain()
+	{
+		Open(Constant.SCENE_NAME_COMMON);
+		// A phone with a tilt sensor: tilt steering can be chosen.
+		GameSettings.GravitySensorEnable = true;
+		Click("btnSetting", "widgetMusicOn", "widgetSoundOn", "widgetGravityOff", "widgetFirstSightOff", "widgetAlipayOff");
+		Assert.Equal(new[] { 0, 0, 0, 0, 1 }, new[] { GameSettings.MusicSwitch, GameSettings.SoundSwitch, GameSettings.ControlWay, GameSettings.DriveView, GameSettings.PayWay });
+		Assert.False(GameObject.FindGameObjectWithTag(Constant.TAG_SOUND_BACKGROUND).audio.isPlaying);
+		Click("NewViewSetting(Clone)/btnClose");
+		Assert.Null(Find("NewViewSetting(Clone)"));
+		Click("btnSetting");
+		foreach (string off in new[] { "widgetMusicOff", "widgetSoundOff", "widgetGravityOn", "widgetFirstSightOn", "widgetAlipayOn" })
+			Assert.NotNull(Find(off));
+	}
+
+	[Fact]
+	public void LevelSelectShowsTheChapterAndPickingALevelShowsItsInfo()
+	{
+		Open(Constant.SCENE_NAME_COMMON);
+		Click("btnLevel");
+		GameObject[] items = EngineHost.SceneObjects.Where(o => o.name == "Itemlevel(Clone)").ToArray();
+		Assert.Equal(6, items.Length);
+		Assert.False(items[0].transform.FindChild("imgLock").gameObject.activeSelf);
+		Assert.True(items[0].transform.FindChild("lightLevel").gameObject.activeSelf);
+		Assert.True(items[1].transform.FindChild("imgLock").gameObject.activeSelf);
+		UICamera.Click(items[1]);
+		Assert.Null(Find("panelInfo"));
+		UICamera.Click(items[0]);
+		TestGame.Play("wait 0.1");
+		LevelInfo info = LevelInfoManager.GetLevelInfoByLevelId(0);
+		Assert.Equal(0, LevelInfoManager.GetSelectedLevelInfo().Id);
+		Assert.Contains(info.TrackInfo.TrackName, Text("labelTrack"));
+		Click("btnNext");
+		Assert.Equal("2", Text("labelChapter"));
+		Click("btnBack", "btnBack");
+		Assert.NotNull(Find("ViewMain(Clone)"));
+	}
+
+	[Fact]
+	public void LoadingScreenShowsTheLevelAndHandsOn()
+	{
+		Open(Constant.SCENE_NAME_COMMON);
+		LevelInfoManager.SetSelectedLevelInfo(1);
+		Constant.ReplaceSceneWithLoading(Constant.SCENE_NAME_COMMON, Constant.SCENE_NAME_MAIN);
+		TestGame.Play("wait 0.1");
+		LevelInfo info = LevelInfoManager.GetSelectedLevelInfo();
+		Assert.Equal(Constant.SCENE_NAME_LOADING, EngineHost.ActiveScene);
+		Assert.Contains(info.TrackInfo.TrackName, Text("labelTrack"));
+		Assert.Equal("+" + info.StarRewardCoin[0], Text("panelInfoLabelStand1Coin"));
+		TestGame.Play("wait 1.5");
+		Assert.Equal(Constant.SCENE_NAME_MAIN, EngineHost.ActiveScene);
+	}
+
+	[Fact]
+	public void HelpServiceAndAboutOpenAndClose()
+	{
+		Open(Constant.SCENE_NAME_COMMON);
+		foreach (var (create, name) in new (Func<AbstractController>, string)[] {
+			(() => HelpController.Create(null), "ViewHelp(Clone)"), (() => NewHelpController.Create(null), "NewViewHelp(Clone)"),
+			(() => NewAboutController.Create(null), "NewViewAbout(Clone)") })
+		{
+			create();
+			TestGame.Play("wait 0.1");
+			Assert.NotEqual("", Text(name + "/labelContent"));
+			Click(name + "/btnClose");
+			Assert.Null(Find(name));
+		}
+	}
+
+	[Fact]
+	public void ResultScreenPaysTheWinsRewardsAndDoublesThemAfterAVideo()
+	{
+		Open(Constant.SCENE_NAME_COMMON);
+		LevelInfoManager.SetSelectedLevelInfo(0);
+		LevelInfo info = LevelInfoManager.GetSelectedLevelInfo();
+		int coins = GameSettings.CountCoin, exp = GameSettings.CountEXPCoin;
+		NewResultView.Show(true, 0, 3, "Hero", "01:00.00", true, true);
+		int won = info.StarRewardCoin[0] + info.FirstPassRewardCoin + info.RecordRewardCoin;
+		Assert.Equal(coins + won, GameSettings.CountCoin);
+		Assert.Equal(exp + info.mThreeEXPCoin + info.mFirstPassEXPCoin, GameSettings.CountEXPCoin);
+		Assert.NotNull(Find("RewardToast(Clone)"));
+		TestGame.Play("wait 3");
+		Assert.Equal(info.StarRewardCoin[0].ToString(), Text("rewardslable11"));
+		Assert.Equal("New Record", Text("rewardslable30"));
+		Click("videoButton");
+		Assert.Equal(coins + 2 * won, GameSettings.CountCoin);
+		Assert.Equal((2 * info.StarRewardCoin[0]).ToString(), Text("rewardslable11"));
+		Click("btnContinue");
+		Assert.NotNull(Find("ViewLevel(Clone)"));
+		coins = GameSettings.CountCoin;
+		NewResultView.Show(false, 3, 0, "AI", "01:00.00", false, false);
+		TestGame.Play("wait 0.1");
+		Assert.NotNull(Find("panelLose"));
+		Assert.Null(Find("panelWin"));
+		Assert.Equal(coins, GameSettings.CountCoin);
+		Assert.Equal(string.Format(i18n.GetString(16), 4), Text("labelStanding"));
+	}
+}
