@@ -20,7 +20,7 @@ public static class MenuScenes
 		Prefab(Constant.RES_VIEW_EXAM, () => Root<ExamView>("ViewExam").gameObject);
 		Prefab(Constant.RES_VIEW_CAR, Garage);
 		Prefab(Constant.RES_ITEM_TITLE_BAR_INFO, () => TitleBar(null).gameObject);
-		Prefab("Prefab/Chapter/Itemlevel", () => Root<NewItemLevelWidget>("Itemlevel", ("stars", 3)).gameObject);
+		Prefab("Prefab/Chapter/Itemlevel", LevelItem);
 		Prefab(Constant.RES_NEW_VIEW_SETTING, () => Root<NewSettingView>("NewViewSetting").gameObject);
 		Prefab(Constant.RES_VIEW_RESULT, Result);
 		foreach (string path in new[] { Constant.RES_DIALOG_COMMON, Constant.RES_DIALOG_ARCHIVE, Constant.RES_VIEW_HELP,
@@ -185,6 +185,15 @@ public static class MenuScenes
 			c.transform.parent = controller.panelInfo.transform;
 		}
 		return controller.gameObject;
+	}
+
+	/// <summary>A level tile: its stars in the star panel, the best time in the time panel.</summary>
+	static GameObject LevelItem()
+	{
+		NewItemLevelWidget item = Root<NewItemLevelWidget>("Itemlevel", ("stars", 3));
+		foreach (UISprite star in item.stars) star.transform.parent = item.panelStars.transform;
+		item.labelTime.transform.parent = item.panelTime.transform;
+		return item.gameObject;
 	}
 
 	/// <summary>The result screen: NewResultView, NewPanelWinManager's reward rows, the buttons.</summary>

@@ -196,15 +196,7 @@ public class CarView : MonoBehaviour
 	/// </summary>
 	public void ShowNextTutorial()
 	{
-		if (tutorialStep < tutorials.Length)
-		{
-			tutorials[tutorialStep].SetActive(false);
-		}
-		tutorialStep++;
-		if (tutorialStep < tutorials.Length)
-		{
-			tutorials[tutorialStep].SetActive(true);
-		}
+		tutorialStep = ComponentConstant.ShowNextHint(tutorials, tutorialStep);
 	}
 
 	/// <summary>

@@ -26,6 +26,23 @@ public static class ComponentConstant
 	}
 
 	/// <summary>
+	/// Hides tutorial hint step and shows the next one; returns the new step.
+	/// </summary>
+	public static int ShowNextHint(GameObject[] hints, int step)
+	{
+		if (step < hints.Length)
+		{
+			hints[step].SetActive(false);
+		}
+		step++;
+		if (step < hints.Length)
+		{
+			hints[step].SetActive(true);
+		}
+		return step;
+	}
+
+	/// <summary>
 	/// Opens a common-dialog prefab with a title and text. Confirm runs delConfirm and closes; cancel
 	/// and close run delCancel and close.
 	/// </summary>

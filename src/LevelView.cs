@@ -67,14 +67,6 @@ public class LevelView : MonoBehaviour
 	/// </summary>
 	public void ShowNextTutorial()
 	{
-		if (tutorialStep < tutorials.Length)
-		{
-			tutorials[tutorialStep].SetActive(false);
-		}
-		tutorialStep++;
-		if (tutorialStep < tutorials.Length)
-		{
-			tutorials[tutorialStep].SetActive(true);
-		}
+		tutorialStep = ComponentConstant.ShowNextHint(tutorials, tutorialStep);
 	}
 }

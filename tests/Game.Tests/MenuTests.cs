@@ -51,6 +51,10 @@ public class MenuTests
 		Click("ViewHelp(Clone)/btnCancel", "btnSetting");
 		Assert.Null(Find("ViewHelp(Clone)"));
 		Assert.NotNull(Find("NewViewSetting(Clone)"));
+		int coins = GameSettings.CountCoin;
+		Click("btnOnline", "DialogCommon(Clone)/btnConfirm");
+		Assert.Equal(coins + 300, GameSettings.CountCoin);
+		Assert.Null(Find("DialogCommon(Clone)"));
 		Click("btnQuit", "DialogCommon(Clone)/btnCancel");
 		Assert.False(EngineHost.QuitRequested);
 		Click("btnQuit", "DialogCommon(Clone)/btnConfirm");
@@ -333,5 +337,22 @@ public class MenuTests
 		Assert.Null(Find("panelWin"));
 		Assert.Equal(coins, GameSettings.CountCoin);
 		Assert.Equal(string.Format(i18n.GetString(16), 4), Text("labelStanding"));
+	}
+
+	[Fact]
+	public void BackKeyGoesToTheTopDialogAndAClosedPackOnTheResultScreenOffersOneVideoBag()
+	{
+		Open(Constant.SCENE_NAME_MAIN);
+		Click("btnQuit");
+		TestGame.Play("key Escape", "wait 0.5");
+		Assert.Null(Find("DialogCommon(Clone)"));
+		Assert.False(EngineHost.QuitRequested);
+		Open(Constant.SCENE_NAME_COMMON);
+		NewResultView.Show(false, 1, 0, "AI", "01:00.00", false, false);
+		GiftShowManager.instance.ShowGiftPopup(3);
+		Click("GiftBag75(Clone)/BtnClose");
+		Assert.NotNull(Find("VideoBag(Clone)"));
+		Click("VideoBag(Clone)/BtnClose");
+		Assert.Null(Find("VideoBag(Clone)"));
 	}
 }
