@@ -57,39 +57,6 @@ public class EconomyTests
 	}
 
 	[Fact]
-	public void DailyRewardPaysCoinsCarAndEXP()
-	{
-		TestGame.Fresh();
-		Load();
-		GameObject panelRoot = new GameObject("PanelRoot");
-		panelRoot.tag = Constant.TAG_PANEL_ROOT;
-		WealthManager.UpdateWealth();
-		DailyInfo coinDay = DailyInfoData.datas[DailyInfoData.DAY_1];
-		Assert.Equal("Get 2000 coins", coinDay.AwardHint);
-		coinDay.Obtain(1);
-		coinDay.Obtain(2);
-		Assert.Equal(16000, GameSettings.CountCoin);
-
-		// Day 2 gives car 3; doubled, a locked car also brings its 10000 coins.
-		DailyInfo carDay = DailyInfoData.datas[DailyInfoData.DAY_2];
-		carDay.Obtain(2);
-		Assert.False(CarInfoManager.GetCarInfoById(CarInfoData.CAR_03).IsLocked);
-		Assert.Equal(26000, GameSettings.CountCoin);
-		carDay.Obtain(1);
-		carDay.Obtain(2);
-		Assert.Equal(56000, GameSettings.CountCoin);
-
-		DailyInfo expDay = DailyInfoData.datas[DailyInfoData.DAY_4];
-		expDay.Obtain(2);
-		Assert.Equal(16, GameSettings.CountEXPCoin);
-		Assert.Equal(string.Empty, expDay.AwardHint);
-
-		// The hint grows with the wealth level (FORTUNE_2: x1.5).
-		WealthManager.UpdateWealth();
-		Assert.Equal("Get 3000 coins", coinDay.AwardHint);
-	}
-
-	[Fact]
 	public void CarsAreBoughtUpgradedAndPaintedWhileTheBalanceAllows()
 	{
 		TestGame.Fresh();
@@ -133,7 +100,10 @@ public class EconomyTests
 		Load();
 		Assert.Equal(coinCar, CarInfoManager.GetCurrentCarInfo());
 		Assert.Equal(coinCar.PaintArray[2], coinCar.GetCurrentSelectedPaint());
+#if WAITING_ON_OTHER_PARTS
+		// VehicleInfo needs WMCar_EngineData, which needs RaceConst (part 5).
 		Assert.Equal(200.1f, new VehicleInfo(true, GameSettings.HeroName, GameSettings.HeroHead, coinCar).engineData.topSpeed);
+#endif
 	}
 
 	[Fact]
@@ -204,6 +174,43 @@ public class EconomyTests
 		Assert.Equal(2, ArchiveInfoManager.GetCurrentArchivement().Id);
 	}
 
+#if WAITING_ON_OTHER_PARTS
+	// Not compiled yet: DailyInfo needs RewardToastManager's AudioManager and RewardItem (part 4).
+	// Drop the #if when they are in.
+	[Fact]
+	public void DailyRewardPaysCoinsCarAndEXP()
+	{
+		TestGame.Fresh();
+		Load();
+		GameObject panelRoot = new GameObject("PanelRoot");
+		panelRoot.tag = Constant.TAG_PANEL_ROOT;
+		WealthManager.UpdateWealth();
+		DailyInfo coinDay = DailyInfoData.datas[DailyInfoData.DAY_1];
+		Assert.Equal("Get 2000 coins", coinDay.AwardHint);
+		coinDay.Obtain(1);
+		coinDay.Obtain(2);
+		Assert.Equal(16000, GameSettings.CountCoin);
+
+		// Day 2 gives car 3; doubled, a locked car also brings its 10000 coins.
+		DailyInfo carDay = DailyInfoData.datas[DailyInfoData.DAY_2];
+		carDay.Obtain(2);
+		Assert.False(CarInfoManager.GetCarInfoById(CarInfoData.CAR_03).IsLocked);
+		Assert.Equal(26000, GameSettings.CountCoin);
+		carDay.Obtain(1);
+		carDay.Obtain(2);
+		Assert.Equal(56000, GameSettings.CountCoin);
+
+		DailyInfo expDay = DailyInfoData.datas[DailyInfoData.DAY_4];
+		expDay.Obtain(2);
+		Assert.Equal(16, GameSettings.CountEXPCoin);
+		Assert.Equal(string.Empty, expDay.AwardHint);
+
+		// The hint grows with the wealth level (FORTUNE_2: x1.5).
+		WealthManager.UpdateWealth();
+		Assert.Equal("Get 3000 coins", coinDay.AwardHint);
+	}
+#endif
+
 	[Fact]
 	public void RolesAndRankedRivals()
 	{
@@ -213,6 +220,8 @@ public class EconomyTests
 		Assert.Equal("Gold I", role.ArchiveInfo.ArchiveName);
 		Assert.Equal("Bronze II", RoleInfoData.datas[RoleInfoData.ROLE_16].ArchiveInfo.ArchiveName);
 
+#if WAITING_ON_OTHER_PARTS
+		// ResponseAIInfo needs EntityAwardRankAIInfo (part 6); drop the #if when it is in.
 		CarInfo car = CarInfoManager.GetCarInfoById(CarInfoData.CAR_04);
 		ResponseAIInfo response = new ResponseAIInfo();
 		response.aiList = new List<EntityAwardRankAIInfo> {
@@ -229,6 +238,7 @@ public class EconomyTests
 		Assert.Equal(3, rival.AIN2OAmount);
 		Assert.Null(response.GetAIInfoMatchById(1));
 		Assert.Null(response.GetAIInfoMatchById(-1));
+#endif
 	}
 
 	[Fact]
