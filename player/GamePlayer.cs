@@ -22,6 +22,7 @@ public static class GamePlayer
 		Scenes.Register();
 		Prefabs.Register();
 		MenuScenes.Register();
+		RaceScenes.Register();
 	}
 
 	/// <summary>Loads the game's first scene and steps its first frame.</summary>

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+/// <summary>
+/// What a race is run with: the level, the player's vehicle, the laps and the AI vehicles.
+/// </summary>
+public class LevelConfig
+{
+	public LevelInfo levelInfo;
+
+	public VehicleInfo vehicle;
+
+	public int circles;
+
+	public VehicleInfo[] aiVehicles;
+}
