@@ -257,11 +257,13 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void LevelSelectShowsTheChapterAndPickingALevelShowsItsInfo()
+	public void LevelSelectShowsTheChapterAndAPickedLevelGoesThroughTheLoadingScreenToTheRace()
 	{
 		Open(Constant.SCENE_NAME_COMMON);
-		Click("btnLevel");
-		GameObject[] items = EngineHost.SceneObjects.Where(o => o.name == "Itemlevel(Clone)").ToArray();
+		Click("btnLevel", "btnNext");
+		Assert.Equal("2", Text("labelChapter"));
+		Click("btnPrev");
+		GameObject[] items = EngineHost.SceneObjects.Where(o => o.name == "Itemlevel(Clone)" && o.activeInHierarchy).ToArray();
 		Assert.Equal(6, items.Length);
 		Assert.False(items[0].transform.FindChild("imgLock").gameObject.activeSelf);
 		Assert.True(items[0].transform.FindChild("lightLevel").gameObject.activeSelf);
@@ -273,25 +275,12 @@ public class MenuTests
 		LevelInfo info = LevelInfoManager.GetLevelInfoByLevelId(0);
 		Assert.Equal(0, LevelInfoManager.GetSelectedLevelInfo().Id);
 		Assert.Contains(info.TrackInfo.TrackName, Text("labelTrack"));
-		Click("btnNext");
-		Assert.Equal("2", Text("labelChapter"));
-		Click("btnBack", "btnBack");
-		Assert.NotNull(Find("ViewMain(Clone)"));
-	}
-
-	[Fact]
-	public void LoadingScreenShowsTheLevelAndHandsOn()
-	{
-		Open(Constant.SCENE_NAME_COMMON);
-		LevelInfoManager.SetSelectedLevelInfo(1);
-		Constant.ReplaceSceneWithLoading(Constant.SCENE_NAME_COMMON, Constant.SCENE_NAME_MAIN);
-		TestGame.Play("wait 0.1");
-		LevelInfo info = LevelInfoManager.GetSelectedLevelInfo();
+		Click("btnStart");
 		Assert.Equal(Constant.SCENE_NAME_LOADING, EngineHost.ActiveScene);
 		Assert.Contains(info.TrackInfo.TrackName, Text("labelTrack"));
 		Assert.Equal("+" + info.StarRewardCoin[0], Text("panelInfoLabelStand1Coin"));
 		TestGame.Play("wait 1.5");
-		Assert.Equal(Constant.SCENE_NAME_MAIN, EngineHost.ActiveScene);
+		Assert.Equal(RaceGhostManager.SCENE_NAME_RACE, EngineHost.ActiveScene);
 	}
 
 	[Fact]
