@@ -52,6 +52,7 @@ public class CommonController : MonoBehaviour
 		{
 			Debug.Log("No screen " + VIEW_PATHS[index] + "; back to the main menu");
 			index = SceneConstant.VIEW_MAIN;
+			SceneConstant.isAwardRank = false;
 		}
 		ComponentConstant.CreateUnder(VIEW_PATHS[index], panelRoot);
 		// The main menu shows the showroom itself (PanMainView.UpdateCarInfo).
