@@ -23,6 +23,7 @@ public static class GamePlayer
 		Prefabs.Register();
 		MenuScenes.Register();
 		RaceScenes.Register();
+		OnlinePrefabs.Register();
 	}
 
 	/// <summary>Loads the game's first scene and steps its first frame.</summary>

@@ -143,7 +143,7 @@ public class MainView : AbstractView {
     /// </summary>
     public void UpdateBtnVideo()
     {
-        if (PlatformUtil.Instance.QX_HasVideo())
+        if (PlatformUtil.Instance.QX_HasVideo() && !OnlineSettings.IsBlackUser())
         {
             btnOnline.gameObject.SetActive(true);
             btnOnline.SetDelegate(delOnline);
