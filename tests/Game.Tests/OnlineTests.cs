@@ -15,14 +15,14 @@ public class OnlineTests
 		GameSettings.LoadData();
 	}
 
-	/// <summary>Another phone's player, as their game uploads them: a best time on levels 0 and 54.</summary>
+	/// <summary>Another phone's player, as their game uploads them: a best time on levels 0, 1 and 54.</summary>
 	static void OtherPlayer(string name, int skill, int wealth, float time)
 	{
 		CarInfo car = CarInfoManager.GetCarInfoById(CarInfoData.CAR_02);
 		string user = string.Format(CultureInfo.InvariantCulture,
 			"{{\"userName\":\"{0}\",\"userIcon\":5,\"skillPoint\":{1},\"wealth\":{2},\"carId\":{3},\"carLevel\":1,\"carPaint\":{4},\"n2oCount\":2}}",
 			name, skill, wealth, car.GID, car.PaintArray[0].GID);
-		string records = "[{\"levelId\":0,\"raceTime\":@},{\"levelId\":54,\"raceTime\":@}]".Replace("@", time.ToString(CultureInfo.InvariantCulture));
+		string records = "[{\"levelId\":0,\"raceTime\":@},{\"levelId\":1,\"raceTime\":@},{\"levelId\":54,\"raceTime\":@}]".Replace("@", time.ToString(CultureInfo.InvariantCulture));
 		GameServer.Post("user/update", "{\"user\":" + user + ",\"records\":" + records + "}");
 	}
 
@@ -79,5 +79,130 @@ public class OnlineTests
 
 		TestGame.Play("click btnBack");
 		Assert.Null(Object.FindObjectOfType<ViewOnline>());
+	}
+
+	/// <summary>Runs the game until the condition holds, at most the given seconds.</summary>
+	static void RunUntil(System.Func<bool> done, float seconds)
+	{
+		for (float t = 0f; t < seconds && !done(); t += 1f) EngineHost.Run(1f);
+		Assert.True(done());
+	}
+
+	static T Reply<T>(System.Action<System.Action<T>> ask) where T : class
+	{
+		T reply = null;
+		ask(r => reply = r);
+		TestGame.Play("wait 0");
+		return reply;
+	}
+
+	[Fact]
+	public void FinishedRaceRecordAndNameReachTheServerAndComeBackRanked()
+	{
+		Fresh();
+		OtherPlayer("Ann", 0, 0, 30f);
+		OtherPlayer("Bob", 0, 0, 300f);
+		GameSettings.HeroName = "Me";
+		LevelInfo level = LevelInfoManager.GetLevelInfoByLevelId(1);
+		VehicleInfo vehicle = new VehicleInfo(true, GameSettings.HeroName, GameSettings.HeroHead, CarInfoManager.GetCurrentCarInfo());
+		RaceGhostManager.StartNornalLevel(RaceConfig.GetLevelConfig(level, vehicle), vehicle, 1, true);
+		RunUntil(() => level.RecordTime > 0f, 200f);
+
+		// Back at the menu scene, MainController sends the player and their records.
+		Constant.ReplaceScene(Application.loadedLevelName, Constant.SCENE_NAME_MAIN);
+		TestGame.Play("wait 0", "wait 0");
+		Assert.Contains("\"userName\":\"Me\"", GameServer.log.Last());
+
+		ResponseRecordQuery records = Reply<ResponseRecordQuery>(r => OnlineController.Instance.QueryRecords(1, r));
+		Assert.Equal(new[] { "Ann", "Me", "Bob" }, records.recordList.Select(r => r.userName));
+		Assert.Equal(level.RecordTime, records.recordList[1].raceTime.Value, 2);
+		Assert.Equal(2, records.myPosition);
+	}
+
+	[Fact]
+	public void AwardRaceShowsItsRankedRivalsOnTheLoadingScreenAndRacesThem()
+	{
+		Fresh();
+		OtherPlayer("Bob", 10, 0, 0f);
+		OtherPlayer("Ann", 1000, 0, 0f);
+		ResponseAwardRank award = Reply<ResponseAwardRank>(r => OnlineController.Instance.QueryAwardRank(r));
+		EntityAwardRank entry = award.matchList[0];
+		AwardRankManager.StartRace(entry);
+		TestGame.Play("wait 0", "wait 0");
+
+		LoadingView loading = Object.FindObjectOfType<LoadingView>();
+		Assert.Equal(entry.name, loading.labelTitle.text);
+		Assert.EndsWith(i18n.GetString(92), loading.labelTrack.text);
+		Assert.True(loading.panelAward.activeSelf);
+		Assert.False(loading.panelRegular.activeSelf);
+		string car = CarInfoManager.GetCarInfoById(CarInfoData.CAR_02).CarName;
+		string[] Item(int i) => loading.panelAwardItems[i].GetComponentsInChildren<UILabel>().Select(l => l.text).ToArray();
+		Assert.Equal(new[] { "Ann", ArchiveInfoManager.GetArchivementBySkillPoint(1000).ArchiveName, car }, Item(0));
+		Assert.Equal("Bob", Item(1)[0]);
+		Assert.Equal("Avatar_5", loading.panelAwardItems[0].GetComponentInChildren<UISprite>().spriteName);
+		Assert.False(loading.panelAwardItems[2].activeSelf);
+
+		RunUntil(() => RaceManager.instance != null, 10f);
+		Assert.Equal(new[] { "Ann", "Bob", GameSettings.HeroName }, RaceManager.instance.cars.Select(c => c.playerName));
+		Assert.Equal(entry.trackLap.Value, RaceManager.levelConfig.circles);
+		Assert.Equal(CarInfoData.CAR_02, RaceManager.levelConfig.aiVehicles[0].carInfo.Id);
+	}
+
+	[Fact]
+	public void BlackListedUserGetsNeitherTheOnlineNorTheAwardButton()
+	{
+		PhonePlatform platform = (PhonePlatform)PlatformUtil.Instance;
+		foreach (bool black in new[] { false, true })
+		{
+			Fresh();
+			platform.configParams["black_user"] = black ? "1" : "0";
+			Constant.ReplaceScene(null, Constant.SCENE_NAME_MAIN);
+			TestGame.Play("wait 0");
+			MainView view = Object.FindObjectOfType<MainView>();
+			Assert.Equal(!black, view.btnOnline.gameObject.activeSelf);
+			Assert.False(view.btnAwardRank.gameObject.activeSelf);
+		}
+		platform.configParams.Remove("black_user");
+	}
+
+	[Fact]
+	public void ThePlayerKeepsOneServerIdAcrossUpdatesAndRestarts()
+	{
+		Fresh();
+		// Two updates sent before the first reply, then one after a restart of the game.
+		OnlineController.Instance.UpdateAll();
+		OnlineController.Instance.UpdateAll();
+		TestGame.Play("wait 0");
+		TestGame.Restart();
+		OnlineController.Instance.UpdateAll();
+		TestGame.Play("wait 0");
+		ResponseUserQuery users = Reply<ResponseUserQuery>(r => OnlineController.Instance.QueryUsers(ViewOnline.TabEnum.Skill, r));
+		Assert.Single(users.userList);
+		Assert.Equal(1, users.myPosition);
+	}
+
+	[Fact]
+	public void AvatarChangedInTheOnlineViewAlsoShowsOnTheMainMenu()
+	{
+		Fresh();
+		Constant.ReplaceScene(null, Constant.SCENE_NAME_MAIN);
+		TestGame.Play("wait 0");
+		MainController main = Object.FindObjectOfType<MainController>();
+		ViewOnline.Show(main);
+		ViewOnline view = Object.FindObjectsOfType<ViewOnline>().Single();
+		view.ShowAvarta();
+		GameSettings.AvatarIndex = 6;
+		view.HideAvarta(null);
+		Assert.Equal("Avatar_6", main.mainView.drawerAvatar.imgAvatar.spriteName);
+	}
+
+	[Fact]
+	public void AwardRaceWithoutRankedRivalsRunsThePlayerAlone()
+	{
+		Fresh();
+		AwardRankManager.StartRace(Reply<ResponseAwardRank>(r => OnlineController.Instance.QueryAwardRank(r)).matchList[0]);
+		RunUntil(() => RaceManager.instance != null, 10f);
+		Assert.Empty(AwardRankManager.CurrentAIInfo.aiList);
+		Assert.Single(RaceManager.instance.cars);
 	}
 }
