@@ -16,7 +16,8 @@ public class MenuTests
 		// A later run: the tutorial is over.
 		GameSettings.IsFirstGame = -1;
 		PlayerPrefs.SetInt("EnterGameOver", 1);
-		AdController.instance.tutorialMode = TutorialMode.over;
+		GameSettings.TutorialId = 5;
+		AdController.instance.RefreshMode();
 		NewMainView.openGame = 0;
 		SceneConstant.commonView = view;
 		EngineHost.LoadScene(scene);
