@@ -21,6 +21,9 @@ public static class GamePlayer
 	{
 		Scenes.Register();
 		Prefabs.Register();
+		MenuScenes.Register();
+		RaceScenes.Register();
+		OnlinePrefabs.Register();
 	}
 
 	/// <summary>Loads the game's first scene and steps its first frame.</summary>

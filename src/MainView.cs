@@ -77,6 +77,8 @@ public class MainView : AbstractView {
     void Start()
     {
         btnSetting.SetDelegate(delSetting);
+        btnAbout.SetDelegate(delAbout); btnHelp.SetDelegate(delHelp); btnQuit.SetDelegate(delQuit);
+        btnGarage.SetDelegate(delShowGarage); btnOffline.SetDelegate(delOffline); btnService.SetDelegate(delService);
 
         btnSetting.SetLabel(255);
 
@@ -141,7 +143,7 @@ public class MainView : AbstractView {
     /// </summary>
     public void UpdateBtnVideo()
     {
-        if (PlatformUtil.Instance.QX_HasVideo())
+        if (PlatformUtil.Instance.QX_HasVideo() && !OnlineSettings.IsBlackUser())
         {
             btnOnline.gameObject.SetActive(true);
             btnOnline.SetDelegate(delOnline);
