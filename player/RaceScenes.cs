@@ -127,6 +127,14 @@ public static class RaceScenes
 		Click(ui.gameButton.btnSkip, screen, "Btn_SkipButton");
 		Click(Binder.Child(ui.skipTutorialPanel.transform, "btnSkipYes"), screen, "Btn_SkipTutorialYes");
 		Click(Binder.Child(ui.skipTutorialPanel.transform, "btnSkipNo"), screen, "Btn_SkipTutorialNo");
+		string[] counts = { "3", "2", "1", "GO" };
+		for (int i = 0; i < counts.Length; i++)
+		{
+			Inactive(ui.countNum[i]).transform.parent = ui.countTimePanel.transform;
+			Binder.Child(ui.countNum[i].transform, "Text").AddComponent<UILabel>().text = counts[i];
+		}
+		Binder.Child(ui.winFont.transform, "Text").AddComponent<UILabel>().text = "WIN";
+		Binder.Child(ui.LoseFont.transform, "Text").AddComponent<UILabel>().text = "LOSE";
 		ui.labelTip.gameObject.SetActive(false);
 		foreach (GameObject go in new[] { ui.panelControl, ui.countTimePanel, ui.winFont, ui.LoseFont, ui.skipTutorialPanel, ui.outNotice,
 			ui.noticeGravityInput, ui.noticeTurnLeft, ui.noticeTurnRight, ui.gameButton.btnSkip, ui.panelOut.gameObject,

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The computer's driver (AI cars, and the player's car after the finish): keeps to a lane of the
+/// The computer's driver (AI cars, and the player's car after the finish): keeps to its lane on the
 /// road, swerves at a car it should hit or block for a while, or away from one following it.
 /// </summary>
 public class DriverAuto : AbstractDriver
@@ -11,6 +11,11 @@ public class DriverAuto : AbstractDriver
 	/// </summary>
 	private const float STEER_PER_METRE = 0.3f;
 	private const float SWERVE_TIME = 1f;
+
+	/// <summary>
+	/// Lanes keep this far inside the road's edges.
+	/// </summary>
+	private const float EDGE = 2f;
 
 	private float lane;
 	private bool laneTaken;
@@ -40,7 +45,7 @@ public class DriverAuto : AbstractDriver
 		car.carBrake = false;
 		if (!laneTaken)
 		{
-			lane = Side(wayKnow.posInfo);
+			lane = OnRoad(Side(wayKnow.posInfo));
 			laneTaken = true;
 		}
 		float target = lane;
@@ -72,8 +77,14 @@ public class DriverAuto : AbstractDriver
 
 	private void Swerve(float side)
 	{
-		swerveLane = side;
+		swerveLane = OnRoad(side);
 		swerveTime = SWERVE_TIME;
+	}
+
+	private float OnRoad(float side)
+	{
+		float half = RaceManager.instance.raceway.RoadWidth * 0.5f - EDGE;
+		return Mathf.Clamp(side, -half, half);
 	}
 
 	/// <summary>

@@ -26,7 +26,7 @@ public class PBData
 	public int FlagNitro;
 
 	/// <summary>
-	/// The car is out of the race (kicked out or finished in a replay).
+	/// The car is out of the race (kicked out, or finished in a race that hides finished cars).
 	/// </summary>
 	public bool Hide;
 
@@ -45,7 +45,7 @@ public class PBData
 		data.CurrentSpeed = car.carSpeedKM;
 		data.CarBrake = car.IsBlackLightOn;
 		data.FlagNitro = car.currentEffectNitros;
-		data.Hide = !car.gameObject.activeInHierarchy || car.carTransform.position.y < -50f;
+		data.Hide = !car.gameObject.activeInHierarchy || !car.enabled;
 		data.IsDrift = car.IsDrift;
 		return data;
 	}

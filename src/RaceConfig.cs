@@ -1,9 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// Builds a race from a level: its laps and its AI rivals. Each level runs five rivals in the
-/// player's car model: one hard, two mid and two low (WMCar.CarType), their top speeds set against
-/// the player's car.
+/// Builds a race from a level: its laps and its AI rivals. A race runs five rivals in the player's
+/// car model: one hard, two mid and two low (WMCar.CarType), their top speeds set against the
+/// player's car; a time trial is driven alone.
 /// </summary>
 public static class RaceConfig
 {
@@ -29,9 +29,10 @@ public static class RaceConfig
 		config.levelInfo = levelInfo;
 		config.vehicle = vehicle;
 		config.circles = Mathf.Clamp(levelInfo.RoundAmount, 1, RaceRegister.LAPS_MAX);
-		config.aiVehicles = new VehicleInfo[AI_COUNT];
+		bool alone = levelInfo.RaceType.Id == (int)LevelTypeConfig.LevelType.TimeTrial;
+		config.aiVehicles = new VehicleInfo[alone ? 0 : AI_COUNT];
 		CarInfo car = vehicle.carInfo;
-		for (int i = 0; i < AI_COUNT; i++)
+		for (int i = 0; i < config.aiVehicles.Length; i++)
 		{
 			int group = AI_GROUPS[i];
 			AIInfo ai = new AIInfo(car.Id, vehicle.paintInfo.Id, group, AI_ROTATE, AI_N2O, AI_RHYTHMS[i], 1, 1, 1, (int)(car.CurrentMaxSpeed * GROUP_SPEED[group]), (int)vehicle.engineData.accel100);

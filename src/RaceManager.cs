@@ -554,9 +554,13 @@ public class RaceManager : MonoBehaviour
 		Time.timeScale = 1f;
 	}
 
-	public void SetCameraView(bool firstPerson, bool animate)
+	/// <summary>
+	/// The driver's own view (GameSettings.DriveView 1, standard) or the third-person view from
+	/// above (0, overlook).
+	/// </summary>
+	public void SetCameraView(bool ownerView, bool animate)
 	{
-		carCamera.SetView(!firstPerson, animate);
+		carCamera.SetView(!ownerView, animate);
 	}
 
 	public void SwitchCameraView()

@@ -1045,6 +1045,7 @@ public class RaceUI_NGUI : RaceUIBase
 	{
 		if (press)
 		{
+			if (lastPressKey == 2) return;
 			lastPressKey = 1;
 			carSteerPressed = -1;
 			return;
@@ -1069,6 +1070,7 @@ public class RaceUI_NGUI : RaceUIBase
 	{
 		if (press)
 		{
+			if (lastPressKey == 1) return;
 			lastPressKey = 2;
 			carSteerPressed = 1;
 			return;

@@ -91,7 +91,8 @@ public class TutorialController : MonoBehaviour
 
 	private void Update()
 	{
-		if (waiting && !suspended && raceMgr.Status == RaceStatus.Racing && raceMgr.racer.PassDistance >= nextDistance)
+		// Once the player skips, the rest pass at once.
+		if (waiting && !suspended && raceMgr.Status == RaceStatus.Racing && (raceMgr.racer.PassDistance >= nextDistance || ui.skip))
 		{
 			ShowNext();
 		}
@@ -100,7 +101,8 @@ public class TutorialController : MonoBehaviour
 	private void ShowNext()
 	{
 		viewIndex++;
-		while (viewIndex < views.Length && !views[viewIndex].NeedShow())
+		// Lessons not needed, and lessons already shown or skipped, pass without holding the race.
+		while (viewIndex < views.Length && (!views[viewIndex].NeedShow() || ui.gameButton.btnPauseShow[viewIndex]))
 		{
 			viewIndex++;
 		}
@@ -110,14 +112,7 @@ public class TutorialController : MonoBehaviour
 			return;
 		}
 		waiting = false;
-		AbstractTutorialView view = views[viewIndex];
-		if (ui.gameButton.btnPauseShow[viewIndex])
-		{
-			// Skipped lessons pass without holding the race.
-			OnStepDone(view);
-			return;
-		}
-		view.Show();
+		views[viewIndex].Show();
 		ui.gameButton.BtnModeToModePause();
 	}
 
