@@ -16,7 +16,8 @@ public class MenuTests
 		// A later run: the tutorial is over.
 		GameSettings.IsFirstGame = -1;
 		PlayerPrefs.SetInt("EnterGameOver", 1);
-		AdController.instance.tutorialMode = TutorialMode.over;
+		GameSettings.TutorialId = 5;
+		AdController.instance.RefreshMode();
 		NewMainView.openGame = 0;
 		SceneConstant.commonView = view;
 		EngineHost.LoadScene(scene);
@@ -51,6 +52,10 @@ public class MenuTests
 		Click("ViewHelp(Clone)/btnCancel", "btnSetting");
 		Assert.Null(Find("ViewHelp(Clone)"));
 		Assert.NotNull(Find("NewViewSetting(Clone)"));
+		int coins = GameSettings.CountCoin;
+		Click("btnOnline", "DialogCommon(Clone)/btnConfirm");
+		Assert.Equal(coins + 300, GameSettings.CountCoin);
+		Assert.Null(Find("DialogCommon(Clone)"));
 		Click("btnQuit", "DialogCommon(Clone)/btnCancel");
 		Assert.False(EngineHost.QuitRequested);
 		Click("btnQuit", "DialogCommon(Clone)/btnConfirm");
@@ -253,11 +258,13 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void LevelSelectShowsTheChapterAndPickingALevelShowsItsInfo()
+	public void LevelSelectShowsTheChapterAndAPickedLevelGoesThroughTheLoadingScreenToTheRace()
 	{
 		Open(Constant.SCENE_NAME_COMMON);
-		Click("btnLevel");
-		GameObject[] items = EngineHost.SceneObjects.Where(o => o.name == "Itemlevel(Clone)").ToArray();
+		Click("btnLevel", "btnNext");
+		Assert.Equal("2", Text("labelChapter"));
+		Click("btnPrev");
+		GameObject[] items = EngineHost.SceneObjects.Where(o => o.name == "Itemlevel(Clone)" && o.activeInHierarchy).ToArray();
 		Assert.Equal(6, items.Length);
 		Assert.False(items[0].transform.FindChild("imgLock").gameObject.activeSelf);
 		Assert.True(items[0].transform.FindChild("lightLevel").gameObject.activeSelf);
@@ -269,25 +276,12 @@ public class MenuTests
 		LevelInfo info = LevelInfoManager.GetLevelInfoByLevelId(0);
 		Assert.Equal(0, LevelInfoManager.GetSelectedLevelInfo().Id);
 		Assert.Contains(info.TrackInfo.TrackName, Text("labelTrack"));
-		Click("btnNext");
-		Assert.Equal("2", Text("labelChapter"));
-		Click("btnBack", "btnBack");
-		Assert.NotNull(Find("ViewMain(Clone)"));
-	}
-
-	[Fact]
-	public void LoadingScreenShowsTheLevelAndHandsOn()
-	{
-		Open(Constant.SCENE_NAME_COMMON);
-		LevelInfoManager.SetSelectedLevelInfo(1);
-		Constant.ReplaceSceneWithLoading(Constant.SCENE_NAME_COMMON, Constant.SCENE_NAME_MAIN);
-		TestGame.Play("wait 0.1");
-		LevelInfo info = LevelInfoManager.GetSelectedLevelInfo();
+		Click("btnStart");
 		Assert.Equal(Constant.SCENE_NAME_LOADING, EngineHost.ActiveScene);
 		Assert.Contains(info.TrackInfo.TrackName, Text("labelTrack"));
 		Assert.Equal("+" + info.StarRewardCoin[0], Text("panelInfoLabelStand1Coin"));
 		TestGame.Play("wait 1.5");
-		Assert.Equal(Constant.SCENE_NAME_MAIN, EngineHost.ActiveScene);
+		Assert.Equal(RaceGhostManager.SCENE_NAME_RACE, EngineHost.ActiveScene);
 	}
 
 	[Fact]
@@ -333,5 +327,22 @@ public class MenuTests
 		Assert.Null(Find("panelWin"));
 		Assert.Equal(coins, GameSettings.CountCoin);
 		Assert.Equal(string.Format(i18n.GetString(16), 4), Text("labelStanding"));
+	}
+
+	[Fact]
+	public void BackKeyGoesToTheTopDialogAndAClosedPackOnTheResultScreenOffersOneVideoBag()
+	{
+		Open(Constant.SCENE_NAME_MAIN);
+		Click("btnQuit");
+		TestGame.Play("key Escape", "wait 0.5");
+		Assert.Null(Find("DialogCommon(Clone)"));
+		Assert.False(EngineHost.QuitRequested);
+		Open(Constant.SCENE_NAME_COMMON);
+		NewResultView.Show(false, 1, 0, "AI", "01:00.00", false, false);
+		GiftShowManager.instance.ShowGiftPopup(3);
+		Click("GiftBag75(Clone)/BtnClose");
+		Assert.NotNull(Find("VideoBag(Clone)"));
+		Click("VideoBag(Clone)/BtnClose");
+		Assert.Null(Find("VideoBag(Clone)"));
 	}
 }
