@@ -31,6 +31,7 @@ public class RaceTests
 		GameSettings.isLoaded = false;
 		GameSettings.LoadData();
 		GameSettings.GravitySensorEnable = false;
+		SceneConstant.isAwardRank = false;
 		AdController.instance.RefreshMode();
 	}
 
