@@ -13,8 +13,6 @@ public class Prop_Nitro
 
 	protected float duration;
 
-	protected float progressTime;
-
 	protected float coolTime;
 
 	protected int id;
@@ -30,7 +28,6 @@ public class Prop_Nitro
 		this.car = car;
 		this.count = count;
 		this.duration = duration;
-		this.progressTime = progressTime;
 		this.coolTime = coolTime;
 		this.id = id;
 	}

@@ -67,7 +67,7 @@ public static class RaceGhostManager
 
 	/// <summary>
 	/// Opens the race scene, after the loading screen, for a normal race of the level with the
-	/// player's vehicle.
+	/// player's vehicle. Callers pass mode 1 and record true; every normal race is recorded.
 	/// </summary>
 	public static void StartNornalLevel(LevelConfig config, VehicleInfo vehicle, int mode, bool record)
 	{

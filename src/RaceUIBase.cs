@@ -52,7 +52,7 @@ public class RaceUIBase : MonoBehaviour, RaceUI, PE_IUserInput
 	}
 
 	/// <summary>
-	/// A lap time as mm:ss.hh, e.g. 7512 hundredths gives "01:15.12".
+	/// A lap time as mm:ss.hh, e.g. 7512 hundredths gives "01:15.12"; the lap number is not shown.
 	/// </summary>
 	public static string FormatSeconds(int lap, int hundredths)
 	{
