@@ -173,6 +173,7 @@ public class RaceTests
 		Play("click btnSwitchInput");
 		Assert.IsType<DriverScreen>(hero.CarDriver);
 		Assert.Equal((int)GameSettings.ControlWayEnum.KEY, GameSettings.ControlWay);
+		GameSettings.GravitySensorEnable = false;
 
 		// The AI cars keep to the road.
 		Play("wait 10");
