@@ -46,10 +46,12 @@ public class OnlineController : MonoBehaviour
 	/// </summary>
 	public void UpdateAll()
 	{
+		WealthManager.UpdateWealth();
 		CarInfo car = CarInfoManager.GetCurrentCarInfo();
 		EntityUserInfo user = new EntityUserInfo();
 		user.userName = GameSettings.HeroName;
 		user.userIcon = GameSettings.AvatarIndex;
+		// The game keeps no finer skill count than the player's rank.
 		user.skillPoint = ArchiveInfoManager.GetCurrentArchivement().SkillPoint;
 		user.wealth = WealthManager.Wealth;
 		user.carId = car.GID;

@@ -36,6 +36,22 @@ public class OnlineTests
 		return page.labelRows.Where(l => l.gameObject.activeSelf).Select(l => l.text).ToArray();
 	}
 
+	/// <summary>Runs the game until the condition holds, at most the given seconds.</summary>
+	static void RunUntil(System.Func<bool> done, float seconds)
+	{
+		for (float t = 0f; t < seconds && !done(); t += 1f) EngineHost.Run(1f);
+		Assert.True(done());
+	}
+
+	/// <summary>The reply to one request, a frame after it is sent.</summary>
+	static T Reply<T>(System.Action<System.Action<T>> ask) where T : class
+	{
+		T reply = null;
+		ask(r => reply = r);
+		TestGame.Play("wait 0");
+		return reply;
+	}
+
 	[Fact]
 	public void OnlineViewWaitsForTheServerFillsEachTabAndSendsOnlyAChangedAvatar()
 	{
@@ -61,11 +77,11 @@ public class OnlineTests
 		TestGame.Play("click tabSkill", "wait 0");
 		Assert.Equal(new[] { "1. Ann  1000", "2. Me  " + ArchiveInfoManager.GetCurrentArchivement().SkillPoint }, Rows(pages[0]));
 		TestGame.Play("click tabWealth", "wait 0");
-		Assert.Equal("1. Ann  999999", Rows(pages[1])[0]);
+		Assert.Equal(new[] { "1. Ann  999999", "2. Me  " + WealthManager.Wealth }, Rows(pages[1]));
 		TestGame.Play("click tabLevel", "wait 0");
 		Assert.Equal(new[] { "1. Ann  " + Utils.ConvertTime2String(61.5f) }, Rows(view.tblLevel));
 
-		// The avatar editor closed without a change sends nothing; a new icon is sent and shown.
+		// The avatar editor closed without a change sends nothing; a new icon is sent, then the page asked again.
 		int sent = Updates();
 		TestGame.Play("click btnAvatar", "click btnClose", "wait 0.1");
 		Assert.Equal(sent, Updates());
@@ -79,21 +95,6 @@ public class OnlineTests
 
 		TestGame.Play("click btnBack");
 		Assert.Null(Object.FindObjectOfType<ViewOnline>());
-	}
-
-	/// <summary>Runs the game until the condition holds, at most the given seconds.</summary>
-	static void RunUntil(System.Func<bool> done, float seconds)
-	{
-		for (float t = 0f; t < seconds && !done(); t += 1f) EngineHost.Run(1f);
-		Assert.True(done());
-	}
-
-	static T Reply<T>(System.Action<System.Action<T>> ask) where T : class
-	{
-		T reply = null;
-		ask(r => reply = r);
-		TestGame.Play("wait 0");
-		return reply;
 	}
 
 	[Fact]
