@@ -100,10 +100,8 @@ public class EconomyTests
 		Load();
 		Assert.Equal(coinCar, CarInfoManager.GetCurrentCarInfo());
 		Assert.Equal(coinCar.PaintArray[2], coinCar.GetCurrentSelectedPaint());
-#if WAITING_ON_OTHER_PARTS
 		// VehicleInfo needs WMCar_EngineData, which needs RaceConst (part 5).
 		Assert.Equal(200.1f, new VehicleInfo(true, GameSettings.HeroName, GameSettings.HeroHead, coinCar).engineData.topSpeed);
-#endif
 	}
 
 	[Fact]
@@ -174,9 +172,6 @@ public class EconomyTests
 		Assert.Equal(2, ArchiveInfoManager.GetCurrentArchivement().Id);
 	}
 
-#if WAITING_ON_OTHER_PARTS
-	// Not compiled yet: DailyInfo needs RewardToastManager's AudioManager and RewardItem (part 4).
-	// Drop the #if when they are in.
 	[Fact]
 	public void DailyRewardPaysCoinsCarAndEXP()
 	{
@@ -209,7 +204,6 @@ public class EconomyTests
 		WealthManager.UpdateWealth();
 		Assert.Equal("Get 3000 coins", coinDay.AwardHint);
 	}
-#endif
 
 	[Fact]
 	public void RolesAndRankedRivals()
@@ -220,8 +214,6 @@ public class EconomyTests
 		Assert.Equal("Gold I", role.ArchiveInfo.ArchiveName);
 		Assert.Equal("Bronze II", RoleInfoData.datas[RoleInfoData.ROLE_16].ArchiveInfo.ArchiveName);
 
-#if WAITING_ON_OTHER_PARTS
-		// ResponseAIInfo needs EntityAwardRankAIInfo (part 6); drop the #if when it is in.
 		CarInfo car = CarInfoManager.GetCarInfoById(CarInfoData.CAR_04);
 		ResponseAIInfo response = new ResponseAIInfo();
 		response.aiList = new List<EntityAwardRankAIInfo> {
@@ -238,7 +230,6 @@ public class EconomyTests
 		Assert.Equal(3, rival.AIN2OAmount);
 		Assert.Null(response.GetAIInfoMatchById(1));
 		Assert.Null(response.GetAIInfoMatchById(-1));
-#endif
 	}
 
 	[Fact]

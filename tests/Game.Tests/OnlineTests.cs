@@ -152,10 +152,10 @@ public class OnlineTests
 	[Fact]
 	public void BlackListedUserGetsNeitherTheOnlineNorTheAwardButton()
 	{
-		PhonePlatform platform = (PhonePlatform)PlatformUtil.Instance;
 		foreach (bool black in new[] { false, true })
 		{
 			Fresh();
+			PhonePlatform platform = (PhonePlatform)PlatformUtil.Instance;
 			platform.configParams["black_user"] = black ? "1" : "0";
 			Constant.ReplaceScene(null, Constant.SCENE_NAME_MAIN);
 			TestGame.Play("wait 0");
@@ -163,7 +163,6 @@ public class OnlineTests
 			Assert.Equal(!black, view.btnOnline.gameObject.activeSelf);
 			Assert.False(view.btnAwardRank.gameObject.activeSelf);
 		}
-		platform.configParams.Remove("black_user");
 	}
 
 	[Fact]

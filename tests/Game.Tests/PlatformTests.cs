@@ -59,10 +59,12 @@ public class PlatformTests
 		PhonePlatform platform = FreshPlatform();
 		UMengConstant.CheckFirstMainView();
 		UMengConstant.CheckFirstMainView();
+		Assert.Single(platform.log, l => l.StartsWith("UMeng_OnEvent " + Constant.KEY_IS_FIRST_MAIN_VIEW + " "));
 		TestGame.Restart();
+		platform = (PhonePlatform)PlatformUtil.Instance;
 		UMengConstant.CheckFirstMainView();
 		UMengConstant.CheckFirstDrift();
-		Assert.Single(platform.log, l => l.StartsWith("UMeng_OnEvent " + Constant.KEY_IS_FIRST_MAIN_VIEW + " "));
+		Assert.DoesNotContain(platform.log, l => l.StartsWith("UMeng_OnEvent " + Constant.KEY_IS_FIRST_MAIN_VIEW + " "));
 		Assert.Single(platform.log, l => l.StartsWith("UMeng_OnEvent " + Constant.KEY_IS_FIRST_DRIFT + " "));
 	}
 
@@ -110,14 +112,12 @@ public class PlatformTests
 		Assert.Equal(TutorialMode.over, ad.tutorialMode);
 	}
 
-#if WAITING_ON_OTHER_PARTS
-	// Not compiled yet: StoreCoinManager and MainController need the screen framework, the shop
-	// prefab and the menu scene (part 4). Drop the #if when they are in.
 	[Fact]
 	public void ShopBuysAdsRemovalOnlyWhenPaidAndPaysCoinsForAVideo()
 	{
 		PhonePlatform platform = FreshPlatform();
 		Load();
+		EngineHost.LoadScene(Constant.SCENE_NAME_COMMON);
 		StoreCoinManager shop = StoreCoinManager.CreateShop(new GameObject("Root"), StoreCoinManager.showType.coin, 2).GetComponent<StoreCoinManager>();
 		shop.BuyAdsFree();
 		Assert.Equal(0, PlayerPrefs.GetInt("no_ads", 0));
@@ -142,5 +142,4 @@ public class PlatformTests
 		menu.SendMessage("OnVideoConfirm", (GameObject)null);
 		Assert.Equal(coins + 300, GameSettings.CountCoin);
 	}
-#endif
 }

@@ -8,10 +8,11 @@ using Xunit;
 /// <summary>Starts each test from a new game on this machine: engine reset, empty PlayerPrefs, scenes registered.</summary>
 public static class TestGame
 {
-	/// <summary>A first run: a new empty data folder.</summary>
+	/// <summary>A first run: a new empty data folder and an empty game server.</summary>
 	public static void Fresh()
 	{
 		EngineHost.DataPath = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
+		GameServer.Reset();
 		Restart();
 	}
 
@@ -19,6 +20,10 @@ public static class TestGame
 	public static void Restart()
 	{
 		EngineHost.Reset();
+		// The game's statics that the tests change start anew, as in a new process.
+		PlatformUtil.Instance = new PhonePlatform();
+		SceneConstant.isAwardRank = false;
+		GameSettings.isLoaded = false;
 		GamePlayer.RegisterAll();
 	}
 
