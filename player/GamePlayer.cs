@@ -26,10 +26,10 @@ public static class GamePlayer
 		OnlinePrefabs.Register();
 	}
 
-	/// <summary>Loads the game's first scene and steps its first frame.</summary>
-	public static void Start()
+	/// <summary>Loads the game's first scene (or the one given) and steps its first frame.</summary>
+	public static void Start(string scene = Scenes.First)
 	{
-		EngineHost.LoadScene(Scenes.First);
+		EngineHost.LoadScene(scene);
 		EngineHost.Step(Frame);
 	}
 

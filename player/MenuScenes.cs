@@ -65,7 +65,7 @@ public static class MenuScenes
 	// ---- scenes
 
 	/// <summary>The camera, the NGUI root with its PanelRoot, and the background music.</summary>
-	static GameObject UiRoot()
+	public static GameObject UiRoot()
 	{
 		GameObject camera = new GameObject("Camera");
 		camera.AddComponent<Camera>();

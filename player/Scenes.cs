@@ -2,29 +2,30 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// The scenes the code loads, built as the engine would load them: a camera, the NGUI root the
-/// views hang under (tagged PanelRoot) and the game's objects with their serialized fields bound.
+/// The splash scenes: the game's first scene with Welcome, and the other splash, Logo, with the
+/// scene it loads. The menus' and the race's scenes are in MenuScenes and RaceScenes.
 /// </summary>
 public static class Scenes
 {
 	/// <summary>The game's first scene (the splash).</summary>
-	public const string First = "PreloadScene";
+	public const string First = Constant.SCENE_NAME_PRELOAD;
+
+	/// <summary>The scene of the other splash, started with the player's --scene option.</summary>
+	public const string Logo = "LogoScene";
 
 	public static void Register()
 	{
-		EngineHost.RegisterScene(First, () => UIRoot());
+		EngineHost.RegisterScene(First, Splash);
+		EngineHost.RegisterScene(Logo, () => new GameObject("Logo").AddComponent<Logo>());
+		// Logo's next scene: nothing of it is in the code.
+		EngineHost.RegisterScene("TestScene", () => MenuScenes.UiRoot());
 	}
 
-	/// <summary>The camera and NGUI root every menu scene has; returns the PanelRoot.</summary>
-	static GameObject UIRoot()
+	static void Splash()
 	{
-		GameObject camera = new GameObject("Camera");
-		camera.AddComponent<Camera>();
-		camera.tag = "MainCamera";
-		GameObject root = new GameObject("UI Root");
-		GameObject panel = Binder.Child(root.transform, "PanelRoot");
-		panel.tag = "PanelRoot";
-		panel.AddComponent<UIPanel>();
-		return panel;
+		GameObject panel = MenuScenes.UiRoot();
+		Welcome welcome = Binder.Add<Welcome>(Binder.Child(panel.transform, "Welcome"));
+		welcome.imageMore.material = new Material(Shader.Find("Unlit/Transparent Colored"));
+		welcome.eight.SetActive(false);
 	}
 }

@@ -54,7 +54,9 @@ public class NewResultView : MonoBehaviour
 		labelStanding.text = string.Format(i18n.GetString(16), standing + 1);
 		panelWin.SetActive(win);
 		panelLose.SetActive(!win);
-		btnContinue.SetDelegate((GameObject button) => SceneConstant.ShowCommonScene(SceneConstant.VIEW_LEVEL));
+		// While the tutorial goes on (after its race), the main menu leads the player to the garage.
+		btnContinue.SetDelegate((GameObject button) => SceneConstant.ShowCommonScene(
+			AdController.instance.tutorialMode == TutorialMode.over ? SceneConstant.VIEW_LEVEL : SceneConstant.VIEW_MAIN));
 		btnRetry.SetDelegate((GameObject button) => LevelInfoController.StartRace(LevelInfoManager.GetSelectedLevelInfo()));
 		if (!win)
 		{

@@ -1,17 +1,54 @@
+using System;
 using UnityEngine;
 using Xunit;
 
+/// <summary>The whole game from its start, played through the player's commands.</summary>
 public class PlayerTests
 {
+	/// <summary>Steps the game until the object is there to click, as a person waits for it.</summary>
+	static string ClickWhenShown(string name, float seconds = 120f)
+	{
+		for (float t = 0; GamePlayer.Find(name) == null; t += GamePlayer.Frame)
+		{
+			Assert.True(t < seconds, name + " never showed; " + GamePlayer.Screen());
+			EngineHost.Step(GamePlayer.Frame);
+		}
+		return TestGame.Play("click " + name);
+	}
+
 	[Fact]
-	public void PlayerStartsStepsAndAnswersScreenAndQuit()
+	public void FirstRunPlaysTheTutorialRaceThenTheMainMenuAndALaterRunOpensTheMenu()
 	{
 		TestGame.Fresh();
 		GamePlayer.Start();
-		float before = Time.time;
+		Assert.Equal(Constant.SCENE_NAME_LOADING, EngineHost.ActiveScene);
+		ClickWhenShown("MsgBox0");
+		Assert.Equal(RaceGhostManager.SCENE_NAME_RACE, EngineHost.ActiveScene);
+		Assert.Equal(66, LevelInfoManager.GetSelectedLevelInfo().Id);
+		ClickWhenShown("btnSkip");
+		ClickWhenShown("btnSkipYes");
+		ClickWhenShown("btnContinue");
+		Assert.Contains("scene: " + Constant.SCENE_NAME_COMMON, TestGame.Play("screen"));
+		Assert.NotNull(GamePlayer.Find("btnGarage"));
+		Assert.NotEqual(TutorialMode.modeLevel, AdController.instance.tutorialMode);
+
+		int coins = GameSettings.CountCoin;
+		TestGame.Restart();
+		GamePlayer.Start();
 		string shown = TestGame.Play("wait 1", "screen");
-		Assert.Contains("scene: " + Scenes.First, shown);
-		Assert.True(Time.time - before >= 1f);
+		Assert.Contains("scene: " + Constant.SCENE_NAME_COMMON, shown);
+		Assert.Contains("[btnCoin] " + coins, shown);
 		Assert.False(GamePlayer.Execute("quit", System.IO.TextWriter.Null));
+	}
+
+	[Fact]
+	public void LogoWaitsItsTimeThenLoadsItsNextScene()
+	{
+		TestGame.Fresh();
+		GamePlayer.Start(Scenes.Logo);
+		TestGame.Play("wait 4999");
+		Assert.Equal(Scenes.Logo, EngineHost.ActiveScene);
+		TestGame.Play("wait 1");
+		Assert.Equal("TestScene", EngineHost.ActiveScene);
 	}
 }
