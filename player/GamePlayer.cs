@@ -75,11 +75,15 @@ public static class GamePlayer
 		return !EngineHost.QuitRequested;
 	}
 
-	/// <summary>Finds an active object by name or path; the last one created wins (the top-most view).</summary>
+	/// <summary>
+	/// Finds an active object by name or path; a button (as `screen` lists them) before any other,
+	/// and the last one created (the top-most view) first.
+	/// </summary>
 	public static GameObject Find(string name)
 	{
 		if (string.IsNullOrEmpty(name)) return null;
-		return EngineHost.SceneObjects.LastOrDefault(o => o.activeInHierarchy && (o.name == name || Path(o).EndsWith("/" + name)));
+		var found = EngineHost.SceneObjects.Where(o => o.activeInHierarchy && (o.name == name || Path(o).EndsWith("/" + name))).ToList();
+		return found.LastOrDefault(IsButton) ?? found.LastOrDefault();
 	}
 
 	/// <summary>What a person would see: the scene, the active labels, and the buttons with their text.</summary>
