@@ -84,16 +84,8 @@ public static class BuyInfoModel {
 	}
 
 	/// <summary>
-	/// The store reports a purchase made earlier under this product name: a gift pack is marked
-	/// got again.
+	/// The callback of a restore of earlier purchases: it does nothing.
 	/// </summary>
 	public static void restore(string msg){
-		foreach (ShopInfo info in ShopInfoData.datas)
-		{
-			if (info.Type == ShopType.SHOP_GIFT && info.BuyInfo.productName == msg)
-			{
-				info.IsGot = true;
-			}
-		}
 	}
 }

@@ -77,8 +77,11 @@ public class MainView : AbstractView {
     void Start()
     {
         btnSetting.SetDelegate(delSetting);
-        btnAbout.SetDelegate(delAbout); btnHelp.SetDelegate(delHelp); btnQuit.SetDelegate(delQuit);
-        btnGarage.SetDelegate(delShowGarage); btnOffline.SetDelegate(delOffline); btnService.SetDelegate(delService);
+        btnHelp.SetDelegate(delHelp);
+        btnQuit.SetDelegate(delQuit);
+        btnGarage.SetDelegate(delShowGarage);
+        btnOffline.SetDelegate(delOffline);
+        btnService.SetDelegate(delService);
 
         btnSetting.SetLabel(255);
 
@@ -143,7 +146,7 @@ public class MainView : AbstractView {
     /// </summary>
     public void UpdateBtnVideo()
     {
-        if (PlatformUtil.Instance.QX_HasVideo() && !OnlineSettings.IsBlackUser())
+        if (PlatformUtil.Instance.QX_HasVideo())
         {
             btnOnline.gameObject.SetActive(true);
             btnOnline.SetDelegate(delOnline);

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Settings, wallet, wealth, daily reward, cars, levels, rivals and DesUtil (part 3).</summary>
+/// <summary>Settings, wallet, wealth, daily reward, cars, levels, rivals and DesUtil.</summary>
 public class EconomyTests
 {
 	/// <summary>Loads the settings as a new start of the program does (its statics are new then).</summary>
@@ -100,7 +100,7 @@ public class EconomyTests
 		Load();
 		Assert.Equal(coinCar, CarInfoManager.GetCurrentCarInfo());
 		Assert.Equal(coinCar.PaintArray[2], coinCar.GetCurrentSelectedPaint());
-		// VehicleInfo needs WMCar_EngineData, which needs RaceConst (part 5).
+		// VehicleInfo needs WMCar_EngineData, which needs RaceConst.
 		Assert.Equal(200.1f, new VehicleInfo(true, GameSettings.HeroName, GameSettings.HeroHead, coinCar).engineData.topSpeed);
 	}
 

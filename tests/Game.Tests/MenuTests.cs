@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The menus (part 4), played through the player: scenes, clicks and frames.</summary>
+/// <summary>The menus, played through the player: scenes, clicks and frames.</summary>
 public class MenuTests
 {
 	/// <summary>A first run with settings loaded, opening scene (the common scene on screen view).</summary>

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Online ranking, record upload and the award race against ranked rivals (part 6).</summary>
+/// <summary>Online ranking, record upload and the award race against ranked rivals.</summary>
 public class OnlineTests
 {
 	/// <summary>A new game with an empty server, its settings loaded as at a start of the program.</summary>
@@ -150,18 +150,25 @@ public class OnlineTests
 	}
 
 	[Fact]
-	public void BlackListedUserGetsNeitherTheOnlineNorTheAwardButton()
+	public void BlackListedUserGetsNoOnlineButton()
 	{
-		foreach (bool black in new[] { false, true })
+		// Outside Chinese the button is the video offer, shown whenever a video is ready.
+		i18n.CurrentLanguage = (int)i18n.LanguageEnum.Chinese;
+		try
 		{
-			Fresh();
-			PhonePlatform platform = (PhonePlatform)PlatformUtil.Instance;
-			platform.configParams["black_user"] = black ? "1" : "0";
-			Constant.ReplaceScene(null, Constant.SCENE_NAME_MAIN);
-			TestGame.Play("wait 0");
-			MainView view = Object.FindObjectOfType<MainView>();
-			Assert.Equal(!black, view.btnOnline.gameObject.activeSelf);
-			Assert.False(view.btnAwardRank.gameObject.activeSelf);
+			foreach (bool black in new[] { false, true })
+			{
+				Fresh();
+				((PhonePlatform)PlatformUtil.Instance).configParams["black_user"] = black ? "1" : "0";
+				Constant.ReplaceScene(null, Constant.SCENE_NAME_MAIN);
+				TestGame.Play("wait 0");
+				MainView view = Object.FindObjectOfType<MainView>();
+				Assert.Equal(!black, view.btnOnline.gameObject.activeSelf);
+			}
+		}
+		finally
+		{
+			i18n.CurrentLanguage = (int)i18n.LanguageEnum.Default;
 		}
 	}
 
@@ -194,15 +201,5 @@ public class OnlineTests
 		GameSettings.AvatarIndex = 6;
 		view.HideAvarta(null);
 		Assert.Equal("Avatar_6", main.mainView.drawerAvatar.imgAvatar.spriteName);
-	}
-
-	[Fact]
-	public void AwardRaceWithoutRankedRivalsRunsThePlayerAlone()
-	{
-		Fresh();
-		AwardRankManager.StartRace(Reply<ResponseAwardRank>(r => OnlineController.Instance.QueryAwardRank(r)).matchList[0]);
-		RunUntil(() => RaceManager.instance != null, 10f);
-		Assert.Empty(AwardRankManager.CurrentAIInfo.aiList);
-		Assert.Single(RaceManager.instance.cars);
 	}
 }

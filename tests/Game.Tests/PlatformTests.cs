@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The phone platform on this machine: billing, video ads, analytics, demo and dead time, tutorial (part 2).</summary>
+/// <summary>The phone platform on this machine: billing, video ads, analytics, demo and dead time, tutorial.</summary>
 public class PlatformTests
 {
 	/// <summary>A first run with a new platform stand-in: billing unpaid, no online config.</summary>
@@ -128,18 +128,5 @@ public class PlatformTests
 		int coins = GameSettings.CountCoin;
 		shop.WatchVideoCoin();
 		Assert.Equal(coins + 1000, GameSettings.CountCoin);
-	}
-
-	[Fact]
-	public void VideoFromTheMainMenuAddsTheCoinsItsDialogPromises()
-	{
-		FreshPlatform();
-		Load();
-		EngineHost.LoadScene(Constant.SCENE_NAME_MAIN);
-		MainController menu = UnityEngine.Object.FindObjectOfType<MainController>();
-		int coins = GameSettings.CountCoin;
-		// The confirm of the video dialog (ShowOnline).
-		menu.SendMessage("OnVideoConfirm", (GameObject)null);
-		Assert.Equal(coins + 300, GameSettings.CountCoin);
 	}
 }

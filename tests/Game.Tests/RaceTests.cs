@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The race (Part 5): races run through the race scene as the player plays them.</summary>
+/// <summary>The race: races run through the race scene as the player plays them.</summary>
 public class RaceTests
 {
 	static readonly List<string> problems = new List<string>();
