@@ -65,7 +65,6 @@ namespace UnityEngine
 			go.m_Tag = src.m_Tag;
 			go.layer = src.layer;
 			go.m_ActiveSelf = src.m_ActiveSelf;
-			go.hideFlags = src.hideFlags;
 			map[src] = go;
 			Transform s = src.m_Transform, t = go.m_Transform;
 			map[s] = t;

@@ -36,16 +36,9 @@ namespace UnityEngine
 			public bool cancelled;
 		}
 
-		sealed class PendingDestroy
-		{
-			public Object obj;
-			public double due;
-			public bool done;
-		}
-
 		static readonly List<Invocation> invokes = new List<Invocation>();
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
-		static readonly List<PendingDestroy> destroys = new List<PendingDestroy>();
+		static readonly List<Object> destroys = new List<Object>();
 
 		// ---------- creation ----------
 
@@ -79,11 +72,6 @@ namespace UnityEngine
 			{
 				Debug.LogError("AddComponent: a GameObject always has exactly one Transform (" + go.m_Name + ")");
 				return null;
-			}
-			foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
-			{
-				foreach (Type req in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
-					if (req != null && !typeof(Transform).IsAssignableFrom(req) && go.GetComponent(req) == null) AddComponent(go, req);
 			}
 			Component c = CreateComponent(go, type);
 			ReconcileComponent(c);
@@ -139,7 +127,7 @@ namespace UnityEngine
 				MethodInfo m = Message(mb.GetType(), "Start");
 				if (m == null) continue;
 				IEnumerator routine = Invoke(m, mb, null) as IEnumerator;
-				if (routine != null && !mb.m_Destroyed) StartCoroutine(mb, routine, "Start");
+				if (routine != null && !mb.m_Destroyed) StartCoroutine(mb, routine);
 			}
 		}
 
@@ -239,22 +227,11 @@ namespace UnityEngine
 			return received;
 		}
 
-		internal static IEnumerator CallForEnumerator(MonoBehaviour mb, string methodName, object value)
+		internal static IEnumerator CallForEnumerator(MonoBehaviour mb, string methodName)
 		{
-			foreach (MethodInfo m in Methods(mb.GetType(), methodName))
-			{
-				if (!typeof(IEnumerator).IsAssignableFrom(m.ReturnType)) continue;
-				ParameterInfo[] ps = m.GetParameters();
-				object[] args = null;
-				if (ps.Length == 1)
-				{
-					object arg = value;
-					if (arg == null && ps[0].ParameterType.IsValueType) arg = Activator.CreateInstance(ps[0].ParameterType);
-					args = new[] { arg };
-				}
-				return Invoke(m, mb, args) as IEnumerator;
-			}
-			return null;
+			MethodInfo m = Message(mb.GetType(), methodName);
+			if (m == null || !typeof(IEnumerator).IsAssignableFrom(m.ReturnType)) return null;
+			return Invoke(m, mb, null) as IEnumerator;
 		}
 
 		// ---------- Invoke ----------
@@ -269,13 +246,6 @@ namespace UnityEngine
 			foreach (Invocation inv in invokes)
 				if (ReferenceEquals(inv.target, mb) && (methodName == null || inv.method == methodName)) inv.cancelled = true;
 			invokes.RemoveAll(i => i.cancelled);
-		}
-
-		internal static bool IsInvoking(MonoBehaviour mb, string methodName)
-		{
-			foreach (Invocation inv in invokes)
-				if (!inv.cancelled && ReferenceEquals(inv.target, mb) && (methodName == null || inv.method == methodName)) return true;
-			return false;
 		}
 
 		static void RunInvokes()
@@ -295,7 +265,7 @@ namespace UnityEngine
 
 		// ---------- coroutines ----------
 
-		internal static Coroutine StartCoroutine(MonoBehaviour mb, IEnumerator routine, string methodName)
+		internal static Coroutine StartCoroutine(MonoBehaviour mb, IEnumerator routine)
 		{
 			if (routine == null)
 			{
@@ -311,7 +281,6 @@ namespace UnityEngine
 			Coroutine co = new Coroutine();
 			co.m_Owner = mb;
 			co.m_Routine = routine;
-			co.m_MethodName = methodName;
 			co.m_Stack.Push(routine);
 			coroutines.Add(co);
 			Advance(co);
@@ -379,26 +348,19 @@ namespace UnityEngine
 
 		// ---------- destroy ----------
 
-		internal static void Destroy(Object obj, float t)
+		internal static void Destroy(Object obj)
 		{
 			if ((object)obj == null || obj.m_Destroyed) return;
-			destroys.Add(new PendingDestroy { obj = obj, due = Time.s_Time + t });
+			destroys.Add(obj);
 		}
 
 		static void RunDestroys()
 		{
-			bool again = true;
-			while (again)
+			while (destroys.Count > 0)
 			{
-				again = false;
-				foreach (PendingDestroy pd in destroys.ToArray())
-				{
-					if (pd.done || Time.s_Time + 1e-5 < pd.due) continue;
-					pd.done = true;
-					again = true;
-					DestroyNow(pd.obj);
-				}
-				destroys.RemoveAll(p => p.done);
+				Object[] due = destroys.ToArray();
+				destroys.Clear();
+				foreach (Object o in due) DestroyNow(o);
 			}
 		}
 
@@ -531,7 +493,7 @@ namespace UnityEngine
 		}
 
 		// First scene object with that name, or matching an "a/b" path ("/a/b": a is a root).
-		internal static GameObject FindByName(string name, bool includeInactive)
+		internal static GameObject FindByName(string name)
 		{
 			if (string.IsNullOrEmpty(name)) return null;
 			bool fromRoot = name.StartsWith("/", StringComparison.Ordinal);
@@ -540,7 +502,7 @@ namespace UnityEngine
 			foreach (GameObject go in sceneObjects.ToArray())
 			{
 				if (go.m_Destroyed || go.m_Name != last) continue;
-				if (!includeInactive && !go.activeInHierarchy) continue;
+				if (!go.activeInHierarchy) continue;
 				Transform t = go.m_Transform;
 				bool ok = true;
 				for (int i = parts.Length - 2; i >= 0 && ok; i--)
@@ -566,15 +528,15 @@ namespace UnityEngine
 				Time.BeginFrame(dt);
 				RunStarts();
 				Time.s_FixedAccumulator += Time.s_DeltaTime;
-				while (Time.s_FixedDeltaTime > 0f && Time.s_FixedAccumulator >= Time.s_FixedDeltaTime - 1e-7)
+				while (Time.s_FixedAccumulator >= Time.FixedDeltaTime - 1e-7)
 				{
-					Time.s_FixedAccumulator -= Time.s_FixedDeltaTime;
-					Time.s_FixedTime += Time.s_FixedDeltaTime;
+					Time.s_FixedAccumulator -= Time.FixedDeltaTime;
+					Time.s_FixedTime += Time.FixedDeltaTime;
 					Time.s_InFixed = true;
 					try
 					{
 						RunPhase("FixedUpdate");
-						Physics.Simulate(Time.s_FixedDeltaTime);
+						Physics.Simulate(Time.FixedDeltaTime);
 					}
 					finally { Time.s_InFixed = false; }
 				}
@@ -615,7 +577,6 @@ namespace UnityEngine
 				try { build(); }
 				finally { suspend--; }
 				activeScene = name;
-				Time.s_LevelLoadTime = Time.s_Time;
 				if (suspend == 0)
 				{
 					foreach (GameObject go in sceneObjects.ToArray())

@@ -33,22 +33,14 @@ namespace UnityEngine
 		// Set by Application.Quit.
 		public static bool QuitRequested { get { return Engine.quitRequested; } }
 
-		public static RuntimePlatform Platform { get { return Application.s_Platform; } set { Application.s_Platform = value; } }
-
-		public static SystemLanguage Language { get { return Application.s_Language; } set { Application.s_Language = value; } }
-
 		// Back to a fresh engine: no objects, scenes, resources, invokes, coroutines, input; time 0;
-		// PlayerPrefs reloaded lazily from DataPath; default screen, platform and language.
+		// PlayerPrefs reloaded lazily from DataPath; default frame rate.
 		public static void Reset()
 		{
 			Engine.Reset();
 			Time.Reset();
 			Input.Reset();
-			Physics.Reset();
 			PlayerPrefs.ForgetCache();
-			Screen.SetResolution(1920, 1080, true);
-			Application.s_Platform = RuntimePlatform.Android;
-			Application.s_Language = SystemLanguage.English;
 			Application.s_TargetFrameRate = -1;
 		}
 
@@ -97,8 +89,5 @@ namespace UnityEngine
 				return list;
 			}
 		}
-
-		// First scene object with that name or "a/b" path.
-		public static GameObject FindInScene(string name, bool includeInactive) { return Engine.FindByName(name, includeInactive); }
 	}
 }

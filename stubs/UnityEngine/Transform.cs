@@ -1,12 +1,11 @@
 // Stand-in for the Unity engine (Unity 4.x API) used to run the game on this machine:
 // Transform, the object hierarchy with local/world position, rotation and scale.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		internal Vector3 m_LocalPosition = Vector3.zero;
 		internal Quaternion m_LocalRotation = Quaternion.identity;
@@ -57,8 +56,6 @@ namespace UnityEngine
 			}
 		}
 
-		public int childCount { get { return m_Children.Count; } }
-
 		public Transform GetChild(int index)
 		{
 			if (index < 0 || index >= m_Children.Count) throw new UnityException("Transform child out of bounds");
@@ -93,24 +90,6 @@ namespace UnityEngine
 			Engine.Reconcile(m_GameObject);
 		}
 
-		public int GetSiblingIndex() { return (object)m_Parent == null ? 0 : m_Parent.m_Children.IndexOf(this); }
-		public void SetSiblingIndex(int index)
-		{
-			if ((object)m_Parent == null) return;
-			List<Transform> l = m_Parent.m_Children;
-			l.Remove(this);
-			l.Insert(Math.Max(0, Math.Min(index, l.Count)), this);
-		}
-		public void SetAsFirstSibling() { SetSiblingIndex(0); }
-		public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
-
-		public bool IsChildOf(Transform parent)
-		{
-			for (Transform t = this; (object)t != null; t = t.m_Parent)
-				if (ReferenceEquals(t, parent)) return true;
-			return false;
-		}
-
 		// Direct child by name, or a path "a/b" below this transform.
 		public Transform Find(string name)
 		{
@@ -137,7 +116,6 @@ namespace UnityEngine
 			Vector3 v = m_LocalPosition + m_LocalRotation * Vector3.Scale(m_LocalScale, position);
 			return (object)m_Parent == null ? v : m_Parent.TransformPoint(v);
 		}
-		public Vector3 TransformPoint(float x, float y, float z) { return TransformPoint(new Vector3(x, y, z)); }
 
 		public Vector3 InverseTransformPoint(Vector3 position)
 		{
@@ -145,43 +123,16 @@ namespace UnityEngine
 			v = Quaternion.Inverse(m_LocalRotation) * (v - m_LocalPosition);
 			return InverseScale(v, m_LocalScale);
 		}
-		public Vector3 InverseTransformPoint(float x, float y, float z) { return InverseTransformPoint(new Vector3(x, y, z)); }
 
 		public Vector3 TransformDirection(Vector3 direction) { return rotation * direction; }
-		public Vector3 TransformDirection(float x, float y, float z) { return TransformDirection(new Vector3(x, y, z)); }
 		public Vector3 InverseTransformDirection(Vector3 direction) { return Quaternion.Inverse(rotation) * direction; }
-		public Vector3 InverseTransformDirection(float x, float y, float z) { return InverseTransformDirection(new Vector3(x, y, z)); }
 
 		static Vector3 InverseScale(Vector3 v, Vector3 s)
 		{
 			return new Vector3(s.x == 0f ? 0f : v.x / s.x, s.y == 0f ? 0f : v.y / s.y, s.z == 0f ? 0f : v.z / s.z);
 		}
 
-		public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
-		public void Translate(Vector3 translation, Space relativeTo)
-		{
-			if (relativeTo == Space.World) position += translation;
-			else position += TransformDirection(translation);
-		}
-		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z), Space.Self); }
-		public void Translate(float x, float y, float z, Space relativeTo) { Translate(new Vector3(x, y, z), relativeTo); }
-
-		public void Rotate(Vector3 eulerAngles) { Rotate(eulerAngles, Space.Self); }
-		public void Rotate(Vector3 eulerAngles, Space relativeTo)
-		{
-			Quaternion q = Quaternion.Euler(eulerAngles);
-			if (relativeTo == Space.Self) localRotation = m_LocalRotation * q;
-			else rotation = q * rotation;
-		}
-		public void Rotate(float xAngle, float yAngle, float zAngle) { Rotate(new Vector3(xAngle, yAngle, zAngle), Space.Self); }
-		public void Rotate(float xAngle, float yAngle, float zAngle, Space relativeTo) { Rotate(new Vector3(xAngle, yAngle, zAngle), relativeTo); }
-		public void Rotate(Vector3 axis, float angle) { Rotate(axis, angle, Space.Self); }
-		public void Rotate(Vector3 axis, float angle, Space relativeTo)
-		{
-			Quaternion q = Quaternion.AngleAxis(angle, axis);
-			if (relativeTo == Space.Self) localRotation = m_LocalRotation * q;
-			else rotation = q * rotation;
-		}
+		public void Rotate(float xAngle, float yAngle, float zAngle) { localRotation = m_LocalRotation * Quaternion.Euler(xAngle, yAngle, zAngle); }
 
 		public void RotateAround(Vector3 point, Vector3 axis, float angle)
 		{
@@ -190,22 +141,17 @@ namespace UnityEngine
 			rotation = q * rotation;
 		}
 
-		public void LookAt(Transform target) { if ((object)target != null) LookAt(target.position, Vector3.up); }
-		public void LookAt(Transform target, Vector3 worldUp) { if ((object)target != null) LookAt(target.position, worldUp); }
-		public void LookAt(Vector3 worldPosition) { LookAt(worldPosition, Vector3.up); }
-		public void LookAt(Vector3 worldPosition, Vector3 worldUp)
+		public void LookAt(Transform target) { if ((object)target != null) LookAt(target.position); }
+		public void LookAt(Vector3 worldPosition)
 		{
 			Vector3 d = worldPosition - position;
 			if (d.sqrMagnitude < 1e-12f) return;
-			rotation = Quaternion.LookRotation(d, worldUp);
+			rotation = Quaternion.LookRotation(d);
 		}
-
-		public IEnumerator GetEnumerator() { return m_Children.ToArray().GetEnumerator(); }
 	}
 
 	public class UnityException : Exception
 	{
-		public UnityException() { }
 		public UnityException(string message) : base(message) { }
 	}
 }
