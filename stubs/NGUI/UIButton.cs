@@ -1,7 +1,4 @@
-// Stands in for NGUI (the UI library) on this machine: UIButton, whose isEnabled is the component's enabled.
+// Stands in for NGUI (the UI library) on this machine: UIButton, a component the game looks up (no member of it is used).
 using UnityEngine;
 
-public class UIButton : MonoBehaviour
-{
-	public bool isEnabled { get { return enabled; } set { enabled = value; } }
-}
+public class UIButton : MonoBehaviour { }

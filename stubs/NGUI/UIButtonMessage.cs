@@ -7,22 +7,13 @@ public class UIButtonMessage : MonoBehaviour
 	public enum Trigger
 	{
 		OnClick,
-		OnMouseOver,
-		OnMouseOut,
 		OnPress,
 		OnRelease,
-		OnDoubleClick,
 	}
 
 	public GameObject target;
 	public string functionName;
 	public Trigger trigger = Trigger.OnClick;
-	public bool includeChildren = false;
-
-	void OnHover(bool isOver)
-	{
-		if (enabled && ((isOver && trigger == Trigger.OnMouseOver) || (!isOver && trigger == Trigger.OnMouseOut))) Send();
-	}
 
 	void OnPress(bool isPressed)
 	{
@@ -34,25 +25,10 @@ public class UIButtonMessage : MonoBehaviour
 		if (enabled && trigger == Trigger.OnClick) Send();
 	}
 
-	void OnDoubleClick()
-	{
-		if (enabled && trigger == Trigger.OnDoubleClick) Send();
-	}
-
 	void Send()
 	{
 		if (string.IsNullOrEmpty(functionName)) return;
 		if (target == null) target = gameObject;
-
-		if (includeChildren)
-		{
-			Transform[] transforms = target.GetComponentsInChildren<Transform>();
-			for (int i = 0; i < transforms.Length; ++i)
-				transforms[i].gameObject.SendMessage(functionName, gameObject, SendMessageOptions.DontRequireReceiver);
-		}
-		else
-		{
-			target.SendMessage(functionName, gameObject, SendMessageOptions.DontRequireReceiver);
-		}
+		target.SendMessage(functionName, gameObject, SendMessageOptions.DontRequireReceiver);
 	}
 }

@@ -5,9 +5,6 @@ using UnityEngine;
 
 public static class UICamera
 {
-	/// <summary>The touch being handled: -1 for the (left) mouse, 0 and up for fingers.</summary>
-	public static int currentTouchID = -1;
-
 	/// <summary>A tap: press, release, click.</summary>
 	public static void Click(GameObject go)
 	{

@@ -1,23 +1,14 @@
 // Stands in for NGUI (the UI library) on this machine: UIEventListener turns the UICamera messages
-// its object gets (OnClick, OnPress...) into calls of its delegates.
+// its object gets (OnClick) into calls of its delegate.
 using UnityEngine;
 
 public class UIEventListener : MonoBehaviour
 {
 	public delegate void VoidDelegate(GameObject go);
-	public delegate void BoolDelegate(GameObject go, bool state);
 
 	public VoidDelegate onClick;
-	public VoidDelegate onDoubleClick;
-	public BoolDelegate onHover;
-	public BoolDelegate onPress;
-	public BoolDelegate onSelect;
 
 	void OnClick() { if (onClick != null) onClick(gameObject); }
-	void OnDoubleClick() { if (onDoubleClick != null) onDoubleClick(gameObject); }
-	void OnHover(bool isOver) { if (onHover != null) onHover(gameObject, isOver); }
-	void OnPress(bool isPressed) { if (onPress != null) onPress(gameObject, isPressed); }
-	void OnSelect(bool selected) { if (onSelect != null) onSelect(gameObject, selected); }
 
 	/// <summary>The object's listener, added when it has none.</summary>
 	public static UIEventListener Get(GameObject go)
