@@ -1,11 +1,9 @@
 // Stand-in for the phone's platform SDK (device, push, billing, UMeng analytics and QX ads) behind
 // src/PlatformInterface.cs, for this machine. Device facts come from this machine; push and
 // analytics calls are only logged; billing answers unpaid unless a test calls SetPaid(true); a video
-// is always ready and is reported as watched to its end; vibration, banners and the like keep state.
+// is always ready and is reported as watched to its end; vibration, banners and the like do nothing.
 using System;
 using System.Collections.Generic;
-using System.Linq;
-using System.Net.NetworkInformation;
 using UnityEngine;
 
 public class PhonePlatform : PlatformInterface
@@ -16,15 +14,7 @@ public class PhonePlatform : PlatformInterface
     // The platform's online config (UMeng_GetConfigParams); this machine has none.
     public readonly Dictionary<string, string> configParams = new Dictionary<string, string>();
 
-    public string copiedText;
-    public int vibrateCount;
-    public int lastVibrateMs;
-    public string userName;
-    public int archiveIndex;
-    public bool needPush;
     public int activePluginId = -1;
-    public bool bannerShown;
-    public bool nativeShown;
     public int videosShown;
 
     private bool paid;
@@ -50,34 +40,21 @@ public class PhonePlatform : PlatformInterface
     public string Sys_GetIMSI() { return ""; }
     public string Sys_GetIMEI() { return ""; }
 
-    public string Sys_GetMAC()
-    {
-        try
-        {
-            NetworkInterface nic = NetworkInterface.GetAllNetworkInterfaces()
-                .FirstOrDefault(n => n.NetworkInterfaceType != NetworkInterfaceType.Loopback && n.GetPhysicalAddress().GetAddressBytes().Length == 6);
-            return nic == null ? "" : string.Join(":", nic.GetPhysicalAddress().GetAddressBytes().Select(b => b.ToString("X2")));
-        }
-        catch (NetworkInformationException)
-        {
-            return "";
-        }
-    }
-
+    public string Sys_GetMAC() { return ""; }
     public string Sys_GetGSM() { return ""; }
-    public void Sys_CopyText(string text) { copiedText = text; }
+    public void Sys_CopyText(string text) { }
     public void Sys_CallPhone(string number) { Log("Sys_CallPhone", number); }
     public void Sys_ShowTextEditor(int maxLength) { Log("Sys_ShowTextEditor", maxLength); }
     public void Sys_Comment() { Log("Sys_Comment"); }
-    public void Sys_Vibrate(int ms) { vibrateCount++; lastVibrateMs = ms; }
+    public void Sys_Vibrate(int ms) { }
     public long Sys_ElapsedRealTime() { return Environment.TickCount64; }
     public bool Sys_CheckAppInstalled(string packageName) { return false; }
     public string Sys_GetSign() { return ""; }
 
     // ---- push
-    public void Push_SetUserName(string name) { userName = name; Log("Push_SetUserName", name); }
-    public void Push_SetArchiveIndex(int index) { archiveIndex = index; Log("Push_SetArchiveIndex", index); }
-    public void Push_SetNeedPush(bool needPush) { this.needPush = needPush; Log("Push_SetNeedPush", needPush); }
+    public void Push_SetUserName(string name) { Log("Push_SetUserName", name); }
+    public void Push_SetArchiveIndex(int index) { Log("Push_SetArchiveIndex", index); }
+    public void Push_SetNeedPush(bool needPush) { Log("Push_SetNeedPush", needPush); }
     public void Push_SetSigninType(string type) { Log("Push_SetSigninType", type); }
     public void Push_SetSigninCount(int count) { Log("Push_SetSigninCount", count); }
     public void Push_Signin() { Log("Push_Signin"); }
@@ -156,9 +133,9 @@ public class PhonePlatform : PlatformInterface
     // ---- ads
     public void QX_ShowInterstitial() { Log("QX_ShowInterstitial"); }
     public void QX_ShowInterstitial(string page) { Log("QX_ShowInterstitial", page); }
-    public void QX_ShowBanner() { bannerShown = true; }
+    public void QX_ShowBanner() { }
     public bool QX_HasBanner() { return true; }
-    public void QX_HideBanner() { bannerShown = false; }
+    public void QX_HideBanner() { }
     public bool QX_HasVideo() { return true; }
 
     /// <summary>
@@ -183,8 +160,8 @@ public class PhonePlatform : PlatformInterface
     public bool QX_HasMore() { return false; }
     public void QX_ShowMore() { Log("QX_ShowMore"); }
     public bool QX_HasNative() { return true; }
-    public void QX_ShowNative() { nativeShown = true; }
-    public void QX_HideNative() { nativeShown = false; }
+    public void QX_ShowNative() { }
+    public void QX_HideNative() { }
     public void QX_ShowInterstitialGift() { Log("QX_ShowInterstitialGift"); }
     public bool QX_HasInterstitialGift() { return false; }
 }

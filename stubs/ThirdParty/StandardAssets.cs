@@ -1,13 +1,9 @@
 // Stands in for the Unity standard assets src uses on this machine: the MotionBlur and RadialBlur
-// camera image effects (they keep their settings and draw nothing) and the Car Tutorial's
-// Skidmarks (it keeps the marks laid, without building a mesh).
+// camera image effects (they draw nothing; RadialBlur keeps its settings) and the Car Tutorial's
+// Skidmarks (it numbers the marks laid, without keeping them or building a mesh).
 using UnityEngine;
 
-public class MotionBlur : MonoBehaviour
-{
-	public float blurAmount = 0.8f;
-	public bool extraBlur = false;
-}
+public class MotionBlur : MonoBehaviour { }
 
 public class RadialBlur : MonoBehaviour
 {
@@ -30,36 +26,12 @@ public class RadialBlur : MonoBehaviour
 
 public class Skidmarks : MonoBehaviour
 {
-	struct MarkSection
-	{
-		public Vector3 pos;
-		public Vector3 normal;
-		public float intensity;
-		public int lastIndex;
-	}
-
-	public int maxMarks = 256;
-
-	MarkSection[] marks;
 	int numMarks = 0;
-
-	/// <summary>Marks laid since the start (the newest maxMarks are kept).</summary>
-	public int Count { get { return numMarks; } }
 
 	/// <summary>Lays a mark joined to the one at lastIndex (-1: a new trail); returns its index, -1 when intensity is 0 or less.</summary>
 	public int AddSkidMark(Vector3 pos, Vector3 normal, float intensity, int lastIndex)
 	{
 		if (intensity <= 0f) return -1;
-		if (intensity > 1f) intensity = 1f;
-		if (marks == null || marks.Length != maxMarks) marks = new MarkSection[maxMarks];
-
-		MarkSection mark;
-		mark.pos = pos;
-		mark.normal = normal;
-		mark.intensity = intensity;
-		mark.lastIndex = lastIndex;
-		marks[numMarks % maxMarks] = mark;
-		numMarks++;
-		return numMarks - 1;
+		return numMarks++;
 	}
 }

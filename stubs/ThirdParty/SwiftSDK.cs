@@ -1,17 +1,12 @@
-// Stands in for SwiftSDK, the analytics SDK, on this machine: each call is only logged and kept in Calls.
-using System.Collections.Generic;
+// Stands in for SwiftSDK, the analytics SDK, on this machine: each call is only logged.
 using UnityEngine;
 
 namespace SwiftSDK
 {
 	public class SwiftSDK
 	{
-		/// <summary>Every call made, in order, e.g. "getGoods(coin, 100, 3, 9999)".</summary>
-		public static List<string> Calls = new List<string>();
-
 		static void Record(string call)
 		{
-			Calls.Add(call);
 			Debug.Log("SwiftSDK." + call);
 		}
 

@@ -1,6 +1,5 @@
 // Stands in for the fastJSON library on this machine: JSON hands on to System.Text.Json
 // (fields and public properties, names read case-insensitively, null members left out on write).
-using System;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 
@@ -23,11 +22,6 @@ namespace fastJSON
 		public static T ToObject<T>(string json)
 		{
 			return JsonSerializer.Deserialize<T>(json, Options);
-		}
-
-		public static object ToObject(string json, Type type)
-		{
-			return JsonSerializer.Deserialize(json, type, Options);
 		}
 	}
 }
