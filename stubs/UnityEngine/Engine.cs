@@ -447,15 +447,10 @@ namespace UnityEngine
 			foreach (Transform c in t.m_Children) AddSubtree(c, list);
 		}
 
-		internal static List<Component> Collect(GameObject go, Type type, bool children, bool includeInactive)
+		// The components of that type on the object and its children.
+		internal static List<Component> Collect(GameObject go, Type type, bool includeInactive)
 		{
 			List<Component> list = new List<Component>();
-			if (!children)
-			{
-				foreach (Component c in go.m_Components)
-					if (!c.m_Destroyed && type.IsInstanceOfType(c)) list.Add(c);
-				return list;
-			}
 			CollectIn(go.m_Transform, type, includeInactive, includeInactive || go.activeInHierarchy, list);
 			return list;
 		}

@@ -63,11 +63,11 @@ namespace UnityEngine
 
 		public T GetComponentInChildren<T>() where T : Component
 		{
-			List<Component> l = Engine.Collect(this, typeof(T), true, false);
+			List<Component> l = Engine.Collect(this, typeof(T), false);
 			return l.Count > 0 ? (T)l[0] : null;
 		}
 		public T[] GetComponentsInChildren<T>() where T : Component { return GetComponentsInChildren<T>(false); }
-		public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component { return Cast<T>(Engine.Collect(this, typeof(T), true, includeInactive)); }
+		public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component { return Cast<T>(Engine.Collect(this, typeof(T), includeInactive)); }
 
 		static T[] Cast<T>(List<Component> list)
 		{

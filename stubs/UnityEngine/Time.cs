@@ -20,7 +20,6 @@ namespace UnityEngine
 
 		public static float time { get { return (float)(s_InFixed ? s_FixedTime : s_Time); } }
 		public static float deltaTime { get { return s_InFixed ? FixedDeltaTime : s_DeltaTime; } }
-		public static float unscaledTime { get { return (float)s_RealTime; } }
 		public static float unscaledDeltaTime { get { return s_UnscaledDeltaTime; } }
 		public static float realtimeSinceStartup { get { return (float)s_RealTime; } }
 		public static float timeScale

@@ -39,12 +39,12 @@ namespace UnityEngine
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 		public Vector3 localEulerAngles { get { return m_LocalRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
 
-		public Vector3 forward { get { return rotation * Vector3.forward; } set { rotation = Quaternion.LookRotation(value); } }
-		public Vector3 up { get { return rotation * Vector3.up; } set { rotation = Quaternion.FromToRotation(Vector3.up, value); } }
-		public Vector3 right { get { return rotation * Vector3.right; } set { rotation = Quaternion.FromToRotation(Vector3.right, value); } }
+		public Vector3 forward { get { return rotation * Vector3.forward; } }
+		public Vector3 up { get { return rotation * Vector3.up; } }
+		public Vector3 right { get { return rotation * Vector3.right; } }
 
 		// Setting the parent keeps the world position, rotation and scale, as Unity's setter does.
-		public Transform parent { get { return m_Parent; } set { SetParent(value, true); } }
+		public Transform parent { get { return m_Parent; } set { SetParent(value); } }
 
 		public Transform root
 		{
@@ -62,9 +62,7 @@ namespace UnityEngine
 			return m_Children[index];
 		}
 
-		public void SetParent(Transform parent) { SetParent(parent, true); }
-
-		public void SetParent(Transform parent, bool worldPositionStays)
+		public void SetParent(Transform parent)
 		{
 			if (ReferenceEquals(parent, m_Parent)) return;
 			for (Transform t = parent; (object)t != null; t = t.m_Parent)
@@ -81,17 +79,14 @@ namespace UnityEngine
 			if ((object)m_Parent != null) m_Parent.m_Children.Remove(this);
 			m_Parent = parent;
 			if ((object)parent != null) parent.m_Children.Add(this);
-			if (worldPositionStays)
-			{
-				position = wp;
-				rotation = wr;
-				m_LocalScale = (object)parent == null ? ws : InverseScale(ws, parent.lossyScale);
-			}
+			position = wp;
+			rotation = wr;
+			m_LocalScale = (object)parent == null ? ws : InverseScale(ws, parent.lossyScale);
 			Engine.Reconcile(m_GameObject);
 		}
 
 		// Direct child by name, or a path "a/b" below this transform.
-		public Transform Find(string name)
+		public Transform FindChild(string name)
 		{
 			if (name == null) return null;
 			Transform t = this;
@@ -108,8 +103,6 @@ namespace UnityEngine
 			}
 			return t;
 		}
-
-		public Transform FindChild(string name) { return Find(name); }
 
 		public Vector3 TransformPoint(Vector3 position)
 		{
