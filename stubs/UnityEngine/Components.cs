@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine (Unity 4.x API) used to run the game on this machine:
 // Component, Behaviour, MonoBehaviour (Invoke, coroutines, messages) and the yield instructions.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 
