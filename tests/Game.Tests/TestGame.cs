@@ -24,6 +24,7 @@ public static class TestGame
 		PlatformUtil.Instance = new PhonePlatform();
 		SceneConstant.isAwardRank = false;
 		GameSettings.isLoaded = false;
+		AdController.instance = new AdController();
 		// An exception in the game's code fails the test (the engine would only log it).
 		EngineHost.Log = s => { if (s.StartsWith("Exception: ")) throw new Xunit.Sdk.XunitException(s); };
 		GamePlayer.RegisterAll();
