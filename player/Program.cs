@@ -27,7 +27,13 @@ public static class Program
 		while ((line = input.ReadLine()) != null)
 		{
 			if (file != null) Console.WriteLine("> " + line);
-			if (!GamePlayer.Execute(line, Console.Out)) break;
+			bool goOn = true;
+			try { goOn = GamePlayer.Execute(line, Console.Out); }
+			catch (Exception e) when (e is FormatException || e is ArgumentException || e is IndexOutOfRangeException)
+			{
+				Console.WriteLine(GamePlayer.Help);
+			}
+			if (!goOn) break;
 		}
 		return 0;
 	}
