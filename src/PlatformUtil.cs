@@ -7,7 +7,7 @@ using UnityEngine;
 /// </summary>
 public class PlatformUtil
 {
-    // On this machine the platform is the stand-in of stubs/Platform.
+    // On this machine the platform is the stand-in of stubs/ThirdParty/PhonePlatform.cs.
     public static PlatformInterface Instance = new PhonePlatform();
 
     // Online config key of the end of the online demo time (a date; empty when there is none).
