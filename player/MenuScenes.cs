@@ -74,6 +74,12 @@ public static class MenuScenes
 		music.tag = Constant.TAG_SOUND_BACKGROUND;
 		music.AddComponent<AudioSource>();
 		music.AddComponent<TweenVolume>().enabled = false;
+		return PanelRoot();
+	}
+
+	/// <summary>The NGUI root and its PanelRoot, the panel the views hang under.</summary>
+	public static GameObject PanelRoot()
+	{
 		GameObject panel = Binder.Child(new GameObject("UI Root").transform, "PanelRoot");
 		panel.tag = Constant.TAG_PANEL_ROOT;
 		panel.AddComponent<UIPanel>();

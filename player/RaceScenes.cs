@@ -39,11 +39,7 @@ public static class RaceScenes
 	static void Race()
 	{
 		CarCamera carCamera = CameraRig();
-		GameObject uiRoot = new GameObject("UI Root");
-		GameObject panel = Binder.Child(uiRoot.transform, "PanelRoot");
-		panel.tag = "PanelRoot";
-		panel.AddComponent<UIPanel>();
-		RaceUI_NGUI ui = RaceScreen(panel);
+		RaceUI_NGUI ui = RaceScreen(MenuScenes.PanelRoot());
 		GameObject track = new GameObject("Track");
 		RaceManager mgr = new GameObject("RaceManager").AddComponent<RaceManager>();
 		mgr.raceUI = ui;
