@@ -86,7 +86,7 @@ public static class GamePlayer
 		return found.LastOrDefault(IsButton) ?? found.LastOrDefault();
 	}
 
-	/// <summary>What a person would see: the scene, the active labels, and the buttons with their text.</summary>
+	/// <summary>What a person would see: the scene, the active labels and gauges, and the buttons with their text.</summary>
 	public static string Screen()
 	{
 		var sb = new StringBuilder();
@@ -103,6 +103,8 @@ public static class GamePlayer
 				UILabel label = o.GetComponent<UILabel>();
 				if (label != null && label.enabled && !string.IsNullOrEmpty(label.text) && !InButton(o))
 					sb.AppendLine("  " + o.name + ": " + label.text);
+				UISlider slider = o.GetComponent<UISlider>();
+				if (slider != null) sb.AppendLine("  " + o.name + ": " + Mathf.RoundToInt(slider.value * 100f) + "%");
 			}
 		}
 		return sb.ToString();

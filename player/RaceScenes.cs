@@ -3,9 +3,9 @@ using UnityEngine;
 
 /// <summary>
 /// The race scene and the race prefabs: a flat oval track built in code as a loop of waypoint
-/// sections with nitro pickups, the race camera with its flyover paths, the race screen with its
-/// buttons wired as NGUI button messages, placeholder car models with the parts
-/// the car code looks up, the car effects, the tutorial and the pause screens.
+/// sections with nitro pickups and road-side walls, the race camera with its flyover paths, the
+/// race screen with its buttons wired as NGUI button messages, placeholder car models with the
+/// parts the car code looks up, the car effects, the tutorial and the pause screens.
 /// </summary>
 public static class RaceScenes
 {
@@ -13,6 +13,12 @@ public static class RaceScenes
 	/// The oval: two straights joined by two half circles; a waypoint about every SectionLength.
 	/// </summary>
 	public const float Straight = 300f, Radius = 80f, SectionLength = 25f, RoadWidth = 12f;
+
+	/// <summary>
+	/// The road-side walls' layer (the car code's), thickness and height.
+	/// </summary>
+	public const int LayerRoadSide = 21;
+	const float WallThickness = 2f, WallHeight = 1.5f;
 
 	/// <summary>
 	/// Lap distances of the nitro pickups.
@@ -46,6 +52,7 @@ public static class RaceScenes
 		mgr.carCamera = carCamera;
 		mgr.sound = Binder.Add<SoundController>(new GameObject("RaceSound"));
 		mgr.raceway = Track(track);
+		Walls(track);
 		mgr.npm = Pickups(track);
 		mgr.crashEmitter = (GameObject)Resources.Load(Effect + "CrashEmitter");
 		mgr.hSkidMarks = (GameObject)Resources.Load(Effect + "Skidmarks");
@@ -203,6 +210,28 @@ public static class RaceScenes
 	}
 
 	/// <summary>
+	/// Solid walls along both edges of the road, one box a waypoint section each side.
+	/// </summary>
+	static void Walls(GameObject track)
+	{
+		int n = Mathf.RoundToInt(OvalLength / SectionLength);
+		for (int k = 0; k < n; k++)
+			foreach (float side in new[] { -1f, 1f })
+			{
+				Vector3 dir0, dir1;
+				float offset = side * (RoadWidth + WallThickness) * 0.5f;
+				Vector3 from = LapPoint(k * OvalLength / n, out dir0), to = LapPoint((k + 1) * OvalLength / n, out dir1);
+				from += new Vector3(dir0.z, 0f, -dir0.x) * offset;
+				to += new Vector3(dir1.z, 0f, -dir1.x) * offset;
+				GameObject go = Binder.Child(track.transform, (side < 0f ? "WallL" : "WallR") + k);
+				go.layer = LayerRoadSide;
+				go.transform.position = (from + to) * 0.5f + Vector3.up * WallHeight * 0.5f;
+				go.transform.rotation = Quaternion.LookRotation(to - from);
+				go.AddComponent<BoxCollider>().size = new Vector3(WallThickness, WallHeight, (to - from).magnitude + WallThickness);
+			}
+	}
+
+	/// <summary>
 	/// Nitro pickups: trigger boxes on layer 12 in the middle of the road.
 	/// </summary>
 	static NitroPointManager Pickups(GameObject track)
@@ -223,7 +252,8 @@ public static class RaceScenes
 
 	/// <summary>
 	/// A placeholder car: the model (first child) holds the Body with rear lights and exhausts,
-	/// the four wheels (scaled to a 0.35 radius, touching the ground) and the shadow.
+	/// the four wheels (scaled to a 0.35 radius, touching the ground), the shadow and the body's
+	/// box collider (two levels below the car, as the crash code turns the car it hits).
 	/// </summary>
 	static UnityEngine.Object Car()
 	{
@@ -242,6 +272,11 @@ public static class RaceScenes
 			Part(model, wheel, at, 0.7f).AddComponent<MeshRenderer>();
 		}
 		Part(model, "Shadow", Vector3.zero, 1f);
+		GameObject collider = Part(model, "Collider", Vector3.zero, 1f);
+		collider.layer = RaceManager.LAYER_CAR;
+		BoxCollider box = collider.AddComponent<BoxCollider>();
+		box.center = new Vector3(0f, 0.7f, 0f);
+		box.size = new Vector3(1.8f, 1f, 4.2f);
 		return car;
 	}
 

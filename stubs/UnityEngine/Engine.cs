@@ -15,6 +15,7 @@ namespace UnityEngine
 		internal static readonly List<GameObject> sceneObjects = new List<GameObject>();
 		internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
 		internal static readonly List<Rigidbody> bodies = new List<Rigidbody>();
+		internal static readonly List<BoxCollider> boxes = new List<BoxCollider>();
 		internal static int suspend;        // > 0: lifecycle deferred (scene build, Instantiate)
 		internal static int buildingAsset;  // > 0: new objects are assets
 		internal static bool inFrame;
@@ -56,6 +57,7 @@ namespace UnityEngine
 			{
 				if (c is MonoBehaviour) behaviours.Add((MonoBehaviour)c);
 				else if (c is Rigidbody) bodies.Add((Rigidbody)c);
+				else if (c is BoxCollider) boxes.Add((BoxCollider)c);
 			}
 			return c;
 		}
@@ -429,6 +431,7 @@ namespace UnityEngine
 				behaviours.Remove(mb);
 			}
 			else if (c is Rigidbody) bodies.Remove((Rigidbody)c);
+			else if (c is BoxCollider) boxes.Remove((BoxCollider)c);
 		}
 
 		// ---------- queries ----------
@@ -614,6 +617,7 @@ namespace UnityEngine
 			sceneObjects.Clear();
 			behaviours.Clear();
 			bodies.Clear();
+			boxes.Clear();
 			invokes.Clear();
 			coroutines.Clear();
 			destroys.Clear();

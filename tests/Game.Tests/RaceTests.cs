@@ -182,11 +182,34 @@ public class RaceTests
 	}
 
 	[Fact]
+	public void ATurnHeldIntoTheRoadSideKeepsTheCarAtTheWallAndCountsTheCrash()
+	{
+		RaceManager m = Racing(0);
+		WMCar hero = m.racer;
+		Play("wait 2", "press btnTurnRight", "wait 4");
+		Assert.InRange(hero.WayAwareness.posInfo.right, 0.5f, 2.5f);
+		Assert.True(hero.register.laps[0].crashRoadSideCount > 0);
+		Assert.True(hero.carSpeedKM > 20f);
+		Assert.Empty(problems);
+	}
+
+	[Fact]
 	public void StockNitroPurchasePickupsAndTheTwoStageDriftNitro()
 	{
 		RaceManager m = Racing(0);
 		WMCar hero = m.racer;
 		RaceUI_NGUI ui = m.raceUI;
+		// Steered to the middle of the road, the car drives through the first can: it burns the
+		// pickup nitro and fills a quarter of the drift nitro; the can comes back.
+		Play("wait 1", "press btnTurnLeft", "wait 0.3", "release btnTurnLeft");
+		Until(() => !m.npm.points[0].activeSelf, 10);
+		Play("wait 0.1");
+		Assert.True(hero.IsPowerNtroActived(1));
+		Assert.Equal(1, hero.register.laps[0].n2oPickCount);
+		Assert.Equal(0.25f, hero.driftNitro.GetProgress(), 2);
+		Play("wait 6");
+		Assert.True(m.npm.points[0].activeSelf);
+
 		Play("click itemNitro", "wait 0.5");
 		Assert.Equal(4, GameSettings.CountN2O);
 		Assert.Equal("4", ui.itemNitro.labelCount.text);
@@ -210,21 +233,9 @@ public class RaceTests
 		Assert.Equal(GameSettings.CountN2O.ToString(), ui.itemNitro.labelCount.text);
 		Assert.Equal(GameSettings.CountN2O, hero.stockNitro.count);
 
-		// Pickups (the engine reports their triggers) burn the pickup nitro and fill the drift
-		// nitro a quarter each.
-		foreach (GameObject pickup in m.npm.points)
-		{
-			hero.SendMessage("OnTriggerEnter", pickup.GetComponent<Collider>());
-			Assert.False(pickup.activeSelf);
-		}
-		Play("wait 0.1");
-		Assert.True(hero.IsPowerNtroActived(1));
-		Assert.Equal(4, hero.register.laps[0].n2oPickCount);
+		// Three more quarters fill the drift nitro; it fires in two stages, the second stronger.
+		for (int i = 0; i < 3; i++) hero.driftNitro.AddProgress();
 		Assert.True(hero.driftNitro.IsFull());
-		Play("wait 6");
-		Assert.True(m.npm.points[0].activeSelf);
-
-		// The drift nitro fires in two stages, the second stronger.
 		Play("click btn_N20Fire_1");
 		Assert.Equal(1, hero.driftNitro.curActiveId);
 		Assert.True(hero.IsPowerNtroActived(4));
@@ -245,7 +256,8 @@ public class RaceTests
 		WMCar hard = m.cars.First(c => c.carType == WMCar.CarType.AI_HARD);
 		WMCar[] low = m.cars.Where(c => c.carType == WMCar.CarType.AI_LOW).ToArray();
 		GameSettings.CountN2O = 20;
-		Play("click itemNitro", "wait 9");
+		// To the middle of the road, past the cars ahead on the grid.
+		Play("press btnTurnLeft", "wait 0.3", "release btnTurnLeft", "click itemNitro", "wait 8.6");
 		Assert.Equal(1f, hard.VelocityRatio);
 		Assert.True(m.racer.PassDistance - hard.PassDistance > 30f);
 		// The first heartbeat, 10 s after the start: the hard group speeds up to catch the player,
