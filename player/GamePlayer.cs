@@ -36,8 +36,8 @@ public static class GamePlayer
 	/// <summary>Runs one typed command; returns false when the player should stop.</summary>
 	public static bool Execute(string line, TextWriter output)
 	{
-		string[] words = line.Trim().Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
-		if (words.Length == 0 || words[0].StartsWith("#")) return true;
+		string[] words = line.Split('#')[0].Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+		if (words.Length == 0) return true;
 		string arg = words.Length > 1 ? string.Join(" ", words.Skip(1)) : null;
 		switch (words[0].ToLowerInvariant())
 		{

@@ -10,7 +10,7 @@ namespace UnityEngine
 		static readonly Dictionary<KeyCode, int> s_DownFrame = new Dictionary<KeyCode, int>();
 		static readonly Dictionary<KeyCode, int> s_UpFrame = new Dictionary<KeyCode, int>();
 		static readonly Touch[] s_Touches = new Touch[0];
-		static Vector3 s_Acceleration;
+		static Vector3 s_Acceleration = new Vector3(0f, 0f, -1f);
 		static bool s_MultiTouch = true;
 
 		public static Vector3 acceleration { get { return s_Acceleration; } }
@@ -54,7 +54,7 @@ namespace UnityEngine
 			s_Keys.Clear();
 			s_DownFrame.Clear();
 			s_UpFrame.Clear();
-			s_Acceleration = Vector3.zero;
+			s_Acceleration = new Vector3(0f, 0f, -1f);
 			s_MultiTouch = true;
 		}
 	}
