@@ -374,8 +374,9 @@ public class RaceManager : MonoBehaviour
 
     private bool Ahead(WMCar a, WMCar b)
     {
-        bool outA = started && !a.enabled;
-        bool outB = started && !b.enabled;
+        // The player's car kicked out drives on by itself, but is out too.
+        bool outA = started && (!a.enabled || a == racer && finishedStatus == 2);
+        bool outB = started && (!b.enabled || b == racer && finishedStatus == 2);
         if (outA != outB)
         {
             return outB;
@@ -426,7 +427,7 @@ public class RaceManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Shows the number of the lap about to begin, once a lap.
+    /// Shows the number of the lap that begins, once a lap.
     /// </summary>
     public void LapFontShow(int lap)
     {
@@ -511,7 +512,11 @@ public class RaceManager : MonoBehaviour
             return;
         }
         status = statusBeforePause;
-        ResumeTheTime();
+        // A tutorial lesson still holds the race until it is passed.
+        if (raceUI.gameButton.mode != btnMode.modePause)
+        {
+            ResumeTheTime();
+        }
         foreach (WMCar car in cars)
         {
             car.OnResumeGame();

@@ -17,7 +17,7 @@ public class WMRaceWayAwareness : MonoBehaviour
 	public WMSectionPositionInfo posInfo = new WMSectionPositionInfo();
 
 	/// <summary>
-	/// The lap being raced, from 1 (0 before the start line).
+	/// Laps done, as the car's own currentLap counts them (-1 before the start line).
 	/// </summary>
 	public int currentLap;
 
@@ -101,7 +101,7 @@ public class WMRaceWayAwareness : MonoBehaviour
 			if (reachCounter > reachMax)
 			{
 				reachMax = reachCounter;
-				currentLap = reachCounter + 1;
+				currentLap = reachCounter;
 				if (reachCounter > 0 && lapChanged != null)
 				{
 					lapChanged(reachCounter);
@@ -138,7 +138,7 @@ public class WMRaceWayAwareness : MonoBehaviour
 		}
 		reachCounter = current.distance > raceWay.RoadLength * 0.5f ? -1 : 0;
 		reachMax = reachCounter;
-		currentLap = reachCounter + 1;
+		currentLap = reachCounter;
 	}
 
 	private float Along(WMSection s, Vector3 position)

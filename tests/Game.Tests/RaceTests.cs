@@ -81,12 +81,16 @@ public class RaceTests
 
 		Play("wait 6");
 		Assert.True(m.racer.carSpeedKM > 60f);
+		// The lap banner comes as each lap begins (the first at the start line).
+		Assert.Equal("1/2", ui.labelTip.text);
 		Assert.Equal((m.racer.standing + 1) + "/6", ui.labelPosition.text);
 		string time = ui.labelTimes[0].text;
 		float shown = int.Parse(time.Substring(0, 2)) * 60 + float.Parse(time.Substring(3), System.Globalization.CultureInfo.InvariantCulture);
 		Assert.InRange(shown, m.racer.timeRecords[0] - 0.1f, m.racer.timeRecords[0]);
 		Until(() => m.racer.currentLap == 1, 60);
 		Assert.Equal("2/2", ui.labelLap.text);
+		Assert.Equal("2/2", ui.labelTip.text);
+		Assert.True(ui.labelTip.gameObject.activeSelf);
 		Assert.True(ui.labelTimes[1].gameObject.activeSelf);
 		Assert.True(m.racer.timeRecords[0] > 20f);
 
@@ -324,6 +328,9 @@ public class RaceTests
 		Assert.IsType<ViewTalk>(tc.GetCurrentView());
 		Assert.Equal(0f, Time.timeScale);
 		Assert.Contains(i18n.GetString(578), tc.msgLabels[0].text);
+		// A pause and resume meanwhile leave the race held.
+		Play("click btnPause", "click btnResume", "wait 4");
+		Assert.Equal(0f, Time.timeScale);
 		Play("click MsgBox0");
 		Assert.Equal(btnMode.modeRun, game.mode);
 		Assert.Equal(1f, Time.timeScale);
@@ -408,6 +415,7 @@ public class RaceTests
 		Assert.Equal(1, m.cars.Count(c => !c.enabled));
 		Until(() => Find<NewResultView>() != null, 5);
 		Assert.False(Find<NewResultView>().IsCurrentWin);
+		Assert.Contains("labelStanding: No.6", TestGame.Play("screen"));
 
 		// The race's replay: ghosts play the recorded frames.
 		Assert.True(RaceGhostManager.HasReplay);
