@@ -12,8 +12,8 @@ public static class AwardRankManager
 	public static ResponseAIInfo CurrentAIInfo;
 
 	/// <summary>
-	/// Asks the server for the entry's rivals, then starts the award race on the entry's track and
-	/// laps, with the player's car against one car per rival.
+	/// Asks the server for the entry's rivals, then starts the award race on the entry's track,
+	/// laps and direction, with the player's car against one car per rival.
 	/// </summary>
 	public static void StartRace(EntityAwardRank entity)
 	{
@@ -25,6 +25,7 @@ public static class AwardRankManager
 			VehicleInfo vehicle = new VehicleInfo(true, GameSettings.HeroName, GameSettings.HeroHead, CarInfoManager.GetCurrentCarInfo());
 			LevelConfig config = RaceConfig.GetLevelConfig(LevelInfoManager.GetLevelInfoByLevelId(entity.levelId.Value), vehicle);
 			config.circles = entity.trackLap.Value;
+			config.reverse = entity.trackDir.Value != 0;
 			config.aiVehicles = new VehicleInfo[response.aiList.Count];
 			for (int i = 0; i < config.aiVehicles.Length; i++) {
 				AIInfoMatch ai = response.GetAIInfoMatchById(i);

@@ -23,7 +23,13 @@ public class ExamView : MonoBehaviour
 			GameSettings.AddIndexExamPage();
 			ShowExam();
 		});
-		btnStart.SetDelegate((GameObject button) => LevelInfoController.StartRace(CurrentExam()));
+		btnStart.SetDelegate((GameObject button) => {
+			// A locked exam is refused, as the level select refuses a locked level.
+			if (!LevelInfoManager.IsLocked(CurrentExam().Id))
+			{
+				LevelInfoController.StartRace(CurrentExam());
+			}
+		});
 		btnBack.SetDelegate((GameObject button) => SceneConstant.ShowCommonScene(SceneConstant.VIEW_MAIN));
 		ShowExam();
 	}

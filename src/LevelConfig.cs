@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// What a race is run with: the level, the player's vehicle, the laps and the AI vehicles.
+/// What a race is run with: the level, the player's vehicle, the laps, the direction and the AI
+/// vehicles.
 /// </summary>
 public class LevelConfig
 {
@@ -10,6 +11,8 @@ public class LevelConfig
 	public VehicleInfo vehicle;
 
 	public int circles;
+
+	public bool reverse;
 
 	public VehicleInfo[] aiVehicles;
 }

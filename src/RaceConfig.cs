@@ -29,6 +29,7 @@ public static class RaceConfig
 		config.levelInfo = levelInfo;
 		config.vehicle = vehicle;
 		config.circles = Mathf.Clamp(levelInfo.RoundAmount, 1, RaceRegister.LAPS_MAX);
+		config.reverse = levelInfo.IsReverse;
 		bool alone = levelInfo.RaceType.Id == (int)LevelTypeConfig.LevelType.TimeTrial;
 		config.aiVehicles = new VehicleInfo[alone ? 0 : AI_COUNT];
 		CarInfo car = vehicle.carInfo;

@@ -185,7 +185,7 @@ public class RaceManager : MonoBehaviour
 
     private void Start()
     {
-        raceway.Setup(levelConfig.levelInfo.IsReverse);
+        raceway.Setup(levelConfig.reverse);
         RaceGhostManager.envCameraManager = new EnvCameraManager(carCamera.mainCamera);
         CreateCars();
         carCamera.Setup(resource, racer);

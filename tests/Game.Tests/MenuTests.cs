@@ -285,6 +285,17 @@ public class MenuTests
 	}
 
 	[Fact]
+	public void ExamScreenRefusesALockedExamAndStartsAnOpenOne()
+	{
+		Open(Constant.SCENE_NAME_COMMON, SceneConstant.VIEW_EXAM);
+		Click("btnNext", "btnStart");
+		Assert.StartsWith("L-2 ", Text("labelTitle"));
+		Assert.Equal(Constant.SCENE_NAME_COMMON, EngineHost.ActiveScene);
+		Click("btnPrev", "btnStart");
+		Assert.Equal(Constant.SCENE_NAME_LOADING, EngineHost.ActiveScene);
+	}
+
+	[Fact]
 	public void HelpServiceAndAboutOpenAndClose()
 	{
 		Open(Constant.SCENE_NAME_COMMON);

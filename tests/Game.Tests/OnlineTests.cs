@@ -128,12 +128,13 @@ public class OnlineTests
 		OtherPlayer("Ann", 1000, 0, 0f);
 		ResponseAwardRank award = Reply<ResponseAwardRank>(r => OnlineController.Instance.QueryAwardRank(r));
 		EntityAwardRank entry = award.matchList[0];
+		entry.trackDir = 1;
 		AwardRankManager.StartRace(entry);
 		TestGame.Play("wait 0", "wait 0");
 
 		LoadingView loading = Object.FindObjectOfType<LoadingView>();
 		Assert.Equal(entry.name, loading.labelTitle.text);
-		Assert.EndsWith(i18n.GetString(92), loading.labelTrack.text);
+		Assert.EndsWith(i18n.GetString(91), loading.labelTrack.text);
 		Assert.True(loading.panelAward.activeSelf);
 		Assert.False(loading.panelRegular.activeSelf);
 		string car = CarInfoManager.GetCarInfoById(CarInfoData.CAR_02).CarName;
@@ -146,6 +147,9 @@ public class OnlineTests
 		RunUntil(() => RaceManager.instance != null, 10f);
 		Assert.Equal(new[] { "Ann", "Bob", GameSettings.HeroName }, RaceManager.instance.cars.Select(c => c.playerName));
 		Assert.Equal(entry.trackLap.Value, RaceManager.levelConfig.circles);
+		// Raced reverse: the section after the start line is the last one.
+		WMRaceWay way = RaceManager.instance.raceway;
+		Assert.Same(way.sections[way.sections.Length - 1], way.First.Next);
 		Assert.Equal(CarInfoData.CAR_02, RaceManager.levelConfig.aiVehicles[0].carInfo.Id);
 	}
 
