@@ -7,6 +7,10 @@ using UnityEngine;
 /// </summary>
 public class PanMainView : MonoBehaviour
 {
+	/// <summary>
+	/// 1 when the menu is entered for the garage (MainController.ShowGarage; Welcome sets it too):
+	/// Start opens the garage and clears it.
+	/// </summary>
 	public static int entry;
 
 	public AnimationWidget[] animationWidget;
@@ -29,6 +33,11 @@ public class PanMainView : MonoBehaviour
 		btnLevel.SetDelegate((GameObject button) => ShowView(SceneConstant.VIEW_LEVEL));
 		btnMenu.SetDelegate(ShowMenu);
 		UpdateCarInfo();
+		if (entry == 1)
+		{
+			entry = 0;
+			SceneConstant.ReplaceScene(controller, SceneConstant.VIEW_MAIN, SceneConstant.VIEW_GARAGE);
+		}
 	}
 
 	private void ShowView(int index)

@@ -60,12 +60,13 @@ public class MenuTests
 		Assert.False(EngineHost.QuitRequested);
 		Click("btnQuit", "DialogCommon(Clone)/btnConfirm");
 		Assert.True(EngineHost.QuitRequested);
-		foreach (var (button, screen) in new[] { ("btnGarage", "ViewMain(Clone)"), ("btnOffline", "ViewLevel(Clone)"), ("btnExam", "ViewExam(Clone)") })
+		foreach (var (button, screen) in new[] { ("btnGarage", "ViewCar(Clone)"), ("btnOffline", "ViewLevel(Clone)"), ("btnExam", "ViewExam(Clone)") })
 		{
 			Open(Constant.SCENE_NAME_MAIN);
 			Click(button);
 			Assert.Equal(Constant.SCENE_NAME_COMMON, EngineHost.ActiveScene);
 			Assert.NotNull(Find(screen));
+			Assert.Equal(0, PanMainView.entry);
 		}
 	}
 

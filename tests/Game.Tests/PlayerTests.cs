@@ -17,7 +17,7 @@ public class PlayerTests
 	}
 
 	[Fact]
-	public void FirstRunPlaysTheTutorialRaceThenTheMainMenuAndALaterRunOpensTheMenu()
+	public void FirstRunPlaysTheTutorialRaceThenTheGarageAndALaterRunOpensTheMenu()
 	{
 		TestGame.Fresh();
 		GamePlayer.Start();
@@ -29,7 +29,8 @@ public class PlayerTests
 		ClickWhenShown("btnSkipYes");
 		ClickWhenShown("btnContinue");
 		Assert.Contains("scene: " + Constant.SCENE_NAME_COMMON, TestGame.Play("screen"));
-		Assert.NotNull(GamePlayer.Find("btnGarage"));
+		// The splash set PanMainView.entry: the main menu opens the garage.
+		Assert.NotNull(GamePlayer.Find("ViewCar(Clone)"));
 		Assert.NotEqual(TutorialMode.modeLevel, AdController.instance.tutorialMode);
 
 		int coins = GameSettings.CountCoin;

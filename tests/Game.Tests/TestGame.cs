@@ -23,6 +23,7 @@ public static class TestGame
 		// The game's statics that the tests change start anew, as in a new process.
 		PlatformUtil.Instance = new PhonePlatform();
 		SceneConstant.isAwardRank = false;
+		PanMainView.entry = 0;
 		GameSettings.isLoaded = false;
 		AdController.instance = new AdController();
 		// An exception in the game's code fails the test (the engine would only log it).
