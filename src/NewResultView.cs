@@ -43,6 +43,8 @@ public class NewResultView : MonoBehaviour
 		view.needShowBenefit[0] = firstPass;
 		view.needShowBenefit[2] = newRecord;
 		view.Init(win, standing, star, nameNO1, timeNO1);
+		// A game is over (the first is the tutorial race): the main menu may bring up the sign-in.
+		PlayerPrefs.SetInt("EnterGameOver", 1);
 		return view;
 	}
 

@@ -19,16 +19,23 @@ public static class SignInController
 			Take(info, 2, days, delClose);
 			dialog._Close();
 		});
+		// Today signed already: its reward shows as taken, with no button to take it again.
+		if (DateTime.Parse(GameSettings.SignInDataTime).Date == DateTime.Now.Date)
+		{
+			view.btnConfirm.gameObject.SetActive(false);
+			view.delVideo = null;
+		}
 		parent.PushView(dialog);
 	}
 
 	/// <summary>
-	/// Days signed in a row up to yesterday; 0 when yesterday was missed.
+	/// Days signed in a row before today's (today's own sign-in not counted); 0 when yesterday was
+	/// missed.
 	/// </summary>
 	private static int CurrentStreak()
 	{
 		TimeSpan since = DateTime.Now.Date - DateTime.Parse(GameSettings.SignInDataTime).Date;
-		return since.Days == 1 ? GameSettings.CountSigninContinue : 0;
+		return since.Days == 1 ? GameSettings.CountSigninContinue : (since.Days == 0 ? GameSettings.CountSigninContinue - 1 : 0);
 	}
 
 	private static string RewardText(DailyInfo info)

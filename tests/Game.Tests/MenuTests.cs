@@ -15,7 +15,6 @@ public class MenuTests
 		if (!signInDue) GameSettings.SignInDataTime = DateTime.Now.Date.ToString();
 		// A later run: the tutorial is over.
 		GameSettings.IsFirstGame = -1;
-		PlayerPrefs.SetInt("EnterGameOver", 1);
 		GameSettings.TutorialId = 5;
 		AdController.instance.RefreshMode();
 		NewMainView.openGame = 0;
@@ -74,6 +73,10 @@ public class MenuTests
 	public void OpeningTheGameShowsSignInWhenADayPassedElseTheNextGiftOrTheVideoBag()
 	{
 		Open(Constant.SCENE_NAME_COMMON, signInDue: true);
+		// No sign-in before a game is over (the first is the tutorial race); after one, it comes up.
+		Assert.Null(Find("ViewSignIn(Clone)"));
+		NewResultView.Show(false, 1, 0, "AI", "01:00.00", false, false);
+		Reopen();
 		Click("ViewSignIn(Clone)/btnCancel");
 		GameSettings.SignInDataTime = DateTime.Now.Date.ToString();
 		for (int gift = 73; gift <= 75; gift++)
@@ -100,7 +103,7 @@ public class MenuTests
 	[Fact]
 	public void SignInTakesTheDaysRewardOnceOrTwiceAndKeepsTheRow()
 	{
-		Open(Constant.SCENE_NAME_COMMON);
+		Open(Constant.SCENE_NAME_COMMON, signInDue: true);
 		int coins = GameSettings.CountCoin;
 		Click("btnSign");
 		Assert.Equal(DailyInfoData.datas[0].AwardHint, Text("ViewSignIn(Clone)/labelContent"));
@@ -111,6 +114,14 @@ public class MenuTests
 		Assert.Equal(1, GameSettings.CountSignIn);
 		Assert.Equal(1, GameSettings.CountSigninContinue);
 		Assert.Equal(DateTime.Now.Date, DateTime.Parse(GameSettings.SignInDataTime));
+		// Again the same day: day 1 shows as taken and pays nothing.
+		coins = GameSettings.CountCoin;
+		Click("btnSign");
+		Assert.Equal("Day 1", Text("ViewSignIn(Clone)/labelTitle"));
+		Assert.Null(Find("ViewSignIn(Clone)/btnConfirm"));
+		Assert.Null(Find("ViewSignIn(Clone)/btnVideo"));
+		Click("ViewSignIn(Clone)/btnCancel");
+		Assert.Equal(coins, GameSettings.CountCoin);
 		// Two days in a row, then the third day's coins twice after a video.
 		GameSettings.SignInDataTime = DateTime.Now.Date.AddDays(-1).ToString();
 		GameSettings.CountSigninContinue = 2;
