@@ -411,6 +411,7 @@ public class MainController : AbstractController
 
     private void RateGame(GameObject go)
     {
+        PlatformUtil.Instance.Sys_Comment();
     }
 
     private void ShowOnline(GameObject go)

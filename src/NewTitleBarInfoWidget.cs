@@ -223,12 +223,14 @@ public class NewTitleBarInfoWidget : AbstractWidget
 
 
 	/// <summary>
-	/// Backs to main view.
+	/// Backs to main view: the settings closed themselves, so the bar shows its main state again.
 	/// </summary>
 	/// <param name="obj">Object.</param>
 	private void BackToMainView(GameObject obj)
 	{
-
+		popupObject = null;
+		type = popupType.none;
+		HideBtnBack();
 	}
 
 	/// <summary>

@@ -215,6 +215,11 @@ public class MenuTests
 		Assert.Null(Find("Shop(Clone)"));
 		Assert.Null(Find("TitleBarInfo(Clone)/btnBack"));
 		Assert.NotNull(Find("TitleBarInfo(Clone)/btnUserInfo"));
+		// Settings closed with their own OK: the bar is back in its main state.
+		Click("TitleBarInfo(Clone)/btnSetting", "NewViewSetting(Clone)/btnConfirm");
+		Assert.Null(Find("NewViewSetting(Clone)"));
+		Assert.Null(Find("TitleBarInfo(Clone)/btnBack"));
+		Assert.NotNull(Find("TitleBarInfo(Clone)/btnUserInfo"));
 	}
 
 	[Fact]
