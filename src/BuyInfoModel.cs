@@ -11,8 +11,8 @@ public static class BuyInfoModel {
 	/// <summary>
 	/// Pays the price and, once paid, hands over the coin, N2O or gift goods (unless deliver is
 	/// false) and runs onSuccess with the product name. A coin, EXP-coin or N2O price is taken
-	/// from GameSettings and is refused, with nothing changed, when the balance is short; a
-	/// real-money price goes through the platform's billing. unused4 and unused6 are always null.
+	/// from GameSettings and is refused, with nothing changed, when the balance is short (see Pay);
+	/// a real-money price goes through the platform's billing. unused4 and unused6 are always null.
 	/// </summary>
 	public static void Buy(BuyInfo buyInfo, int interfaceId, int levelId, object unused4, Action<string> onSuccess, object unused6 = null, bool deliver = true){
 		Action<string> paid = name => {
@@ -42,13 +42,27 @@ public static class BuyInfoModel {
 		}
 	}
 
-	private static bool Pay(int priceType, int price){
+	/// <summary>
+	/// Takes a coin, EXP-coin or N2O price. A coin price the wallet can't pay opens the buy-with-coin
+	/// dialog, an EXP-coin one shows the garage's toast.
+	/// </summary>
+	public static bool Pay(int priceType, int price){
 		switch (priceType)
 		{
 		case BuyInfo.COIN:
-			return GameSettings.SubCountCoin(price);
+			if (!GameSettings.SubCountCoin(price))
+			{
+				ComponentConstant.CreateDialogBuyWithCoin(price);
+				return false;
+			}
+			return true;
 		case BuyInfo.EXP:
-			return GameSettings.SubCountEXPCoin(price);
+			if (!GameSettings.SubCountEXPCoin(price))
+			{
+				ToastWidget.Toast(GameObject.FindGameObjectWithTag(Constant.TAG_PANEL_ROOT), "Insufficient competitive coins");
+				return false;
+			}
+			return true;
 		case BuyInfo.N2O:
 			return GameSettings.SubCountN2O(price);
 		}

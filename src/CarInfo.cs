@@ -139,13 +139,13 @@ public class CarInfo {
 
 	/// <summary>
 	/// Selects a paint. A locked one is bought with coins first; when the coins are short the
-	/// paint stays as it was.
+	/// paint stays as it was (BuyInfoModel.Pay tells so).
 	/// </summary>
 	public void ChangePaint(int index){
 		PaintInfo paint = mPaints[index];
 		if (paint.IsLocked)
 		{
-			if (!GameSettings.SubCountCoin(paint.Price))
+			if (!BuyInfoModel.Pay(BuyInfo.COIN, paint.Price))
 			{
 				return;
 			}
@@ -184,19 +184,20 @@ public class CarInfo {
 	}
 
 	public void UpgradeCarByCoin(MonoBehaviour controller, UIEventListener.VoidDelegate onSuccess){
-		Upgrade(GameSettings.SubCountCoin, onSuccess);
+		Upgrade(BuyInfo.COIN, onSuccess);
 	}
 
 	public void UpgradeCarByEXPCoin(MonoBehaviour controller, UIEventListener.VoidDelegate onSuccess){
-		Upgrade(GameSettings.SubCountEXPCoin, onSuccess);
+		Upgrade(BuyInfo.EXP, onSuccess);
 	}
 
 	/// <summary>
-	/// Pays the next level's shop price with pay; nothing happens at MAX_LEVEL or when pay refuses.
+	/// Pays the next level's shop price in priceType; nothing happens at MAX_LEVEL or when the
+	/// balance is short.
 	/// </summary>
-	private void Upgrade(Func<int, bool> pay, UIEventListener.VoidDelegate onSuccess){
+	private void Upgrade(int priceType, UIEventListener.VoidDelegate onSuccess){
 		int level = Level;
-		if (level >= MAX_LEVEL || !pay(ShopInfoData.datas[ShopInfoData.SHOP_CAR_FIRST + 4 * mId + level + 1].BuyInfo.price))
+		if (level >= MAX_LEVEL || !BuyInfoModel.Pay(priceType, ShopInfoData.datas[ShopInfoData.SHOP_CAR_FIRST + 4 * mId + level + 1].BuyInfo.price))
 		{
 			return;
 		}

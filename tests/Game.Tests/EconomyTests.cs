@@ -61,6 +61,8 @@ public class EconomyTests
 	{
 		TestGame.Fresh();
 		Load();
+		// The panel a short balance's dialog or toast opens over.
+		new GameObject("PanelRoot").tag = Constant.TAG_PANEL_ROOT;
 		int paid = 0;
 		CarInfo coinCar = CarInfoManager.GetCarInfoById(CarInfoData.CAR_02);
 		coinCar.UnlockCar(null, go => paid++);
@@ -70,6 +72,7 @@ public class EconomyTests
 		CarInfo expCar = CarInfoManager.GetCarInfoById(CarInfoData.CAR_06);
 		expCar.UnlockCar(null, go => paid++);
 		Assert.True(expCar.IsLocked);
+		Assert.NotNull(GameObject.Find("ItemToast(Clone)"));
 		GameSettings.AddCountEXPCoin(12);
 		expCar.UnlockCar(null, go => paid++);
 		Assert.False(expCar.IsLocked);
@@ -78,6 +81,7 @@ public class EconomyTests
 		coinCar.UpgradeCarByCoin(null, go => paid++);
 		coinCar.UpgradeCarByCoin(null, go => paid++);
 		Assert.Equal(1, coinCar.Level);
+		Assert.NotNull(GameObject.Find("DialogBuyWithCoin(Clone)"));
 		Assert.Equal(200f, coinCar.CurrentMaxSpeed);
 		Assert.Equal(0, GameSettings.CountCoin);
 		expCar.UpgradeCarByEXPCoin(null, go => paid++);
