@@ -291,6 +291,8 @@ public static class MenuScenes
 		{
 			button.transform.parent = n2o.VideoButton.transform;
 		}
+		Message(n2o.Button_1, n2o.gameObject, "WatchVideoNitro");
+		Message(n2o.Button_2, n2o.gameObject, "WatchVideoNitro");
 		for (int i = 1; i <= 3; i++) Message(Binder.Child(n2o.N20Shop.transform, "BtnN2O" + i), n2o.gameObject, "BuyNitro_" + i);
 		Message(Binder.Child(shop.transform, "BtnTabN2O"), n2o.gameObject, "ShowN20Store");
 		Message(Binder.Child(n2o.N20Shop.transform, "BtnCloseN2O"), n2o.gameObject, "HideN20Store");

@@ -20,6 +20,9 @@ public class AdController
     // Video bags 0..2: coins and experience coins of each ([id * 2], [id * 2 + 1]).
     public int[] videoBag = { 1000, 100, 2000, 200, 3000, 300 };
 
+    // N2O a video gives on the race's N2O pause (NewN2OPauseView).
+    public int videoN2O = 3;
+
     // Result screen: the rewards count up in addCount steps, spaceTime seconds apart.
     public float addCount = 30f;
     public float spaceTime = 0.03f;

@@ -45,8 +45,15 @@ public class NewN2OPauseView : AbstractView
 		Init();
 	}
 
+	/// <summary>
+	/// A video watched gives N2O and goes on with the race, as a pack bought does.
+	/// </summary>
 	public void Btn_VideoN20(GameObject obj)
 	{
+		AdTool.ShowAdAndVideo(AdTool.AdShowType.VideoAd06, 9999, () => {
+			GameSettings.AddCountN2O(AdController.instance.videoN2O);
+			delResume(null);
+		});
 	}
 
 	/// <summary>

@@ -107,8 +107,23 @@ public class StoreN20Manager : MonoBehaviour
         NewTitleBarInfoWidget.UpdateDataAfterGetReward();
     }
 
+    /// <summary>
+    /// As the coin shop's WatchVideoCoin: step 1 plays VideoAd03, step 2 VideoAd04 and starts the
+    /// cool time.
+    /// </summary>
     public void WatchVideoNitro()
     {
+        AdTool.ShowAdAndVideo(index == 1 ? AdTool.AdShowType.VideoAd03 : AdTool.AdShowType.VideoAd04, 9999, () =>
+        {
+            GetRewards();
+            index = NitroIndex + 1;
+            if (index > 2)
+            {
+                index = 1;
+                ResetTime();
+            }
+            UpdateVideoTimeAndButton();
+        });
     }
 
     void Update()

@@ -245,6 +245,21 @@ public class MenuTests
 		ShopInfo pack = ShopInfoManager.GetShopInfoByShopType(ShopInfoManager.ShopType.SHOP_N2O.ToString())[0];
 		Assert.Equal(coins - pack.BuyInfo.price, GameSettings.CountCoin);
 		Assert.Equal(n2o + pack.GoodAmountOrId, GameSettings.CountN2O);
+		// The N2O store's free videos: 2 and 3 N2O, then its own cool time.
+		n2o = GameSettings.CountN2O;
+		Click("N20Shop/VideoButton/Button_1", "N20Shop/VideoButton/Button_2");
+		Assert.Equal(n2o + 5, GameSettings.CountN2O);
+		Assert.NotNull(Find("N20Shop/VideoButton/Button_1_hide"));
+		Assert.Matches(@"^00:(29|30):\d\d$", Text("N2OStore/CoolTime"));
+		// The race's N2O pause: a video gives N2O and goes on with the race.
+		bool resumed = false;
+		NewN2OPauseView.isCanShow = true;
+		NewN2OPauseController.Create(button => resumed = true);
+		n2o = GameSettings.CountN2O;
+		TestGame.Play("wait 0.1");
+		Click("btnVideoN20");
+		Assert.True(resumed);
+		Assert.Equal(n2o + AdController.instance.videoN2O, GameSettings.CountN2O);
 	}
 
 	[Fact]
