@@ -21,7 +21,7 @@ public static class MenuScenes
 		Prefab(Constant.RES_VIEW_CAR, Garage);
 		Prefab(Constant.RES_ITEM_TITLE_BAR_INFO, () => TitleBar(null).gameObject);
 		Prefab("Prefab/Chapter/Itemlevel", LevelItem);
-		Prefab(Constant.RES_NEW_VIEW_SETTING, () => Root<NewSettingView>("NewViewSetting").gameObject);
+		Prefab(Constant.RES_NEW_VIEW_SETTING, Settings);
 		Prefab(Constant.RES_VIEW_RESULT, Result);
 		foreach (string path in new[] { Constant.RES_DIALOG_COMMON, Constant.RES_DIALOG_ARCHIVE, Constant.RES_VIEW_HELP,
 			Constant.RES_NEW_VIEW_HELP, Constant.RES_NEW_VIEW_ABOUT, Constant.RES_VIEW_SIGN_IN })
@@ -233,6 +233,17 @@ public static class MenuScenes
 		return view.gameObject;
 	}
 
+	/// <summary>The settings: the pay-way buttons sit in the pay-way row, which the view hides.</summary>
+	static GameObject Settings()
+	{
+		NewSettingView view = Root<NewSettingView>("NewViewSetting");
+		foreach (Component c in new Component[] { view.labelPayway, view.widgetAlipayOn, view.labelAlipayOff, view.widgetAlipayOff, view.labelAlipayOn })
+		{
+			c.transform.parent = view.widgetPayway.transform;
+		}
+		return view.gameObject;
+	}
+
 	// ---- dialogs and popups
 
 	/// <summary>A common dialog (also the help, service, about and sign-in screens).</summary>
@@ -281,6 +292,7 @@ public static class MenuScenes
 		Message(shop.Button_1, root, "WatchVideoCoin");
 		Message(shop.Button_2, root, "WatchVideoCoin");
 		for (int i = 1; i <= 3; i++) Message(Binder.Child(shop.coinShop.transform, "BtnCoin" + i), root, "BuyCoin_" + i);
+		Message(Binder.Child(shop.coinShop.transform, "BtnAdsFree"), root, "BuyAdsFree");
 		for (int id = 73; id <= 75; id++) Message(Binder.Child(shop.bagShop.transform, "BtnBag" + id), root, "BuyBag_" + id);
 		Message(Binder.Child(shop.transform, "BtnTabCoin"), root, "ShowCoinShop");
 		Message(Binder.Child(shop.transform, "BtnTabBag"), root, "ShowBagShop");

@@ -35,8 +35,8 @@ public class StringData {
 		Set(d, 259, "音效", "Sound");
 		Set(d, 260, "重力", "Tilt");
 		Set(d, 261, "按键", "Buttons");
-		Set(d, 262, "标准", "Standard");
-		Set(d, 263, "俯视", "Overhead");
+		Set(d, 262, "俯视", "Overhead");
+		Set(d, 263, "标准", "Standard");
 		Set(d, 264, "开", "On");
 		Set(d, 265, "关", "Off");
 		Set(d, 266, "支付方式", "Payment");

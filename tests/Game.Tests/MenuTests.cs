@@ -279,13 +279,13 @@ public class MenuTests
 		Open(Constant.SCENE_NAME_COMMON);
 		// A phone with a tilt sensor: tilt steering can be chosen.
 		GameSettings.GravitySensorEnable = true;
-		Click("btnSetting", "widgetMusicOn", "widgetSoundOn", "widgetGravityOff", "widgetFirstSightOff", "widgetAlipayOff");
-		Assert.Equal(new[] { 0, 0, 0, 0, 1 }, new[] { GameSettings.MusicSwitch, GameSettings.SoundSwitch, GameSettings.ControlWay, GameSettings.DriveView, GameSettings.PayWay });
+		Click("btnSetting", "widgetMusicOn", "widgetSoundOn", "widgetGravityOff", "widgetFirstSightOff");
+		Assert.Equal(new[] { 0, 0, 0, 0 }, new[] { GameSettings.MusicSwitch, GameSettings.SoundSwitch, GameSettings.ControlWay, GameSettings.DriveView });
 		Assert.False(GameObject.FindGameObjectWithTag(Constant.TAG_SOUND_BACKGROUND).audio.isPlaying);
 		Click("NewViewSetting(Clone)/btnClose");
 		Assert.Null(Find("NewViewSetting(Clone)"));
 		Click("btnSetting");
-		foreach (string off in new[] { "widgetMusicOff", "widgetSoundOff", "widgetGravityOn", "widgetFirstSightOn", "widgetAlipayOn" })
+		foreach (string off in new[] { "widgetMusicOff", "widgetSoundOff", "widgetGravityOn", "widgetFirstSightOn" })
 			Assert.NotNull(Find(off));
 	}
 
