@@ -15,7 +15,6 @@ public class MenuTests
 		if (!signInDue) GameSettings.SignInDataTime = DateTime.Now.Date.ToString();
 		// A later run: the tutorial is over.
 		GameSettings.IsFirstGame = -1;
-		PlayerPrefs.SetInt("EnterGameOver", 1);
 		GameSettings.TutorialId = 5;
 		AdController.instance.RefreshMode();
 		NewMainView.openGame = 0;
@@ -60,12 +59,13 @@ public class MenuTests
 		Assert.False(EngineHost.QuitRequested);
 		Click("btnQuit", "DialogCommon(Clone)/btnConfirm");
 		Assert.True(EngineHost.QuitRequested);
-		foreach (var (button, screen) in new[] { ("btnGarage", "ViewMain(Clone)"), ("btnOffline", "ViewLevel(Clone)"), ("btnExam", "ViewExam(Clone)") })
+		foreach (var (button, screen) in new[] { ("btnGarage", "ViewCar(Clone)"), ("btnOffline", "ViewLevel(Clone)"), ("btnExam", "ViewExam(Clone)") })
 		{
 			Open(Constant.SCENE_NAME_MAIN);
 			Click(button);
 			Assert.Equal(Constant.SCENE_NAME_COMMON, EngineHost.ActiveScene);
 			Assert.NotNull(Find(screen));
+			Assert.Equal(0, PanMainView.entry);
 		}
 	}
 
@@ -73,6 +73,10 @@ public class MenuTests
 	public void OpeningTheGameShowsSignInWhenADayPassedElseTheNextGiftOrTheVideoBag()
 	{
 		Open(Constant.SCENE_NAME_COMMON, signInDue: true);
+		// No sign-in before a game is over (the first is the tutorial race); after one, it comes up.
+		Assert.Null(Find("ViewSignIn(Clone)"));
+		NewResultView.Show(false, 1, 0, "AI", "01:00.00", false, false);
+		Reopen();
 		Click("ViewSignIn(Clone)/btnCancel");
 		GameSettings.SignInDataTime = DateTime.Now.Date.ToString();
 		for (int gift = 73; gift <= 75; gift++)
@@ -99,7 +103,7 @@ public class MenuTests
 	[Fact]
 	public void SignInTakesTheDaysRewardOnceOrTwiceAndKeepsTheRow()
 	{
-		Open(Constant.SCENE_NAME_COMMON);
+		Open(Constant.SCENE_NAME_COMMON, signInDue: true);
 		int coins = GameSettings.CountCoin;
 		Click("btnSign");
 		Assert.Equal(DailyInfoData.datas[0].AwardHint, Text("ViewSignIn(Clone)/labelContent"));
@@ -110,6 +114,14 @@ public class MenuTests
 		Assert.Equal(1, GameSettings.CountSignIn);
 		Assert.Equal(1, GameSettings.CountSigninContinue);
 		Assert.Equal(DateTime.Now.Date, DateTime.Parse(GameSettings.SignInDataTime));
+		// Again the same day: day 1 shows as taken and pays nothing.
+		coins = GameSettings.CountCoin;
+		Click("btnSign");
+		Assert.Equal("Day 1", Text("ViewSignIn(Clone)/labelTitle"));
+		Assert.Null(Find("ViewSignIn(Clone)/btnConfirm"));
+		Assert.Null(Find("ViewSignIn(Clone)/btnVideo"));
+		Click("ViewSignIn(Clone)/btnCancel");
+		Assert.Equal(coins, GameSettings.CountCoin);
 		// Two days in a row, then the third day's coins twice after a video.
 		GameSettings.SignInDataTime = DateTime.Now.Date.AddDays(-1).ToString();
 		GameSettings.CountSigninContinue = 2;
@@ -203,6 +215,11 @@ public class MenuTests
 		Assert.Null(Find("Shop(Clone)"));
 		Assert.Null(Find("TitleBarInfo(Clone)/btnBack"));
 		Assert.NotNull(Find("TitleBarInfo(Clone)/btnUserInfo"));
+		// Settings closed with their own OK: the bar is back in its main state.
+		Click("TitleBarInfo(Clone)/btnSetting", "NewViewSetting(Clone)/btnConfirm");
+		Assert.Null(Find("NewViewSetting(Clone)"));
+		Assert.Null(Find("TitleBarInfo(Clone)/btnBack"));
+		Assert.NotNull(Find("TitleBarInfo(Clone)/btnUserInfo"));
 	}
 
 	[Fact]
@@ -228,6 +245,21 @@ public class MenuTests
 		ShopInfo pack = ShopInfoManager.GetShopInfoByShopType(ShopInfoManager.ShopType.SHOP_N2O.ToString())[0];
 		Assert.Equal(coins - pack.BuyInfo.price, GameSettings.CountCoin);
 		Assert.Equal(n2o + pack.GoodAmountOrId, GameSettings.CountN2O);
+		// The N2O store's free videos: 2 and 3 N2O, then its own cool time.
+		n2o = GameSettings.CountN2O;
+		Click("N20Shop/VideoButton/Button_1", "N20Shop/VideoButton/Button_2");
+		Assert.Equal(n2o + 5, GameSettings.CountN2O);
+		Assert.NotNull(Find("N20Shop/VideoButton/Button_1_hide"));
+		Assert.Matches(@"^00:(29|30):\d\d$", Text("N2OStore/CoolTime"));
+		// The race's N2O pause: a video gives N2O and goes on with the race.
+		bool resumed = false;
+		NewN2OPauseView.isCanShow = true;
+		NewN2OPauseController.Create(button => resumed = true);
+		n2o = GameSettings.CountN2O;
+		TestGame.Play("wait 0.1");
+		Click("btnVideoN20");
+		Assert.True(resumed);
+		Assert.Equal(n2o + AdController.instance.videoN2O, GameSettings.CountN2O);
 	}
 
 	[Fact]
@@ -247,13 +279,13 @@ public class MenuTests
 		Open(Constant.SCENE_NAME_COMMON);
 		// A phone with a tilt sensor: tilt steering can be chosen.
 		GameSettings.GravitySensorEnable = true;
-		Click("btnSetting", "widgetMusicOn", "widgetSoundOn", "widgetGravityOff", "widgetFirstSightOff", "widgetAlipayOff");
-		Assert.Equal(new[] { 0, 0, 0, 0, 1 }, new[] { GameSettings.MusicSwitch, GameSettings.SoundSwitch, GameSettings.ControlWay, GameSettings.DriveView, GameSettings.PayWay });
+		Click("btnSetting", "widgetMusicOn", "widgetSoundOn", "widgetGravityOff", "widgetFirstSightOff");
+		Assert.Equal(new[] { 0, 0, 0, 0 }, new[] { GameSettings.MusicSwitch, GameSettings.SoundSwitch, GameSettings.ControlWay, GameSettings.DriveView });
 		Assert.False(GameObject.FindGameObjectWithTag(Constant.TAG_SOUND_BACKGROUND).audio.isPlaying);
 		Click("NewViewSetting(Clone)/btnClose");
 		Assert.Null(Find("NewViewSetting(Clone)"));
 		Click("btnSetting");
-		foreach (string off in new[] { "widgetMusicOff", "widgetSoundOff", "widgetGravityOn", "widgetFirstSightOn", "widgetAlipayOn" })
+		foreach (string off in new[] { "widgetMusicOff", "widgetSoundOff", "widgetGravityOn", "widgetFirstSightOn" })
 			Assert.NotNull(Find(off));
 	}
 
