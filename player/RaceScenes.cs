@@ -52,7 +52,7 @@ public static class RaceScenes
 		mgr.carCamera = carCamera;
 		mgr.sound = Binder.Add<SoundController>(new GameObject("RaceSound"));
 		mgr.raceway = Track(track);
-		Walls(track);
+		Walls(mgr.raceway);
 		mgr.npm = Pickups(track);
 		mgr.crashEmitter = (GameObject)Resources.Load(Effect + "CrashEmitter");
 		mgr.hSkidMarks = (GameObject)Resources.Load(Effect + "Skidmarks");
@@ -210,20 +210,19 @@ public static class RaceScenes
 	}
 
 	/// <summary>
-	/// Solid walls along both edges of the road, one box a waypoint section each side.
+	/// Solid walls along both edges of the road, one box a waypoint section each side, set out
+	/// from the sections' StartPoints on the right edge.
 	/// </summary>
-	static void Walls(GameObject track)
+	static void Walls(WMRaceWay way)
 	{
-		int n = Mathf.RoundToInt(OvalLength / SectionLength);
-		for (int k = 0; k < n; k++)
+		WMSection[] sections = way.sections;
+		for (int k = 0; k < sections.Length; k++)
 			foreach (float side in new[] { -1f, 1f })
 			{
-				Vector3 dir0, dir1;
-				float offset = side * (RoadWidth + WallThickness) * 0.5f;
-				Vector3 from = LapPoint(k * OvalLength / n, out dir0), to = LapPoint((k + 1) * OvalLength / n, out dir1);
-				from += new Vector3(dir0.z, 0f, -dir0.x) * offset;
-				to += new Vector3(dir1.z, 0f, -dir1.x) * offset;
-				GameObject go = Binder.Child(track.transform, (side < 0f ? "WallL" : "WallR") + k);
+				float offset = side < 0f ? -(RoadWidth + WallThickness * 0.5f) : WallThickness * 0.5f;
+				Transform a = sections[k].StartPoint, b = sections[(k + 1) % sections.Length].StartPoint;
+				Vector3 from = a.position + a.right * offset, to = b.position + b.right * offset;
+				GameObject go = Binder.Child(way.transform, (side < 0f ? "WallL" : "WallR") + k);
 				go.layer = LayerRoadSide;
 				go.transform.position = (from + to) * 0.5f + Vector3.up * WallHeight * 0.5f;
 				go.transform.rotation = Quaternion.LookRotation(to - from);

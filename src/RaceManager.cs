@@ -374,14 +374,21 @@ public class RaceManager : MonoBehaviour
 
     private bool Ahead(WMCar a, WMCar b)
     {
-        // The player's car kicked out drives on by itself, but is out too.
-        bool outA = started && (!a.enabled || a == racer && finishedStatus == 2);
-        bool outB = started && (!b.enabled || b == racer && finishedStatus == 2);
+        bool outA = IsOut(a);
+        bool outB = IsOut(b);
         if (outA != outB)
         {
             return outB;
         }
         return b.Behind(a);
+    }
+
+    /// <summary>
+    /// Out of the race: a disabled car, or the player's car kicked out (it drives on by itself).
+    /// </summary>
+    private bool IsOut(WMCar car)
+    {
+        return started && (!car.enabled || car == racer && finishedStatus == 2);
     }
 
     /// <summary>

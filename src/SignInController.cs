@@ -20,7 +20,7 @@ public static class SignInController
 			dialog._Close();
 		});
 		// Today signed already: its reward shows as taken, with no button to take it again.
-		if (DateTime.Parse(GameSettings.SignInDataTime).Date == DateTime.Now.Date)
+		if (DaysSinceSignIn() == 0)
 		{
 			view.btnConfirm.gameObject.SetActive(false);
 			view.delVideo = null;
@@ -34,8 +34,13 @@ public static class SignInController
 	/// </summary>
 	private static int CurrentStreak()
 	{
-		TimeSpan since = DateTime.Now.Date - DateTime.Parse(GameSettings.SignInDataTime).Date;
-		return since.Days == 1 ? GameSettings.CountSigninContinue : (since.Days == 0 ? GameSettings.CountSigninContinue - 1 : 0);
+		int since = DaysSinceSignIn();
+		return since == 1 ? GameSettings.CountSigninContinue : (since == 0 ? GameSettings.CountSigninContinue - 1 : 0);
+	}
+
+	private static int DaysSinceSignIn()
+	{
+		return (DateTime.Now.Date - DateTime.Parse(GameSettings.SignInDataTime).Date).Days;
 	}
 
 	private static string RewardText(DailyInfo info)
