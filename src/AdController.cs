@@ -86,7 +86,8 @@ public class AdController
         {
             tutorialMode = TutorialMode.modeGetCar;
         }
-        else if (GameSettings.TutorialUpgradeCarId == 0)
+        // Any car may be the upgraded one, car 0 too: -1 is none yet.
+        else if (GameSettings.TutorialUpgradeCarId < 0)
         {
             tutorialMode = TutorialMode.modeUpgradeCar;
         }

@@ -180,6 +180,12 @@ public class CarController : AbstractController
         carView.titleBar.UpdateData(null);
         carView.UpdateCarInfo(CarInfoManager.GetCurrentCarInfo());
         commonController.EnableView();
+        // The tutorial's get-a-car step keeps the car got and moves on to the upgrade step.
+        if (AdController.instance.tutorialMode == TutorialMode.modeGetCar)
+        {
+            GameSettings.TutorialGetCarId = carView.GetSelectId();
+            AdController.instance.RefreshMode();
+        }
     }
 
     public void UpgradeSuccess(GameObject obj)
@@ -191,6 +197,12 @@ public class CarController : AbstractController
         carView.titleBar.UpdateData(null);
         carView.UpdateCarInfo(CarInfoManager.GetCurrentCarInfo());
         commonController.EnableView();
+        // The tutorial's upgrade step keeps the car upgraded, any car, and the tutorial is over.
+        if (AdController.instance.tutorialMode == TutorialMode.modeUpgradeCar)
+        {
+            GameSettings.TutorialUpgradeCarId = carView.GetSelectId();
+            AdController.instance.RefreshMode();
+        }
     }
 
     public void HideParticle(){

@@ -113,7 +113,7 @@ public class GameSettings
     //引导升级车ID
     public static int TutorialUpgradeCarId
     {
-        get { return PlayerPrefs.GetInt("_TutorialUpgradeCarId", 0); }
+        get { return PlayerPrefs.GetInt("_TutorialUpgradeCarId", -1); }
         set
         {
             PlayerPrefs.SetInt("_TutorialUpgradeCarId", value);

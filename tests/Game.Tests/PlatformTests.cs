@@ -101,7 +101,7 @@ public class PlatformTests
 		GameSettings.TutorialGetCarId = 2;
 		ad.RefreshMode();
 		Assert.Equal(TutorialMode.modeUpgradeCar, ad.tutorialMode);
-		GameSettings.TutorialUpgradeCarId = 2;
+		GameSettings.TutorialUpgradeCarId = 0;
 		ad.RefreshMode();
 		Assert.Equal(TutorialMode.over, ad.tutorialMode);
 

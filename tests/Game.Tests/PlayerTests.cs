@@ -17,7 +17,7 @@ public class PlayerTests
 	}
 
 	[Fact]
-	public void FirstRunPlaysTheTutorialRaceThenTheGarageAndALaterRunOpensTheMenu()
+	public void FirstRunPlaysTheTutorialRaceThenTheGarageStepsAndALaterRunOpensTheMenu()
 	{
 		TestGame.Fresh();
 		GamePlayer.Start();
@@ -31,7 +31,11 @@ public class PlayerTests
 		Assert.Contains("scene: " + Constant.SCENE_NAME_COMMON, TestGame.Play("screen"));
 		// The splash set PanMainView.entry: the main menu opens the garage.
 		Assert.NotNull(GamePlayer.Find("ViewCar(Clone)"));
-		Assert.NotEqual(TutorialMode.modeLevel, AdController.instance.tutorialMode);
+		Assert.Equal(TutorialMode.modeGetCar, AdController.instance.tutorialMode);
+		// A car bought and a car upgraded end the tutorial; the main menu then brings up the due sign-in.
+		TestGame.Play("wait 1", "click cars1", "click btnBuyCar", "click btnToUpgradePanel", "click btnUpgrade", "click btnBack", "click btnBack", "wait 1");
+		Assert.Equal(TutorialMode.over, AdController.instance.tutorialMode);
+		Assert.NotNull(GamePlayer.Find("ViewSignIn(Clone)"));
 
 		int coins = GameSettings.CountCoin;
 		TestGame.Restart();
