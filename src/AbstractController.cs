@@ -41,7 +41,6 @@ public class AbstractController : MonoBehaviour
 		NewTitleBarInfoWidget titleBar = GetComponentInChildren<NewTitleBarInfoWidget>();
 		if (titleBar != null && titleBar.Btn_Back())
 		{
-			titleBar.HideBtnBack();
 			return;
 		}
 		Back(null);

@@ -110,7 +110,7 @@ public class CarShow : MonoBehaviour
 				Touch _touch = Input.GetTouch (0);
 				if (_touch.phase == TouchPhase.Began && Raycast (_touch.position)) {
 					fingerId = _touch.fingerId;  
-				} else if (_touch.phase == TouchPhase.Ended || _touch.phase == TouchPhase.Canceled) {
+				} else if (fingerId != -1 && (_touch.phase == TouchPhase.Ended || _touch.phase == TouchPhase.Canceled)) {
 					cancelVelocity = GetCurrentVeloity ();
 					// Scales pixels per second down to a per-frame yaw step for the coast.
 					cancelVelocity *= 0.001f;

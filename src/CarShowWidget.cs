@@ -115,6 +115,7 @@ public class CarShowWidget : MonoBehaviour {
     		// The field of view narrows for as long as the sweep runs, so its total depends on
     		// frame count.
     		camMain.fieldOfView -= fieldviewspeed * Time.deltaTime;
+    		camLight.fieldOfView = camMain.fieldOfView;
     	}else{
     		x_speed = 0;
     		startRotate = false;
@@ -129,9 +130,9 @@ public class CarShowWidget : MonoBehaviour {
     		if(Mathf.Abs(this.transform.rotation.eulerAngles.y - rotationEnd.y) > 5){
     			if(direction_x == 0)
     			{
-    				// A gap between 0 and 180 degrees means turning negative is shorter; any other
-    				// gap turns positive.
-    				if(this.transform.rotation.eulerAngles.y - rotationEnd.y > 0 && (this.transform.rotation.eulerAngles.y - rotationEnd.y) < 180)
+    				// A gap between 0 and 180 degrees, or below -180, means turning negative is
+    				// shorter; any other gap turns positive.
+    				if((this.transform.rotation.eulerAngles.y - rotationEnd.y > 0 && (this.transform.rotation.eulerAngles.y - rotationEnd.y) < 180) || this.transform.rotation.eulerAngles.y - rotationEnd.y < -180)
     				{
     					direction_x = 2;
     				}else{
@@ -140,7 +141,7 @@ public class CarShowWidget : MonoBehaviour {
 		    		y_speed = Mathf.Abs(this.transform.rotation.eulerAngles.y - rotationEnd.y) * 0.02f * AdController.instance.autoRotateSpeedTimes; 
     			}
 
-    			if(this.transform.rotation.eulerAngles.y - rotationEnd.y > 0 && (this.transform.rotation.eulerAngles.y - rotationEnd.y) < 180)
+    			if((this.transform.rotation.eulerAngles.y - rotationEnd.y > 0 && (this.transform.rotation.eulerAngles.y - rotationEnd.y) < 180) || this.transform.rotation.eulerAngles.y - rotationEnd.y < -180)
     			{
     				lastDirection = 2;
     			}else{
@@ -168,7 +169,7 @@ public class CarShowWidget : MonoBehaviour {
 
     			if(direction_x == 0)
     			{
-    				if(this.transform.rotation.eulerAngles.y - rotationEnd.y > 0 && (this.transform.rotation.eulerAngles.y - rotationEnd.y) < 180)
+    				if((this.transform.rotation.eulerAngles.y - rotationEnd.y > 0 && (this.transform.rotation.eulerAngles.y - rotationEnd.y) < 180) || this.transform.rotation.eulerAngles.y - rotationEnd.y < -180)
     				{
     					direction_x = 2;
     				}else{
@@ -176,7 +177,7 @@ public class CarShowWidget : MonoBehaviour {
     				}
     			}
 
-    			if(this.transform.rotation.eulerAngles.y - rotationEnd.y > 0 && (this.transform.rotation.eulerAngles.y - rotationEnd.y) < 180)
+    			if((this.transform.rotation.eulerAngles.y - rotationEnd.y > 0 && (this.transform.rotation.eulerAngles.y - rotationEnd.y) < 180) || this.transform.rotation.eulerAngles.y - rotationEnd.y < -180)
     			{
     				lastDirection = 2;
     			}else{
@@ -224,9 +225,11 @@ public class CarShowWidget : MonoBehaviour {
     		x_speed = (this.transform.rotation.eulerAngles.x - rotationEnd.x) * 0.02f * AdController.instance.autoRotateSpeedTimes;
     		this.transform.RotateAround(_target, this.transform.right, - x_speed);
     	}
-    	// The field of view widens back toward 55 at half the sweep speed, stopping within 0.05.
-    	if(CAMERA_VIEW_FIELD_OPERATE - camMain.fieldOfView > 0.05){
+    	// The field of view widens back toward 55 over the ratio, as Start and the reset set it, at
+    	// half the sweep speed, stopping within 0.05.
+    	if(CAMERA_VIEW_FIELD_OPERATE/Constant.ratioChanged - camMain.fieldOfView > 0.05){
 			camMain.fieldOfView += fieldviewspeed/2 * Time.deltaTime;
+			camLight.fieldOfView = camMain.fieldOfView;
     	}
     }
     private void RotateCameraInRunTime()

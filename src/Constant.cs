@@ -189,7 +189,7 @@ public static class Constant {
 	public const string KEY_ANY_RACE_LEVEL_PASSED = "any_race_level_passed";
 	public const string KEY_MAX_RACE_LEVEL_PASSED = "max_race_level_passed";
 	public const string KEY_INDEX_LEVEL_PAGE = "index_level_page";
-    public const string KEY_INDEX_HELL_LEVEL_PAGE = "index_level_page";
+    public const string KEY_INDEX_HELL_LEVEL_PAGE = "index_hell_level_page";
 	
 	//已选中的关卡位置
 	public const string KEY_INDEX_LEVEL_ITEM = "index_level_item";

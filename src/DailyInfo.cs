@@ -80,7 +80,7 @@ public class DailyInfo
 	
 	public float Obtain (int isdouble)
 	{
-		int value = AwardCountOrId*isdouble;
+		int value = (int)(AwardCountOrId*WealthLevelData.datas[WealthManager.GetWealthLevel()].multiples)*isdouble;
 		switch(AwardType.Id)
 		{
 		case TypeInfoData._ID_TYPE_COIN:

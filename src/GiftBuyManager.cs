@@ -175,12 +175,14 @@ public class GiftBuyManager : MonoBehaviour {
 				if(!ControllerTool.Instance.isAndroidDebug){
 					// Interface ids 8 and 9 match the win and lose codes used in GetInterFaceId.
 					SwiftSDK.SwiftSDK.getGoods("Coin", AdController.instance.videoBag[bagsId * 2], 8,LevelInfoManager.GetSelectedLevelInfo().Id);
+					SwiftSDK.SwiftSDK.getGoods("ExpCoin", AdController.instance.videoBag[bagsId * 2+1], 8,LevelInfoManager.GetSelectedLevelInfo().Id);
 				}
             }
             else
             {
 				if(!ControllerTool.Instance.isAndroidDebug){
 					SwiftSDK.SwiftSDK.getGoods("Coin", AdController.instance.videoBag[bagsId * 2], 9,LevelInfoManager.GetSelectedLevelInfo().Id);
+					SwiftSDK.SwiftSDK.getGoods("ExpCoin", AdController.instance.videoBag[bagsId * 2+1], 9,LevelInfoManager.GetSelectedLevelInfo().Id);
 				}
             }
         }

@@ -454,6 +454,7 @@ public class LoadingView : AbstractView
         else
         {
             labelProgress.text = "LOADING... 100%";
+            countdown = 3f;
             waitForCountdown = true;
         }
     }

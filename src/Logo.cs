@@ -29,8 +29,7 @@ public class Logo : MonoBehaviour
 
     IEnumerator LoadNextLevel()
     {
-        // WaitForSeconds takes seconds, so 5000 waits about 83 minutes before the scene loads.
-        yield return new WaitForSeconds(5000);
+        yield return new WaitForSeconds(5);
 
         Application.LoadLevel("TestScene");
     }

@@ -93,13 +93,13 @@ public class NewPanelWinManager : MonoBehaviour
 		{
 			rewardslable1[3].text = string.Empty;
 			EXPCoin1 = info.mTwoEXPCoin;
-			rewardslable1[3].transform.parent.gameObject.SetActive(value: false);
+			rewardslable1[3].transform.parent.gameObject.SetActive(value: true);
 		}
 		else if (star == 1 && info.mOneEXPCoin != 0)
 		{
 			rewardslable1[3].text = string.Empty;
 			EXPCoin1 = info.mOneEXPCoin;
-			rewardslable1[3].transform.parent.gameObject.SetActive(value: false);
+			rewardslable1[3].transform.parent.gameObject.SetActive(value: true);
 		}
 		else
 		{

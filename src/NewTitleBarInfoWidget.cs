@@ -269,12 +269,13 @@ public class NewTitleBarInfoWidget : AbstractWidget
 	/// <returns><c>true</c>, if back was btned, <c>false</c> otherwise.</returns>
 	public bool Btn_Back ()
 	{
-		// Closes only a popupObject; returns true when it consumed the back press so callers can
-		// skip popping the view.
+		// Closes only a popupObject, and the bar takes its main state again; returns true when it
+		// consumed the back press so callers can skip popping the view.
 		if (popupObject != null) {
 			Destroy(popupObject);
 			popupObject = null;
 			type = popupType.none;
+			HideBtnBack();
 			return true;
 		}
 
@@ -476,14 +477,14 @@ public class NewTitleBarInfoWidget : AbstractWidget
 	// controller 对应的 traget
 	public static void Create (GameObject panelRoot, AbstractController controller, CommonController commonController)
 	{
-		// Placed at y 300 under panelRoot and copying its scale and rotation so it fits the
-		// panel's space.
+		// Placed at y 300 under panelRoot, unscaled and unturned: the panel's own scale and rotation
+		// already apply to it.
 		GameObject sampleObj = (GameObject) Instantiate (Resources.Load ("Prefab/Component/TitleBarInfo"));
 		
 		sampleObj.transform.parent = panelRoot.transform;
 		sampleObj.transform.localPosition = new Vector3 (0, 300, 0);
-		sampleObj.transform.localScale = panelRoot.transform.localScale;
-		sampleObj.transform.localEulerAngles = panelRoot.transform.localEulerAngles;
+		sampleObj.transform.localScale = Vector3.one;
+		sampleObj.transform.localEulerAngles = Vector3.zero;
 
 		sampleObj.GetComponent<NewTitleBarInfoWidget>().Init(controller, commonController);
 	}

@@ -53,7 +53,7 @@ public static class SignInController
 		{
 			return CarInfoManager.GetCarInfoById(info.AwardCountOrId).CarName;
 		}
-		return "EXP +" + info.AwardCountOrId;
+		return "EXP +" + (int)(info.AwardCountOrId * WealthLevelData.datas[WealthManager.GetWealthLevel()].multiples);
 	}
 
 	/// <summary>

@@ -116,6 +116,9 @@ public class StrategyGroup
 			++ firstIndex;
             for (; firstIndex < carCount; ++firstIndex)
             {
+				if (cars[firstIndex].RaceFinished) {
+					continue;
+				}
 				if (cars[firstIndex].standing > cars[lastAiIndex].standing) {
 					lastAiIndex = firstIndex;
 				}

@@ -171,8 +171,8 @@ public class WMB1 : MonoBehaviour
                             }}).AddComponent(typeof(WheelCollider)) as WheelCollider;
 		WC.suspensionDistance = SUSPENSIONDISSTANCE;
         JointSpring js = WC.suspensionSpring;
-        // Flag true means front wheel, so it gets SPRING_BACK; both values are currently equal.
-        js.spring = steeringWheel ? SPRING_BACK : SPRING_FRONT;
+        // Flag true means front wheel, so it gets SPRING_FRONT.
+        js.spring = steeringWheel ? SPRING_FRONT : SPRING_BACK;
         js.damper = DAMPER;
         WC.suspensionSpring = js;
 

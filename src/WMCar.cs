@@ -597,7 +597,7 @@ public class WMCar : WMH1 {
 		if (!this.IsPowerNtroActived(nitroID) || nitroID == 4 || nitroID == 2) {
 			this.carNitro = true;
 			this.SetPowerNitro(nitroID);
-			if (nitroID == 2)
+			if (nitroID == 2 && this.IsAutoDriver)
 			{
 				this.UpdateAINitroPower();
 			}

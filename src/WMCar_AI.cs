@@ -93,12 +93,18 @@ public class WMCar_AI : WMCar
 
 	public override void HitCar(WMCar other)
 	{
-		((DriverAuto)(object)carDriver).HitCar(other);
+		if (sideCrash == 1)
+		{
+			((DriverAuto)(object)carDriver).HitCar(other);
+		}
 	}
 
 	public override void BlockCar(WMCar other)
 	{
-		((DriverAuto)(object)carDriver).FrontBlock(other);
+		if (frontBlock == 1)
+		{
+			((DriverAuto)(object)carDriver).FrontBlock(other);
+		}
 	}
 
 	/// <summary>
@@ -119,11 +125,14 @@ public class WMCar_AI : WMCar
 				return;
 			}
 			float num = raceMgr.racer.PassDistance - PassDistance;
-			// The saved count and the cooldown both gate firing, so a count of 0 or less never
-			// fires.
-			if (num > AdController.instance.aiN20Info.behindDistance && savedN2OCount > 0 && stockNitro.currentCoolTime <= 0f)
+			// The saved count and the cooldown both gate firing: a count of 0 never fires, and -1
+			// (refilled by UpdateN2OCount) fires while the stock has refills.
+			if (num > AdController.instance.aiN20Info.behindDistance && (savedN2OCount > 0 || savedN2OCount == -1) && stockNitro.currentCoolTime <= 0f)
 			{
-				savedN2OCount--;
+				if (savedN2OCount > 0)
+				{
+					savedN2OCount--;
+				}
 				stockNitro.FireProp();
 			}
 		}

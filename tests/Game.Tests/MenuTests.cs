@@ -67,6 +67,18 @@ public class MenuTests
 			Assert.NotNull(Find(screen));
 			Assert.Equal(0, PanMainView.entry);
 		}
+		// In Chinese the service button shows; it opens the service screen.
+		i18n.CurrentLanguage = (int)i18n.LanguageEnum.Chinese;
+		try
+		{
+			Open(Constant.SCENE_NAME_MAIN);
+			Click("btnService");
+			Assert.NotNull(Find("NewViewHelp(Clone)"));
+		}
+		finally
+		{
+			i18n.CurrentLanguage = (int)i18n.LanguageEnum.Default;
+		}
 	}
 
 	[Fact]
@@ -104,13 +116,15 @@ public class MenuTests
 	public void SignInTakesTheDaysRewardOnceOrTwiceAndKeepsTheRow()
 	{
 		Open(Constant.SCENE_NAME_COMMON, signInDue: true);
+		// A wealth level that scales the rewards: the coins paid are those shown.
+		WealthManager.Wealth = WealthLevelData.datas[1].wealthBegin;
 		int coins = GameSettings.CountCoin;
 		Click("btnSign");
 		Assert.Equal(DailyInfoData.datas[0].AwardHint, Text("ViewSignIn(Clone)/labelContent"));
 		Click("ViewSignIn(Clone)/btnConfirm");
 		Assert.Null(Find("ViewSignIn(Clone)"));
 		int day1 = GameSettings.CountCoin - coins;
-		Assert.True(day1 >= DailyInfoData.datas[0].AwardCountOrId);
+		Assert.Equal(string.Format(i18n.GetString(450), day1), DailyInfoData.datas[0].AwardHint);
 		Assert.Equal(1, GameSettings.CountSignIn);
 		Assert.Equal(1, GameSettings.CountSigninContinue);
 		Assert.Equal(DateTime.Now.Date, DateTime.Parse(GameSettings.SignInDataTime));
@@ -312,7 +326,10 @@ public class MenuTests
 		Assert.Equal(Constant.SCENE_NAME_LOADING, EngineHost.ActiveScene);
 		Assert.Contains(info.TrackInfo.TrackName, Text("labelTrack"));
 		Assert.Equal("+" + info.StarRewardCoin[0], Text("panelInfoLabelStand1Coin"));
-		TestGame.Play("wait 1.5");
+		// Loaded, the screen holds at 100% for a while, then goes on to the race.
+		TestGame.Play("wait 2");
+		Assert.Equal("LOADING... 100%", Text("labelProgress"));
+		TestGame.Play("wait 2");
 		Assert.Equal(RaceGhostManager.SCENE_NAME_RACE, EngineHost.ActiveScene);
 	}
 

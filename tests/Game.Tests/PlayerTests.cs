@@ -51,9 +51,9 @@ public class PlayerTests
 	{
 		TestGame.Fresh();
 		GamePlayer.Start(Scenes.Logo);
-		TestGame.Play("wait 4999");
+		TestGame.Play("wait 4.9");
 		Assert.Equal(Scenes.Logo, EngineHost.ActiveScene);
-		TestGame.Play("wait 1");
+		TestGame.Play("wait 0.1");
 		Assert.Equal("TestScene", EngineHost.ActiveScene);
 	}
 }

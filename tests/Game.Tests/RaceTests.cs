@@ -214,7 +214,11 @@ public class RaceTests
 		Play("wait 6");
 		Assert.True(m.npm.points[0].activeSelf);
 
-		Play("click itemNitro", "wait 0.5");
+		// The stock nitro adds the rank's N2O top speed.
+		Play("click itemNitro");
+		float addon = ArchiveInfoManager.GetCurrentArchivement().N2OAddon / RaceConst.GLOBAL_SPEED_RATIO_DIV * 0.2777778f;
+		Assert.Equal(hero.topSpeedMS + addon, hero.topSpeedMSLimited, 3);
+		Play("wait 0.5");
 		Assert.Equal(4, GameSettings.CountN2O);
 		Assert.Equal("4", ui.itemNitro.labelCount.text);
 		Assert.True(hero.carNitro);
@@ -260,7 +264,9 @@ public class RaceTests
 		WMCar hard = m.cars.First(c => c.carType == WMCar.CarType.AI_HARD);
 		WMCar[] low = m.cars.Where(c => c.carType == WMCar.CarType.AI_LOW).ToArray();
 		GameSettings.CountN2O = 20;
-		// To the middle of the road, past the cars ahead on the grid.
+		// A player of the top rank (every exam passed), whose stock nitro adds the most, drives to
+		// the middle of the road, past the cars ahead on the grid.
+		foreach (LevelInfo exam in LevelInfoManager.GetExamChapter().LevelInfos) GameSettings.SetLevelFirstPass(exam.Id, true);
 		Play("press btnTurnLeft", "wait 0.3", "release btnTurnLeft", "click itemNitro", "wait 8.6");
 		Assert.Equal(1f, hard.VelocityRatio);
 		Assert.True(m.racer.PassDistance - hard.PassDistance > 30f);
