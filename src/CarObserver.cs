@@ -40,10 +40,10 @@ public class CarObserver : MonoBehaviour {
 	public void Update () {
         // Seconds since the current path was entered, measured with realtimeSinceStartup rather
         // than Time.time.
-        float currentFrame = Time.realtimeSinceStartup - startTime;
+        float currentTime = Time.realtimeSinceStartup - startTime;
         // A path only ends once it has run past its duration and its flash callback has set
         // couldFinished; until then Forward keeps being called, even beyond duration.
-        if(currentPaths[currentStep].couldFinished && currentFrame > currentPaths[currentStep].duration)
+        if(currentPaths[currentStep].couldFinished && currentTime > currentPaths[currentStep].duration)
         {
             currentPaths[currentStep].Leave();
             currentStep++;
@@ -69,7 +69,7 @@ public class CarObserver : MonoBehaviour {
         }
         else
         {
-            currentPaths[currentStep].Forward(currentFrame); 
+            currentPaths[currentStep].Forward(currentTime); 
         }
 	}
 }

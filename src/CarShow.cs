@@ -87,9 +87,7 @@ public class CarShow : MonoBehaviour
 		if (nPast < 2)
 			return Vector2.zero;
 
-		Vector2 v = prePosition [m] - prePosition [n];
-
-		return v / (preTime [m] - preTime [n]);
+		return (prePosition [m] - prePosition [n]) / (preTime [m] - preTime [n]);
 	}
 
 	bool Raycast (Vector3 inpos)
@@ -128,7 +126,7 @@ public class CarShow : MonoBehaviour
 			if (Input.GetMouseButton (0)) {
 				x += Input.GetAxis ("Mouse X") * 1;
 				y -= Input.GetAxis ("Mouse Y") * 1;
-				AddTheTouchPoint ((Vector2)Input.mousePosition);
+				AddTheTouchPoint (Input.mousePosition);
 				// The mouse also zooms, but the distance stays within 1 unit of the starting
 				// distance.
 				distance -= Input.GetAxis ("Mouse Y") * .1f;

@@ -300,7 +300,7 @@ public class CarShowWidget : MonoBehaviour {
         //Add rotation
         viewCar.AddComponent<CarLightRotation>();
         // Add rigidbody to new car transform
-        Rigidbody carRigidbody = viewCar.AddComponent<Rigidbody>() as Rigidbody;
+        Rigidbody carRigidbody = viewCar.AddComponent<Rigidbody>();
         carRigidbody.useGravity = false;
         // Kinematic and without gravity so physics does not move the shown car.
         carRigidbody.isKinematic = true;

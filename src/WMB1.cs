@@ -256,10 +256,10 @@ public class WMB1 : MonoBehaviour
                 if(!driftState) {
                 	SteerTireGraphic(w.steerColumn, AdController.instance._wheelAngles*carSteer);
                 } else {
-                    float _v = bodyTransform.localEulerAngles.y;
+                    float bodyYaw = bodyTransform.localEulerAngles.y;
                     // Maps 0..360 to -180..180 so the counter-steer goes the short way.
-                    if (_v > 180) _v -= 360;
-                    SteerTireGraphic(w.steerColumn,  -_v);
+                    if (bodyYaw > 180) bodyYaw -= 360;
+                    SteerTireGraphic(w.steerColumn,  -bodyYaw);
 				}
             }
             RotateTireGraphic(w.wheelGraphic, w.groundSpeed);

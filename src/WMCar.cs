@@ -198,7 +198,7 @@ public class WMCar : WMH1 {
 		// to the left of it. The facing is multiplied by racingReverse, so reverse layouts point
 		// the car the other way.
 		var checkpoint = this.wayKnow.current.StartPoint;
-		this.carTransform.rotation = Quaternion.LookRotation(checkpoint.forward * (float) this.wayKnow.raceWay.racingReverse);
+		this.carTransform.rotation = Quaternion.LookRotation(checkpoint.forward * this.wayKnow.raceWay.racingReverse);
 		this.carTransform.position = checkpoint.position - checkpoint.right * this.wayKnow.raceWay.RoadWidth * 0.5f;
 	}
 
@@ -210,7 +210,7 @@ public class WMCar : WMH1 {
 		this.playerName = info.namePlayer;
         // The speed ratio is applied before SetEngineData, so the engine gets the adjusted values.
         info.engineData.AdjustSpeedByGlobalRatio(autoDrive);
-        this.SetEngineData((WMEngineData)info.engineData);
+        this.SetEngineData(info.engineData);
 		this.autoDrive = autoDrive;
 		this.raceMgr = raceMgr;
 
@@ -393,7 +393,7 @@ public class WMCar : WMH1 {
 			racerCard.localEulerAngles = Vector3.zero;
 			
 			positionMat = racer.GetComponent<MeshFilter>();
-		    UILabel name = racerCard.GetChild(0).gameObject.GetComponent<UILabel>();
+		    UILabel nameLabel = racerCard.GetChild(0).gameObject.GetComponent<UILabel>();
 			if(RaceManager.IsNormal || (!RaceManager.IsNormal && RaceManager.AfterGame))
 			{
 				if(autoDrive)
@@ -402,12 +402,12 @@ public class WMCar : WMH1 {
 				}
 				else
 				{
-      				name.text = register.vehicle.namePlayer;
+      				nameLabel.text = register.vehicle.namePlayer;
 				}
 			}
 			else
 			{
-				name.text = register.vehicle.namePlayer;
+				nameLabel.text = register.vehicle.namePlayer;
 			}
 		}
 	}
@@ -482,41 +482,40 @@ public class WMCar : WMH1 {
 		lifeTime *= 0.5f;
 		this.skidmarkTime[wheelCount] = 0f;
 
-		Vector3 localEulerAngles = this.bodyTransform.localEulerAngles;
-		float hv = localEulerAngles.y;
+		float driftAngle = this.bodyTransform.localEulerAngles.y;
 		// The body's yaw is folded into 0–180, so a left or right slip gives the same strength.
 		// For example, 350° becomes 10°, which times 0.1 is 1.0 for the skid sound volume.
-		if (hv > 180f)
-			hv = 360f - hv;
+		if (driftAngle > 180f)
+			driftAngle = 360f - driftAngle;
 		Vector3 particleParentVelocity = (base.transform.TransformDirection(this.skidSmoke.localVelocity) + this.skidSmoke.worldVelocity);
 
         if ((this.autoDrive==false) && (w.lastSkidmark != -1))
         {
-            float num2 = UnityEngine.Random.Range(this.skidSmoke.minEmission, this.skidSmoke.maxEmission);
-            float num3 = w.lastEmitTime * num2;
-            float num4 = Time.time * num2;
+            float emissionRate = UnityEngine.Random.Range(this.skidSmoke.minEmission, this.skidSmoke.maxEmission);
+            float emitFrom = w.lastEmitTime * emissionRate;
+            float emitTo = Time.time * emissionRate;
             // For a player car, smoke is spread over the path since the last emit. With a rate of
             // 20/s and 0.1 s elapsed, the count comes to about 2 or 3 puffs, each placed by
             // lerping between the last and current wheel positions.
-            int num5 = Mathf.CeilToInt(num4) - Mathf.CeilToInt(num3);
-            int num6 = Mathf.CeilToInt(num3);
-            for (int j = 0; j <= num5; j++)
+            int emitCount = Mathf.CeilToInt(emitTo) - Mathf.CeilToInt(emitFrom);
+            int firstEmit = Mathf.CeilToInt(emitFrom);
+            for (int j = 0; j <= emitCount; j++)
             {
-                float num9 = Mathf.InverseLerp(num3, num4, (float)(num6 + j));
-                skidSmoke.Emit(Vector3.Lerp(w.lastEmitPosition, w.steerColumn.position, num9) + new Vector3(UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f)), particleParentVelocity + (w.wheelVelo * 0.05f), UnityEngine.Random.Range(this.skidSmoke.minSize, this.skidSmoke.maxSize) * UnityEngine.Mathf.Clamp((float)(hv * 0.1f), 0.8f, 1f), UnityEngine.Random.Range(this.skidSmoke.minEnergy, this.skidSmoke.maxEnergy), UnityEngine.Color.white);
+                float pathRatio = Mathf.InverseLerp(emitFrom, emitTo, firstEmit + j);
+                skidSmoke.Emit(Vector3.Lerp(w.lastEmitPosition, w.steerColumn.position, pathRatio) + new Vector3(UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f)), particleParentVelocity + (w.wheelVelo * 0.05f), UnityEngine.Random.Range(this.skidSmoke.minSize, this.skidSmoke.maxSize) * UnityEngine.Mathf.Clamp(driftAngle * 0.1f, 0.8f, 1f), UnityEngine.Random.Range(this.skidSmoke.minEnergy, this.skidSmoke.maxEnergy), UnityEngine.Color.white);
             }
         }
         else
         {
-            this.skidSmoke.Emit(w.steerColumn.position + new Vector3(UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f)), particleParentVelocity + (w.wheelVelo * 0.05f), UnityEngine.Random.Range(this.skidSmoke.minSize, this.skidSmoke.maxSize) * UnityEngine.Mathf.Clamp((float)(hv * 0.1f), 0.8f, 1f), UnityEngine.Random.Range(this.skidSmoke.minEnergy, this.skidSmoke.maxEnergy), UnityEngine.Color.white);
+            this.skidSmoke.Emit(w.steerColumn.position + new Vector3(UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f)), particleParentVelocity + (w.wheelVelo * 0.05f), UnityEngine.Random.Range(this.skidSmoke.minSize, this.skidSmoke.maxSize) * UnityEngine.Mathf.Clamp(driftAngle * 0.1f, 0.8f, 1f), UnityEngine.Random.Range(this.skidSmoke.minEnergy, this.skidSmoke.maxEnergy), UnityEngine.Color.white);
         }
 
 
 			w.lastEmitPosition = wh.point;
 			w.lastEmitTime = Time.time;
-			w.lastSkidmark = this.skidmarks.AddSkidMark(wh.point + base.rigidbody.velocity * lifeTime, wh.normal, hv * 0.1f, w.lastSkidmark);
+			w.lastSkidmark = this.skidmarks.AddSkidMark(wh.point + base.rigidbody.velocity * lifeTime, wh.normal, driftAngle * 0.1f, w.lastSkidmark);
         if (this.sound != null) {
-			this.sound.PlaySkid(true, Mathf.Clamp01(hv * 0.1f));
+			this.sound.PlaySkid(true, Mathf.Clamp01(driftAngle * 0.1f));
 		}
     }
 	#endregion
@@ -551,26 +550,26 @@ public class WMCar : WMH1 {
 			if (nitroTransforms[i] != null) {
 				// Each exhaust is turned 180° about Y so the flame points backward.
 				this.nitroTransforms[i].localEulerAngles = new Vector3(0f, 180f, 0f);
-				var obj = Instantiate(raceMgr.nitroParticle, nitroTransforms[i].position, nitroTransforms[i].rotation) as GameObject;
-				obj.transform.parent = nitroTransforms[i];
-				obj.transform.localPosition = Vector3.zero;
+				var emitter = Instantiate(raceMgr.nitroParticle, nitroTransforms[i].position, nitroTransforms[i].rotation) as GameObject;
+				emitter.transform.parent = nitroTransforms[i];
+				emitter.transform.localPosition = Vector3.zero;
 				
-				this.nitroEmitters[i] = obj;
-				Transform tran = obj.transform.GetChild(0);
-				this.scriptNitroFile[i] = tran.gameObject.GetComponent<NitroFire>();
+				this.nitroEmitters[i] = emitter;
+				Transform fireTransform = emitter.transform.GetChild(0);
+				this.scriptNitroFile[i] = fireTransform.gameObject.GetComponent<NitroFire>();
 				
 				if (!autoDrive) {
 					Transform steerColunm = this.wheels[2].steerColumn;
-					obj = Instantiate(this.raceMgr.tireParticle, steerColunm.position, Quaternion.Inverse(steerColunm.rotation)) as GameObject;
-					obj.transform.parent = this.nitroTransforms[i];
-					obj.transform.localPosition = Vector3.zero;
-					obj.transform.localEulerAngles = Vector3.zero;
-					this.tireEmitters[i] = obj;
+					emitter = Instantiate(this.raceMgr.tireParticle, steerColunm.position, Quaternion.Inverse(steerColunm.rotation)) as GameObject;
+					emitter.transform.parent = this.nitroTransforms[i];
+					emitter.transform.localPosition = Vector3.zero;
+					emitter.transform.localEulerAngles = Vector3.zero;
+					this.tireEmitters[i] = emitter;
 				} else {
 					this.scriptNitroFile[i].alphaTime = 6f;
-					Vector3 localScale = tran.localScale;
+					Vector3 localScale = fireTransform.localScale;
 					localScale.z = 0.3f;
-					tran.localScale = localScale;
+					fireTransform.localScale = localScale;
 				}
 			}
 		}
@@ -612,55 +611,55 @@ public class WMCar : WMH1 {
 	{
 		if (this.IsAutoDriver)
 		{
-			float num = 0f;
+			float addSpeedKM = 0f;
 			float addMaxSpeed = AdController.instance.aiN20Info.addMaxSpeed;
-			float num2 = CarInfoManager.GetCurrentCarInfo().CurrentMaxSpeed + AdController.instance.aiN20Info.addSpeed - this.vehicleInfo.aiInfo.MaxSpeed;
-			if (addMaxSpeed > num2)
+			float speedGap = CarInfoManager.GetCurrentCarInfo().CurrentMaxSpeed + AdController.instance.aiN20Info.addSpeed - this.vehicleInfo.aiInfo.MaxSpeed;
+			if (addMaxSpeed > speedGap)
 			{
-				num = num2;
+				addSpeedKM = speedGap;
 			}
 			else
 			{
-				num = addMaxSpeed;
+				addSpeedKM = addMaxSpeed;
 			}
 			// 0.2777778 is 1/3.6, which converts km/h to m/s. The AI boost is the smaller of
 			// addMaxSpeed and the gap to the player's top speed plus addSpeed, so an AI cannot
 			// outrun that.
-			float num3 = num / RaceConst.GLOBAL_SPEED_RATIO_DIV * 0.2777778f;
-			this.topSpeedMSLimited = this.topSpeedMS + num3;
-			this.nitroAccel = num3 / 3f;
+			float addSpeedMS = addSpeedKM / RaceConst.GLOBAL_SPEED_RATIO_DIV * 0.2777778f;
+			this.topSpeedMSLimited = this.topSpeedMS + addSpeedMS;
+			this.nitroAccel = addSpeedMS / 3f;
 		}
 	}
 
 	private void UpdateNitroPower() {
 		if (this.IsPowerNtroActived(2) || this.IsPowerNtroActived(4)) {
-			float num = (!this.IsAutoDriver) ? ArchiveInfoManager.GetCurrentArchivement().N2OAddon : 10f;
-			float num2 = 0f;
+			float addSpeedKM = (!this.IsAutoDriver) ? ArchiveInfoManager.GetCurrentArchivement().N2OAddon : 10f;
+			float addAccel = 0f;
 			if (this.driftNitro != null)
 			{
 				// The drift-nitro level replaces the default speed addon and adds extra
 				// acceleration on top.
 				if (this.driftNitro.curActiveId == 1)
 				{
-					num = AdController.instance.n20AddSpeed_1;
-					num2 = AdController.instance.n20AddAcc_1;
+					addSpeedKM = AdController.instance.n20AddSpeed_1;
+					addAccel = AdController.instance.n20AddAcc_1;
 				}
 				else if (this.driftNitro.curActiveId == 2)
 				{
-					num = AdController.instance.n20AddSpeed_2;
-					num2 = AdController.instance.n20AddAcc_2;
+					addSpeedKM = AdController.instance.n20AddSpeed_2;
+					addAccel = AdController.instance.n20AddAcc_2;
 				}
 			}
-			float num3 = num / RaceConst.GLOBAL_SPEED_RATIO_DIV * 0.2777778f;
-			this.topSpeedMSLimited = this.topSpeedMS + num3;
-			this.nitroAccel = num3 / 3f + num2;
+			float addSpeedMS = addSpeedKM / RaceConst.GLOBAL_SPEED_RATIO_DIV * 0.2777778f;
+			this.topSpeedMSLimited = this.topSpeedMS + addSpeedMS;
+			this.nitroAccel = addSpeedMS / 3f + addAccel;
 		}
 		else {
 			// With no stock or drift nitro active, a fixed boost of 20 km/h is used, scaled by the
 			// global ratio, with half of it as acceleration.
-			float num4 = 20f / RaceConst.GLOBAL_SPEED_RATIO_DIV * 0.2777778f;
-			this.topSpeedMSLimited = this.topSpeedMS + num4;
-			this.nitroAccel = num4 / 2f;
+			float addSpeedMS = 20f / RaceConst.GLOBAL_SPEED_RATIO_DIV * 0.2777778f;
+			this.topSpeedMSLimited = this.topSpeedMS + addSpeedMS;
+			this.nitroAccel = addSpeedMS / 2f;
 		}
 	}
 

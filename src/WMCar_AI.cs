@@ -87,7 +87,7 @@ public class WMCar_AI : WMCar
 		base.OnBeFollowed(other);
 		if (followEscape == 1)
 		{
-			((DriverAuto)(object)carDriver).EscapeFollow(other);
+			((DriverAuto)carDriver).EscapeFollow(other);
 		}
 	}
 
@@ -95,7 +95,7 @@ public class WMCar_AI : WMCar
 	{
 		if (sideCrash == 1)
 		{
-			((DriverAuto)(object)carDriver).HitCar(other);
+			((DriverAuto)carDriver).HitCar(other);
 		}
 	}
 
@@ -103,7 +103,7 @@ public class WMCar_AI : WMCar
 	{
 		if (frontBlock == 1)
 		{
-			((DriverAuto)(object)carDriver).FrontBlock(other);
+			((DriverAuto)carDriver).FrontBlock(other);
 		}
 	}
 
@@ -118,16 +118,16 @@ public class WMCar_AI : WMCar
 		{
 			return;
 		}
-		if (!((Prop_NitroAI)(object)stockNitro).powerNitroActived)
+		if (!((Prop_NitroAI)stockNitro).powerNitroActived)
 		{
-			if (PassDistance + AdController.instance.aiN20Info.endDistance > (float)raceMgr.raceway.RoadLength)
+			if (PassDistance + AdController.instance.aiN20Info.endDistance > raceMgr.raceway.RoadLength)
 			{
 				return;
 			}
-			float num = raceMgr.racer.PassDistance - PassDistance;
+			float behindDistance = raceMgr.racer.PassDistance - PassDistance;
 			// The saved count and the cooldown both gate firing: a count of 0 never fires, and -1
 			// (refilled by UpdateN2OCount) fires while the stock has refills.
-			if (num > AdController.instance.aiN20Info.behindDistance && (savedN2OCount > 0 || savedN2OCount == -1) && stockNitro.currentCoolTime <= 0f)
+			if (behindDistance > AdController.instance.aiN20Info.behindDistance && (savedN2OCount > 0 || savedN2OCount == -1) && stockNitro.currentCoolTime <= 0f)
 			{
 				if (savedN2OCount > 0)
 				{
@@ -138,12 +138,12 @@ public class WMCar_AI : WMCar
 		}
 		else
 		{
-			float num2 = PassDistance - raceMgr.racer.PassDistance;
-			if (num2 > AdController.instance.aiN20Info.stopN20Disance)
+			float aheadDistance = PassDistance - raceMgr.racer.PassDistance;
+			if (aheadDistance > AdController.instance.aiN20Info.stopN20Disance)
 			{
 				stockNitro.EndProp();
 			}
-			if (PassDistance + AdController.instance.aiN20Info.endDistance > (float)raceMgr.raceway.RoadLength)
+			if (PassDistance + AdController.instance.aiN20Info.endDistance > raceMgr.raceway.RoadLength)
 			{
 				stockNitro.EndProp();
 			}
@@ -162,9 +162,9 @@ public class WMCar_AI : WMCar
 	protected void OnCollisionEnter(Collision collInfo)
 	{
 		_ = wayKnow.posInfo;
-		for (int num = collInfo.contacts.Length - 1; num >= 0; num--)
+		for (int i = collInfo.contacts.Length - 1; i >= 0; i--)
 		{
-			int layer = collInfo.contacts[num].otherCollider.gameObject.layer;
+			int layer = collInfo.contacts[i].otherCollider.gameObject.layer;
 			switch (layer)
 			{
 			// Layer 21 stops the scan, so contacts after it in reverse order are not looked at.
@@ -192,9 +192,9 @@ public class WMCar_AI : WMCar
 	private void OnCollisionExit(Collision collisionInfo)
 	{
 		_ = wayKnow.posInfo;
-		for (int num = collisionInfo.contacts.Length - 1; num >= 0; num--)
+		for (int i = collisionInfo.contacts.Length - 1; i >= 0; i--)
 		{
-			int layer = collisionInfo.contacts[num].otherCollider.gameObject.layer;
+			int layer = collisionInfo.contacts[i].otherCollider.gameObject.layer;
 			if (layer == 22)
 			{
 				canCollision = true;

@@ -21,13 +21,13 @@ public class WMCar_EngineData : WMEngineData
 		if (!isAdjusted)
 		{
 			isAdjusted = true;
-			float num = topSpeed;
+			float oldTopSpeed = topSpeed;
 			// Halves the distance above 100. 260 becomes 180 and the ratio is 260/180, about 1.44.
 			topSpeed = (topSpeed - 100f) * 0.5f + 100f;
 			if (!autoDrive)
 			{
 				// Only a car that is not auto-driven writes the global ratio.
-				RaceConst.GLOBAL_SPEED_RATIO_DIV = num / topSpeed;
+				RaceConst.GLOBAL_SPEED_RATIO_DIV = oldTopSpeed / topSpeed;
 			}
 			accel100 *= 1.25f;
 		}

@@ -107,9 +107,9 @@ public class WMCar_Ghost : WMCar
 		carRigidbody.useGravity = true;
 		carTransform.position = position;
 		carTransform.rotation = rotation;
-		if ((UnityEngine.Object)mapIndicator != (UnityEngine.Object)null)
+		if (mapIndicator != null)
 		{
-			((Component)mapIndicator).gameObject.SetActive(true);
+			mapIndicator.gameObject.SetActive(true);
 		}
 	}
 
@@ -120,10 +120,10 @@ public class WMCar_Ghost : WMCar
 
 	protected void SetupCrashFire()
 	{
-		GameObject gameObject = UnityEngine.Object.Instantiate(raceMgr.crashEmitter) as GameObject;
-		gameObject.transform.parent = bodyTransform;
-		gameObject.transform.localEulerAngles = new Vector3(0f, 180f, 0f);
-		crashEmitter = gameObject;
+		GameObject emitter = UnityEngine.Object.Instantiate(raceMgr.crashEmitter) as GameObject;
+		emitter.transform.parent = bodyTransform;
+		emitter.transform.localEulerAngles = new Vector3(0f, 180f, 0f);
+		crashEmitter = emitter;
 		crashEmitterLight = crashEmitter.GetComponentInChildren<Light>().gameObject;
 		crashEmitter.SetActive(true);
 		crashParticleEmitters = crashEmitter.GetComponentsInChildren<ParticleEmitter>();
@@ -140,7 +140,7 @@ public class WMCar_Ghost : WMCar
 		if (!autoDrive)
 		{
 			SetTrailRenderer();
-			((Component)shadowTransform).gameObject.SetActive(true);
+			shadowTransform.gameObject.SetActive(true);
 			CarFacotry.SetupShadow(carBody.parent, CarInfoManager.CurrentCarId());
 		}
 	}
@@ -187,24 +187,24 @@ public class WMCar_Ghost : WMCar
 		totalTime = RaceGhostManager.TotalTime;
 		if (!IsAutoDriver)
 		{
-			float num = 0f;
+			float pastLapsTime = 0f;
 			// Earlier laps take their recorded circle times. The current lap gets the remainder of
 			// the total time.
 			for (int i = 0; i < currentLap; i++)
 			{
 				timeRecords[i] = RaceGhostManager.GetCircleTime(i);
-				num += timeRecords[i];
+				pastLapsTime += timeRecords[i];
 			}
-			timeRecords[currentLap] = totalTime - num;
+			timeRecords[currentLap] = totalTime - pastLapsTime;
 		}
 	}
 
 	protected override void OnWheelGrounded(WMB1.Wheel w, int wheelCount, ref WheelHit wh)
 	{
-		if ((UnityEngine.Object)skidmarks == (UnityEngine.Object)null || !IsDrift)
+		if (skidmarks == null || !IsDrift)
 		{
 			w.lastSkidmark = -1;
-			if ((UnityEngine.Object)sound != (UnityEngine.Object)null)
+			if (sound != null)
 			{
 				sound.PlaySkid(state: false, 0f);
 			}
@@ -216,42 +216,41 @@ public class WMCar_Ghost : WMCar
 			skidmarkTime[wheelCount] += Time.deltaTime;
 			return;
 		}
-		float num = ((skidmarkTime[wheelCount] != 0f) ? skidmarkTime[wheelCount] : Time.deltaTime);
-		num *= 0.5f;
+		float lifeTime = ((skidmarkTime[wheelCount] != 0f) ? skidmarkTime[wheelCount] : Time.deltaTime);
+		lifeTime *= 0.5f;
 		skidmarkTime[wheelCount] = 0f;
-		Vector3 localEulerAngles = bodyTransform.localEulerAngles;
-		float num2 = localEulerAngles.y;
+		float driftAngle = bodyTransform.localEulerAngles.y;
 		// Folds the yaw into the range 0 to 180, so left and right drifts scale the same way.
-		if (num2 > 180f)
+		if (driftAngle > 180f)
 		{
-			num2 = 360f - num2;
+			driftAngle = 360f - driftAngle;
 		}
-		Vector3 vector = base.transform.TransformDirection(skidSmoke.localVelocity) + skidSmoke.worldVelocity;
+		Vector3 particleParentVelocity = base.transform.TransformDirection(skidSmoke.localVelocity) + skidSmoke.worldVelocity;
 		if (!autoDrive && w.lastSkidmark != -1)
 		{
-			float num3 = UnityEngine.Random.Range(skidSmoke.minEmission, skidSmoke.maxEmission);
-			float num4 = w.lastEmitTime * num3;
-			float num5 = Time.time * num3;
+			float emissionRate = UnityEngine.Random.Range(skidSmoke.minEmission, skidSmoke.maxEmission);
+			float emitFrom = w.lastEmitTime * emissionRate;
+			float emitTo = Time.time * emissionRate;
 			// Fills the gap since the last emission by spacing puffs along the path at the random
 			// rate.
-			int num6 = Mathf.CeilToInt(num5) - Mathf.CeilToInt(num4);
-			int num7 = Mathf.CeilToInt(num4);
-			for (int i = 0; i <= num6; i++)
+			int emitCount = Mathf.CeilToInt(emitTo) - Mathf.CeilToInt(emitFrom);
+			int firstEmit = Mathf.CeilToInt(emitFrom);
+			for (int i = 0; i <= emitCount; i++)
 			{
-				float num8 = Mathf.InverseLerp(num4, num5, num7 + i);
-				skidSmoke.Emit(Vector3.Lerp(w.lastEmitPosition, w.steerColumn.position, num8) + new Vector3(UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f)), vector + w.wheelVelo * 0.05f, UnityEngine.Random.Range(skidSmoke.minSize, skidSmoke.maxSize) * Mathf.Clamp(num2 * 0.1f, 0.8f, 1f), UnityEngine.Random.Range(skidSmoke.minEnergy, skidSmoke.maxEnergy), Color.white);
+				float pathRatio = Mathf.InverseLerp(emitFrom, emitTo, firstEmit + i);
+				skidSmoke.Emit(Vector3.Lerp(w.lastEmitPosition, w.steerColumn.position, pathRatio) + new Vector3(UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f)), particleParentVelocity + w.wheelVelo * 0.05f, UnityEngine.Random.Range(skidSmoke.minSize, skidSmoke.maxSize) * Mathf.Clamp(driftAngle * 0.1f, 0.8f, 1f), UnityEngine.Random.Range(skidSmoke.minEnergy, skidSmoke.maxEnergy), Color.white);
 			}
 		}
 		else
 		{
-			skidSmoke.Emit(w.steerColumn.position + new Vector3(UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f)), vector + w.wheelVelo * 0.05f, UnityEngine.Random.Range(skidSmoke.minSize, skidSmoke.maxSize) * Mathf.Clamp(num2 * 0.1f, 0.8f, 1f), UnityEngine.Random.Range(skidSmoke.minEnergy, skidSmoke.maxEnergy), Color.white);
+			skidSmoke.Emit(w.steerColumn.position + new Vector3(UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f)), particleParentVelocity + w.wheelVelo * 0.05f, UnityEngine.Random.Range(skidSmoke.minSize, skidSmoke.maxSize) * Mathf.Clamp(driftAngle * 0.1f, 0.8f, 1f), UnityEngine.Random.Range(skidSmoke.minEnergy, skidSmoke.maxEnergy), Color.white);
 		}
 		w.lastEmitPosition = wh.point;
 		w.lastEmitTime = Time.time;
-		w.lastSkidmark = skidmarks.AddSkidMark(wh.point, wh.normal, num2 * 0.1f, w.lastSkidmark);
-		if ((UnityEngine.Object)sound != (UnityEngine.Object)null)
+		w.lastSkidmark = skidmarks.AddSkidMark(wh.point, wh.normal, driftAngle * 0.1f, w.lastSkidmark);
+		if (sound != null)
 		{
-			sound.PlaySkid(state: true, Mathf.Clamp01(num2 * 0.1f));
+			sound.PlaySkid(state: true, Mathf.Clamp01(driftAngle * 0.1f));
 		}
 	}
 
@@ -267,9 +266,9 @@ public class WMCar_Ghost : WMCar
 		{
 			timeRecords[i] = 0f;
 		}
-		if ((UnityEngine.Object)mapIndicator != (UnityEngine.Object)null)
+		if (mapIndicator != null)
 		{
-			((Component)mapIndicator).gameObject.SetActive(true);
+			mapIndicator.gameObject.SetActive(true);
 		}
 		if (register != null)
 		{
@@ -277,7 +276,7 @@ public class WMCar_Ghost : WMCar
 		}
 		carBrakeState = false;
 		playbackTime = 0f;
-		if ((bool)(UnityEngine.Object)crashEmitter)
+		if (crashEmitter)
 		{
 			crashEmitter.SetActive(false);
 			IsCrashFireOn = false;
@@ -307,8 +306,8 @@ public class WMCar_Ghost : WMCar
 	private void RotateBodyOnCrash(int layer, float angle, Vector3 point)
 	{
 		crashRoadSideTime = Time.time;
-		Vector3 v = bodyTransform.InverseTransformPoint(point);
-		PlayCrashFire(v);
+		Vector3 localPoint = bodyTransform.InverseTransformPoint(point);
+		PlayCrashFire(localPoint);
 		if (layer == 14)
 		{
 			sound.PlayCrash(SoundController.SoundType.AUDIO_CRASHCAR);
@@ -317,7 +316,7 @@ public class WMCar_Ghost : WMCar
 		{
 			// A hit within 0.75 of the body's centre line plays the heavy sound. Otherwise it
 			// plays medium.
-			sound.PlayCrash((!(Mathf.Abs(v.x) < 0.75f)) ? SoundController.SoundType.AUDIO_CRASHROAD_Medium : SoundController.SoundType.AUDIO_CRASHROAD_Heavy);
+			sound.PlayCrash((!(Mathf.Abs(localPoint.x) < 0.75f)) ? SoundController.SoundType.AUDIO_CRASHROAD_Medium : SoundController.SoundType.AUDIO_CRASHROAD_Heavy);
 		}
 	}
 
@@ -333,9 +332,9 @@ public class WMCar_Ghost : WMCar
 			return;
 		}
 		WMSectionPositionInfo posInfo = wayKnow.posInfo;
-		for (int num = collInfo.contacts.Length - 1; num >= 0; num--)
+		for (int i = collInfo.contacts.Length - 1; i >= 0; i--)
 		{
-			int layer = collInfo.contacts[num].otherCollider.gameObject.layer;
+			int layer = collInfo.contacts[i].otherCollider.gameObject.layer;
 			switch (layer)
 			{
 			case 21:
@@ -346,11 +345,11 @@ public class WMCar_Ghost : WMCar
 				}
 				if (posInfo.left < posInfo.right)
 				{
-					RotateBodyOnCrash(layer, 5f, collInfo.contacts[num].point);
+					RotateBodyOnCrash(layer, 5f, collInfo.contacts[i].point);
 				}
 				else
 				{
-					RotateBodyOnCrash(layer, -5f, collInfo.contacts[num].point);
+					RotateBodyOnCrash(layer, -5f, collInfo.contacts[i].point);
 				}
 				if (raceMgr.Status != RaceStatus.Racing && raceMgr.Status != RaceStatus.StopAfterGamePB)
 				{
@@ -368,16 +367,16 @@ public class WMCar_Ghost : WMCar
 			}
 			case 14:
 			{
-				Vector3 vector = carTransform.InverseTransformPoint(collInfo.contacts[num].point);
-				if (vector.x < 0f)
+				Vector3 localPoint = carTransform.InverseTransformPoint(collInfo.contacts[i].point);
+				if (localPoint.x < 0f)
 				{
-					RotateBodyOnCrash(layer, 0.5f, collInfo.contacts[num].point);
-					RotateOtherCarOnCrash(collInfo.contacts[num].otherCollider, -1f);
+					RotateBodyOnCrash(layer, 0.5f, collInfo.contacts[i].point);
+					RotateOtherCarOnCrash(collInfo.contacts[i].otherCollider, -1f);
 				}
 				else
 				{
-					RotateBodyOnCrash(layer, -0.5f, collInfo.contacts[num].point);
-					RotateOtherCarOnCrash(collInfo.contacts[num].otherCollider, 1f);
+					RotateBodyOnCrash(layer, -0.5f, collInfo.contacts[i].point);
+					RotateOtherCarOnCrash(collInfo.contacts[i].otherCollider, 1f);
 				}
 				break;
 			}

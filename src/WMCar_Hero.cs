@@ -62,15 +62,14 @@ public class WMCar_Hero : WMCar
 	{
 		base.Setup(id, info, raceMgr, autoDrive);
 		SetupCrashFire();
-		GameObject gameObject = new GameObject("ViewPoint");
-		viewPoint = gameObject.transform;
+		viewPoint = new GameObject("ViewPoint").transform;
 		viewPoint.parent = carBody.parent;
 		viewPoint.localPosition = Vector3.zero;
 		viewPoint.localEulerAngles = Vector3.zero;
 		SetupShadow();
 		// The closing 200 of the lap is treated as the finish section, and the music is lowered
 		// once there.
-		nearFinishDistance = (float)raceMgr.raceway.RoadLength - 200f;
+		nearFinishDistance = raceMgr.raceway.RoadLength - 200f;
 		isEnterSectionFinish = false;
 		stockNitro.Refresh(GameSettings.CountN2O);
 	}
@@ -102,7 +101,7 @@ public class WMCar_Hero : WMCar
 
 	private void SetupShadow()
 	{
-		((Component)shadowTransform).gameObject.SetActive(true);
+		shadowTransform.gameObject.SetActive(true);
 		CarFacotry.SetupShadow(carBody.parent, CarInfoManager.CurrentCarId());
 	}
 
@@ -115,7 +114,7 @@ public class WMCar_Hero : WMCar
 			carDriver = savedDriver;
 			carDriver.Reset();
 		}
-		if ((bool)(UnityEngine.Object)crashEmitter)
+		if (crashEmitter)
 		{
 			crashEmitter.SetActive(false);
 			IsCrashFireOn = false;
@@ -127,10 +126,10 @@ public class WMCar_Hero : WMCar
 
 	protected void SetupCrashFire()
 	{
-		GameObject gameObject = UnityEngine.Object.Instantiate(raceMgr.crashEmitter) as GameObject;
-		gameObject.transform.parent = bodyTransform;
-		gameObject.transform.localEulerAngles = new Vector3(0f, 180f, 0f);
-		crashEmitter = gameObject;
+		GameObject emitter = UnityEngine.Object.Instantiate(raceMgr.crashEmitter) as GameObject;
+		emitter.transform.parent = bodyTransform;
+		emitter.transform.localEulerAngles = new Vector3(0f, 180f, 0f);
+		crashEmitter = emitter;
 		crashEmitterLight = crashEmitter.GetComponentInChildren<Light>().gameObject;
 		crashEmitter.SetActive(true);
 		crashParticleEmitters = crashEmitter.GetComponentsInChildren<ParticleEmitter>();
@@ -188,10 +187,10 @@ public class WMCar_Hero : WMCar
 
 	protected void OnCollisionEnter(Collision collInfo)
 	{
-		WMSectionPositionInfo wMSectionPositionInfo = wayKnow.posInfo;
-		for (int num = collInfo.contacts.Length - 1; num >= 0; num--)
+		WMSectionPositionInfo posInfo = wayKnow.posInfo;
+		for (int i = collInfo.contacts.Length - 1; i >= 0; i--)
 		{
-			int layer = collInfo.contacts[num].otherCollider.gameObject.layer;
+			int layer = collInfo.contacts[i].otherCollider.gameObject.layer;
 			switch (layer)
 			{
 			case 21:
@@ -200,13 +199,13 @@ public class WMCar_Hero : WMCar
 				{
 					addVelocity *= 0.8f;
 				}
-				if (wMSectionPositionInfo.left < wMSectionPositionInfo.right)
+				if (posInfo.left < posInfo.right)
 				{
-					RotateBodyOnCrash(layer, 5f, collInfo.contacts[num].point);
+					RotateBodyOnCrash(layer, 5f, collInfo.contacts[i].point);
 				}
 				else
 				{
-					RotateBodyOnCrash(layer, -5f, collInfo.contacts[num].point);
+					RotateBodyOnCrash(layer, -5f, collInfo.contacts[i].point);
 				}
 				raceMgr.OnHeroEvent(StrategyManager.HeroEvent.CrashRoadSide);
 				if (raceMgr.Status == RaceStatus.Racing)
@@ -229,16 +228,16 @@ public class WMCar_Hero : WMCar
 			}
 			case 14:
 			{
-				Vector3 vector = carTransform.InverseTransformPoint(collInfo.contacts[num].point);
-				if (vector.x < 0f)
+				Vector3 localPoint = carTransform.InverseTransformPoint(collInfo.contacts[i].point);
+				if (localPoint.x < 0f)
 				{
-					RotateBodyOnCrash(layer, 0.5f, collInfo.contacts[num].point);
-					RotateOtherCarOnCrash(collInfo.contacts[num].otherCollider, -1f);
+					RotateBodyOnCrash(layer, 0.5f, collInfo.contacts[i].point);
+					RotateOtherCarOnCrash(collInfo.contacts[i].otherCollider, -1f);
 				}
 				else
 				{
-					RotateBodyOnCrash(layer, -0.5f, collInfo.contacts[num].point);
-					RotateOtherCarOnCrash(collInfo.contacts[num].otherCollider, 1f);
+					RotateBodyOnCrash(layer, -0.5f, collInfo.contacts[i].point);
+					RotateOtherCarOnCrash(collInfo.contacts[i].otherCollider, 1f);
 				}
 				raceMgr.OnHeroEvent(StrategyManager.HeroEvent.CrashAI);
 				break;
@@ -278,15 +277,15 @@ public class WMCar_Hero : WMCar
 		Vector3 position = carTransform.TransformPoint(rearWheelCenter);
 		// Yaws the car around its rear axle, away from the wall.
 		carTransform.RotateAround(position, carTransform.up, angle);
-		Vector3 v = bodyTransform.InverseTransformPoint(point);
-		PlayCrashFire(v);
+		Vector3 localPoint = bodyTransform.InverseTransformPoint(point);
+		PlayCrashFire(localPoint);
 		if (layer == 14)
 		{
 			sound.PlayCrash(SoundController.SoundType.AUDIO_CRASHCAR);
 		}
 		else
 		{
-			sound.PlayCrash((!(Mathf.Abs(v.x) < 0.75f)) ? SoundController.SoundType.AUDIO_CRASHROAD_Medium : SoundController.SoundType.AUDIO_CRASHROAD_Heavy);
+			sound.PlayCrash((!(Mathf.Abs(localPoint.x) < 0.75f)) ? SoundController.SoundType.AUDIO_CRASHROAD_Medium : SoundController.SoundType.AUDIO_CRASHROAD_Heavy);
 		}
 	}
 
@@ -308,9 +307,9 @@ public class WMCar_Hero : WMCar
 	private void OnCollisionExit(Collision collisionInfo)
 	{
 		_ = wayKnow.posInfo;
-		for (int num = collisionInfo.contacts.Length - 1; num >= 0; num--)
+		for (int i = collisionInfo.contacts.Length - 1; i >= 0; i--)
 		{
-			int layer = collisionInfo.contacts[num].otherCollider.gameObject.layer;
+			int layer = collisionInfo.contacts[i].otherCollider.gameObject.layer;
 			if (layer == 22)
 			{
 				canCollision = true;
