@@ -99,7 +99,7 @@ public class RaceUIBase : MonoBehaviour, RaceUI, PE_IUserInput
 	/// </summary>
 	public void ExitRace()
 	{
-		SceneConstant.ShowCommonScene(1);
+		SceneConstant.ShowCommonScene(SceneConstant.VIEW_MAIN);
 	}
 
 	public void RestartRace()
@@ -140,7 +140,7 @@ public class RaceUIBase : MonoBehaviour, RaceUI, PE_IUserInput
 	/// <summary>
 	/// The tilt each frame in tilt mode, for the tutorial's tilt lessons.
 	/// </summary>
-	public virtual void _NextView(float id)
+	public virtual void _NextView(float tilt)
 	{
 	}
 

@@ -31,9 +31,9 @@ public class RaceUI_ButtonX : MonoBehaviour
 		transform.localPosition = position;
 	}
 
-	public void SetActive(bool type)
+	public void SetActive(bool active)
 	{
-		gameObject.SetActive(type);
+		gameObject.SetActive(active);
 	}
 
 	public void Reset()

@@ -143,13 +143,13 @@ public class RaceUI_NGUI : RaceUIBase
 
 	private UISprite[] sps_2;
 
-	private bool btn_1;
+	private bool turnLeftHeld;
 
-	private bool btn_2;
+	private bool turnRightHeld;
 
-	private bool btn_3;
+	private bool brakeLeftHeld;
 
-	private bool btn_4;
+	private bool brakeRightHeld;
 
 	private string[] formatedRecords = new string[3];
 
@@ -200,31 +200,31 @@ public class RaceUI_NGUI : RaceUIBase
 
 	public void btn_TurnLeftPress()
 	{
-		btn_1 = true;
+		turnLeftHeld = true;
 		NextView();
 	}
 
 	public void btn_TurnRightPress()
 	{
-		btn_2 = true;
+		turnRightHeld = true;
 		NextView();
 	}
 
 	public void btn_BrakeLeftPress()
 	{
-		btn_3 = true;
+		brakeLeftHeld = true;
 		NextView();
 	}
 
 	public void btn_BrakeRightPress()
 	{
-		btn_4 = true;
+		brakeRightHeld = true;
 		NextView();
 	}
 
-	public override void _NextView(float id)
+	public override void _NextView(float tilt)
 	{
-		NextViewScreenMode(id);
+		NextViewScreenMode(tilt);
 	}
 
 	public void Btn_SkipButton()
@@ -270,23 +270,23 @@ public class RaceUI_NGUI : RaceUIBase
 		}
 	}
 
-	public void NextViewScreenMode(float id)
+	public void NextViewScreenMode(float tilt)
 	{
-		// Tilt-steering tutorial steps are advanced by the tilt value id. Step 4 needs the left
-		// brake held with id above 0.15, and step 6 needs the right brake held with id below
+		// Tilt-steering tutorial steps are advanced by the tilt value. Step 4 needs the left
+		// brake held with tilt above 0.15, and step 6 needs the right brake held with tilt below
 		// -0.15.
 		if (tutorial != null && gameButton.mode == btnMode.modePause && GetInputMode() == RaceUIBase.InputMode.SensorMode)
 		{
 			if (tutorial.viewIndex == 4)
 			{
-				if (btn_3 && id > 0.15)
+				if (brakeLeftHeld && tilt > 0.15)
 				{
 					tutorial.GetCurrentView().StepDone();
 				}
 			}
 			else if (tutorial.viewIndex == 6)
 			{
-				if (btn_4 && id < -0.15)
+				if (brakeRightHeld && tilt < -0.15)
 				{
 					tutorial.GetCurrentView().StepDone();
 				}
@@ -315,14 +315,14 @@ public class RaceUI_NGUI : RaceUIBase
 			{
 				if (tutorial.viewIndex == 4)
 				{
-					if (btn_2 && btn_3)
+					if (turnRightHeld && brakeLeftHeld)
 					{
 						tutorial.GetCurrentView().StepDone();
 					}
 				}
 				else if (tutorial.viewIndex == 6)
 				{
-					if (btn_1 && btn_4)
+					if (turnLeftHeld && brakeRightHeld)
 					{
 						tutorial.GetCurrentView().StepDone();
 					}
@@ -341,44 +341,44 @@ public class RaceUI_NGUI : RaceUIBase
 
 	public void btn_TurnLeftUp()
 	{
-		btn_1 = false;
+		turnLeftHeld = false;
 		buttons[0].TestTouch_1(0, TouchPhase.Ended, buttons[0].transform.position);
 	}
 
 	public void btn_TurnRightUp()
 	{
-		btn_2 = false;
+		turnRightHeld = false;
 		buttons[1].TestTouch_1(1, TouchPhase.Ended, buttons[1].transform.position);
 	}
 
 	public void btn_BrakeLeftUp()
 	{
-		btn_3 = false;
+		brakeLeftHeld = false;
 		buttons[2].TestTouch_1(2, TouchPhase.Ended, buttons[2].transform.position);
 	}
 
 	public void btn_BrakeRightUp()
 	{
-		btn_4 = false;
+		brakeRightHeld = false;
 		buttons[3].TestTouch_1(3, TouchPhase.Ended, buttons[3].transform.position);
 	}
 
-	public void ShowFinishFont(int id)
+	public void ShowFinishFont(int standing)
 	{
 		LevelInfo levelInfo = LevelInfoManager.GetSelectedLevelInfo();
 		bool win = false;
-		// RaceType 0 wins in the top three (id 0–2), type 2 in the top two, and type 1 always
+		// RaceType 0 wins in the top three (standing 0–2), type 2 in the top two, and type 1 always
 		// wins. Any other type counts as a loss.
 		switch (levelInfo.RaceType.Id)
 		{
 		case 0:
-			if (id < 3)
+			if (standing < 3)
 			{
 				win = true;
 			}
 			break;
 		case 2:
-			if (id < 2)
+			if (standing < 2)
 			{
 				win = true;
 			}
@@ -390,7 +390,7 @@ public class RaceUI_NGUI : RaceUIBase
 		// In chapters 9 and 10 only first place wins, whatever the race type.
 		if (levelInfo.ChapterId == 9 || levelInfo.ChapterId == 10)
 		{
-			if (id != 0)
+			if (standing != 0)
 			{
 				win = false;
 			}
@@ -555,7 +555,7 @@ public class RaceUI_NGUI : RaceUIBase
 		panelAward.SetContent(LevelInfoManager.GetSelectedLevelInfo());
 		// The top-speed threshold uses the same ratio as ShowSpeedNum, so both numbers are on one
 		// scale when compared.
-		showTopSpeed = (int)((float)watchCar.topSpeed * RaceConst.GLOBAL_SPEED_RATIO_DIV);
+		showTopSpeed = (int)(watchCar.topSpeed * RaceConst.GLOBAL_SPEED_RATIO_DIV);
 		touchTipTimes = 0;
 	}
 
@@ -616,7 +616,7 @@ public class RaceUI_NGUI : RaceUIBase
 
 	private void ShowSpeedNum()
 	{
-		int speed = (int)((float)watchCar.carSpeedKM * RaceConst.GLOBAL_SPEED_RATIO_DIV);
+		int speed = (int)(watchCar.carSpeedKM * RaceConst.GLOBAL_SPEED_RATIO_DIV);
 		labelSpeed.text = speed.ToString();
 		if (speed >= showTopSpeed)
 		{
@@ -639,8 +639,7 @@ public class RaceUI_NGUI : RaceUIBase
 			Prop_NitroDrift driftNitro = ((WMCar_Hero)watchCar).driftNitro;
 			Prop_Nitro stockNitro = ((WMCar_Hero)watchCar).stockNitro;
 			sliderDriftNitro.value = driftNitro.GetProgress();
-			float alpha = 1f;
-			spriteDriftNitro_fg.alpha = alpha;
+			spriteDriftNitro_fg.alpha = 1f;
 			bool showLight = false;
 			if (driftNitro.IsFull())
 			{
@@ -676,11 +675,11 @@ public class RaceUI_NGUI : RaceUIBase
 			if (showLight)
 			{
 				spriteDriftNitro_l.gameObject.SetActive(value: true);
-				float value = driftNitro.GetProgress();
+				float progress = driftNitro.GetProgress();
 				Vector2 fullSize = sliderDriftNitro.fullSize;
 				// The marker follows the fill: at progress 0.5 on a 200-wide slider it sits 100
 				// units right of the base X.
-				float posX = value * fullSize.x + AdController.instance.spriteDriftNitro_l_pos_X;
+				float posX = progress * fullSize.x + AdController.instance.spriteDriftNitro_l_pos_X;
 				drift_notro_hight_light_pos.x = posX;
 				drift_notro_hight_light_pos.y = AdController.instance.spriteDriftNitro_l_pos_Y;
 				spriteDriftNitro_l.cachedTransform.localPosition = drift_notro_hight_light_pos;
@@ -697,8 +696,7 @@ public class RaceUI_NGUI : RaceUIBase
 		{
 			// Non-normal races read gauge state from the ghost manager rather than from the car.
 			sliderDriftNitro.value = RaceGhostManager.DriftNitroProgress;
-			float alpha2 = 1f;
-			spriteDriftNitro_fg.alpha = alpha2;
+			spriteDriftNitro_fg.alpha = 1f;
 			bool ghostShowLight = false;
 			if (RaceGhostManager.DriftNitroProgress == 1f)
 			{
@@ -728,9 +726,9 @@ public class RaceUI_NGUI : RaceUIBase
 			if (ghostShowLight)
 			{
 				spriteDriftNitro_l.gameObject.SetActive(value: true);
-				float value2 = RaceGhostManager.DriftNitroProgress;
-				Vector2 fullSize2 = sliderDriftNitro.fullSize;
-				float ghostPosX = value2 * fullSize2.x + AdController.instance.spriteDriftNitro_l_pos_X;
+				float ghostProgress = RaceGhostManager.DriftNitroProgress;
+				Vector2 fullSize = sliderDriftNitro.fullSize;
+				float ghostPosX = ghostProgress * fullSize.x + AdController.instance.spriteDriftNitro_l_pos_X;
 				drift_notro_hight_light_pos.x = ghostPosX;
 				drift_notro_hight_light_pos.y = AdController.instance.spriteDriftNitro_l_pos_Y;
 				spriteDriftNitro_l.cachedTransform.localPosition = drift_notro_hight_light_pos;
@@ -781,19 +779,19 @@ public class RaceUI_NGUI : RaceUIBase
 		// A held button flag sends a Began touch every frame, so the button acts as pressed for as
 		// long as the flag stays true. The flag is cleared only by the matching Up handler, a key
 		// release, or ResetGamebtn.
-		if (btn_1)
+		if (turnLeftHeld)
 		{
 			buttons[0].TestTouch_1(0, TouchPhase.Began, buttons[0].transform.position);
 		}
-		if (btn_2)
+		if (turnRightHeld)
 		{
 			buttons[1].TestTouch_1(1, TouchPhase.Began, buttons[1].transform.position);
 		}
-		if (btn_3)
+		if (brakeLeftHeld)
 		{
 			buttons[2].TestTouch_1(2, TouchPhase.Began, buttons[2].transform.position);
 		}
-		if (btn_4)
+		if (brakeRightHeld)
 		{
 			buttons[3].TestTouch_1(3, TouchPhase.Began, buttons[3].transform.position);
 		}
@@ -801,42 +799,42 @@ public class RaceUI_NGUI : RaceUIBase
 		{
 			if (Input.GetKey(KeyCode.A))
 			{
-				btn_1 = true;
+				turnLeftHeld = true;
 				NextView();
 			}
 			if (Input.GetKey(KeyCode.D))
 			{
-				btn_2 = true;
+				turnRightHeld = true;
 				NextView();
 			}
 			if (Input.GetKey(KeyCode.S))
 			{
-				btn_3 = true;
+				brakeLeftHeld = true;
 				NextView();
 			}
 			if (Input.GetKey(KeyCode.W))
 			{
-				btn_4 = true;
+				brakeRightHeld = true;
 				NextView();
 			}
 			if (Input.GetKeyUp(KeyCode.A))
 			{
-				btn_1 = false;
+				turnLeftHeld = false;
 				buttons[0].TestTouch_1(0, TouchPhase.Ended, buttons[0].transform.position);
 			}
 			if (Input.GetKeyUp(KeyCode.D))
 			{
-				btn_2 = false;
+				turnRightHeld = false;
 				buttons[1].TestTouch_1(1, TouchPhase.Ended, buttons[1].transform.position);
 			}
 			if (Input.GetKeyUp(KeyCode.S))
 			{
-				btn_3 = false;
+				brakeLeftHeld = false;
 				buttons[2].TestTouch_1(2, TouchPhase.Ended, buttons[2].transform.position);
 			}
 			if (Input.GetKeyUp(KeyCode.W))
 			{
-				btn_4 = false;
+				brakeRightHeld = false;
 				buttons[3].TestTouch_1(3, TouchPhase.Ended, buttons[3].transform.position);
 			}
 		}
@@ -924,10 +922,10 @@ public class RaceUI_NGUI : RaceUIBase
 
 	public void ResetGamebtn()
 	{
-		btn_1 = false;
-		btn_2 = false;
-		btn_3 = false;
-		btn_4 = false;
+		turnLeftHeld = false;
+		turnRightHeld = false;
+		brakeLeftHeld = false;
+		brakeRightHeld = false;
 		buttons[0].TestTouch_1(0, TouchPhase.Ended, buttons[0].transform.position);
 		buttons[1].TestTouch_1(1, TouchPhase.Ended, buttons[1].transform.position);
 		buttons[2].TestTouch_1(2, TouchPhase.Ended, buttons[2].transform.position);
@@ -950,8 +948,8 @@ public class RaceUI_NGUI : RaceUIBase
 	protected override void ShowInputSensor()
 	{
 		spriteSwitchInput.spriteName = "youxineibu3-1";
-		btnTurnLeft.SetActive(type: false);
-		btnTurnRight.SetActive(type: false);
+		btnTurnLeft.SetActive(active: false);
+		btnTurnRight.SetActive(active: false);
 		btnBrakeLeft.Show(new Vector3(-448f, -412f, 0f), new Rect(-608f, -284f, 320f, 256f));
 		btnBrakeRight.Show(new Vector3(448f, -412f, 0f), new Rect(288f, -284f, 320f, 256f));
 		watchCar.SetDriver(RaceConst.DriverMode.SensorMode, this);
@@ -1031,7 +1029,7 @@ public class RaceUI_NGUI : RaceUIBase
 	/// </summary>
 	private void TurnLeftPressedImp(RaceUI_ButtonX btn)
 	{
-		if (lastPressKey != 2)
+		if (lastPressKey != PRESSKEY_RIGHT)
 		{
 			carSteer = (0f - btn.presstime) * 3f;
 		}
@@ -1045,14 +1043,14 @@ public class RaceUI_NGUI : RaceUIBase
 	{
 		if (press)
 		{
-			if (lastPressKey == 2) return;
-			lastPressKey = 1;
+			if (lastPressKey == PRESSKEY_RIGHT) return;
+			lastPressKey = PRESSKEY_LEFT;
 			carSteerPressed = -1;
 			return;
 		}
-		if (lastPressKey == 1)
+		if (lastPressKey == PRESSKEY_LEFT)
 		{
-			lastPressKey = 0;
+			lastPressKey = PRESSKEY_NONE;
 			carSteerPressed = 0;
 		}
 		btnTurnRight.ResetPressTime();
@@ -1060,7 +1058,7 @@ public class RaceUI_NGUI : RaceUIBase
 
 	private void TurnRightPressedImp(RaceUI_ButtonX btn)
 	{
-		if (lastPressKey != 1)
+		if (lastPressKey != PRESSKEY_LEFT)
 		{
 			carSteer = btn.presstime * 3f;
 		}
@@ -1070,14 +1068,14 @@ public class RaceUI_NGUI : RaceUIBase
 	{
 		if (press)
 		{
-			if (lastPressKey == 1) return;
-			lastPressKey = 2;
+			if (lastPressKey == PRESSKEY_LEFT) return;
+			lastPressKey = PRESSKEY_RIGHT;
 			carSteerPressed = 1;
 			return;
 		}
-		if (lastPressKey == 2)
+		if (lastPressKey == PRESSKEY_RIGHT)
 		{
-			lastPressKey = 0;
+			lastPressKey = PRESSKEY_NONE;
 			carSteerPressed = 0;
 		}
 		btnTurnLeft.ResetPressTime();
@@ -1206,8 +1204,7 @@ public class RaceUI_NGUI : RaceUIBase
 		// the "N20InGame" count.
 		if (watchCar.driftNitro.curActiveId == 0)
 		{
-			int count = PlayerPrefs.GetInt("N20InGame", 0);
-			PlayerPrefs.SetInt("N20InGame", count + 1);
+			PlayerPrefs.SetInt("N20InGame", PlayerPrefs.GetInt("N20InGame", 0) + 1);
 			// When fired mid-drift, the held buttons are released and canEndProp is delayed, and
 			// UpdateDrift sets it after 2 s.
 			if (watchCar.IsDrift)
@@ -1225,8 +1222,7 @@ public class RaceUI_NGUI : RaceUIBase
 		}
 		else if (watchCar.driftNitro.curActiveId == 1)
 		{
-			int count2 = PlayerPrefs.GetInt("N20InGame", 0);
-			PlayerPrefs.SetInt("N20InGame", count2 + 1);
+			PlayerPrefs.SetInt("N20InGame", PlayerPrefs.GetInt("N20InGame", 0) + 1);
 			watchCar.driftNitro.curActiveId = 2;
 			watchCar.driftNitro.FireProp();
 		}
