@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// The menus' scenes and Resources prefabs (part 4): the common scene that shows the menu screens,
+/// The menus' scenes and Resources prefabs: the common scene that shows the menu screens,
 /// the main menu scene, the loading scene, and the screens, dialogs and popups the menus load.
 /// Placeholder art: blank objects; the Binder fills the serialized fields, and what the code needs
 /// beyond blanks (tags, nesting, button messages, wiring) is set here.

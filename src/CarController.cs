@@ -139,7 +139,7 @@ public class CarController : AbstractController
             }
             // BuyType 2 cars are upgraded with competitive (EXP) coins. Every other buy type uses
             // regular coins.
-            if (CarInfoManager.GetCarInfoById(carView.GetSelectId()).BuyType == 2)
+            if (CarInfoManager.GetCarInfoById(carView.GetSelectId()).BuyType == CarInfo.BUY_EXP)
             {
                 CarInfoManager.GetCarInfoById(carView.GetSelectId()).UpgradeCarByEXPCoin(this, UpgradeSuccess);
             }
@@ -256,7 +256,7 @@ public class CarController : AbstractController
 
     protected void BackInvoke()
     {
-        SceneConstant.ReplaceScene(this, 4, 1);
+        SceneConstant.ReplaceScene(this, SceneConstant.VIEW_GARAGE, SceneConstant.VIEW_MAIN);
     }
 
     public static void Create(CommonController commonController)

@@ -3,14 +3,14 @@ using System;
 
 public class DialogBuyWithCoinController : AbstractController 
 {
-	private DialogBuyWithCoinView dialogCommonView;
+	private DialogBuyWithCoinView dialogBuyWithCoinView;
     
     private void Awake()
     {
-        dialogCommonView = GetComponent<DialogBuyWithCoinView>();
-        dialogCommonView.delConfirm = new UIEventListener.VoidDelegate(Confirm);
-        dialogCommonView.delCancel = new UIEventListener.VoidDelegate(Cancel);
-		dialogCommonView.delVideo = new UIEventListener.VoidDelegate(WatchVideo);
+        dialogBuyWithCoinView = GetComponent<DialogBuyWithCoinView>();
+        dialogBuyWithCoinView.delConfirm = new UIEventListener.VoidDelegate(Confirm);
+        dialogBuyWithCoinView.delCancel = new UIEventListener.VoidDelegate(Cancel);
+		dialogBuyWithCoinView.delVideo = new UIEventListener.VoidDelegate(WatchVideo);
 		
 		DisableLevelView();
     }
@@ -30,43 +30,43 @@ public class DialogBuyWithCoinController : AbstractController
 				RewardToastManager.RewardToast(null);
 			}
 			NewTitleBarInfoWidget.UpdateDataAfterGetReward();
-			if(dialogCommonView._productCoins > GameSettings.CountCoin)
+			if(dialogBuyWithCoinView._productCoins > GameSettings.CountCoin)
 			{
-				int num = dialogCommonView._productCoins - GameSettings.CountCoin;
-				ShopInfo info = ShopInfoManager.GetSuitedShopInfo(ShopInfoManager.ShopType.SHOP_COIN.ToString(),num);
+				int lackCoins = dialogBuyWithCoinView._productCoins - GameSettings.CountCoin;
+				ShopInfo info = ShopInfoManager.GetSuitedShopInfo(ShopInfoManager.ShopType.SHOP_COIN.ToString(),lackCoins);
 				BuyInfoModel.SetShopInfo(info);
-				dialogCommonView.UpdateData(dialogCommonView._productCoins,info);
+				dialogBuyWithCoinView.UpdateData(dialogBuyWithCoinView._productCoins,info);
 			}
 			else
 			{
-				Cancel(dialogCommonView.btnCancel.gameObject);
+				Cancel(dialogBuyWithCoinView.btnCancel.gameObject);
 			}
 		});
 	}
 	
     private void Confirm(GameObject button)
     {
-		if(dialogCommonView.delConfirmAdditional != null)
+		if(dialogBuyWithCoinView.delConfirmAdditional != null)
 		{
-			dialogCommonView.delConfirmAdditional.Invoke(button);
+			dialogBuyWithCoinView.delConfirmAdditional.Invoke(button);
 		}
         Close();
     }
     
     private void Cancel(GameObject button)
     {
-		if(dialogCommonView.delCancelAdditional != null)
+		if(dialogBuyWithCoinView.delCancelAdditional != null)
 		{
-			dialogCommonView.delCancelAdditional.Invoke(button);
+			dialogBuyWithCoinView.delCancelAdditional.Invoke(button);
 		}
         Close();
     }
     
     private void Close()
     {
-		if(dialogCommonView.ScaleAble)
+		if(dialogBuyWithCoinView.ScaleAble)
 		{
-			dialogCommonView.MoveOut();
+			dialogBuyWithCoinView.MoveOut();
 			Invoke("CloseInvoke", 0.2f);
 		}
 		else

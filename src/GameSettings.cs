@@ -700,7 +700,7 @@ public class GameSettings
             maxRaceLevelPassed = PlayerPrefs.GetInt("max_race_level_passed", LevelInfoData.datas[0].GID);
 
             //从LevelInfoManager中获取当前关卡
-            indexNormalLevelPage = LevelInfoManager.curLevelId / 6;
+            indexNormalLevelPage = LevelInfoManager.curLevelId / LevelView.LEVELS_PER_CHAPTER;
             indexLevelItem = PlayerPrefs.GetInt("index_level_item", 0);
             indexExamPage = PlayerPrefs.GetInt("index_exam_item", 0);
 
@@ -716,7 +716,7 @@ public class GameSettings
             avatarIndex = PlayerPrefs.GetInt("avatar_index", 0);
 
             // A first load starts the login day count at 28, not 0.
-            loginDayCount = PlayerPrefs.GetInt("login_day_count", 28);
+            loginDayCount = PlayerPrefs.GetInt("login_day_count", Constant.LOGIN_DAY_COUNT_MAX);
 
             realName = PlayerPrefs.GetString("hero_real_name", null);
             phoneNumber = PlayerPrefs.GetString("hero_phone_number", null);

@@ -10,7 +10,7 @@ public class GiftBuyManager : MonoBehaviour {
     public GameObject[] bags;//礼包类型
     private int bagsId;//视频奖励类型
     private int[] carIdInfo;
-    MainView go;
+    MainView mainView;
     void Awake()
     {
         // Only paid ids get an array back. For every other id this is null, and GetGift skips the
@@ -22,8 +22,8 @@ public class GiftBuyManager : MonoBehaviour {
 	    }
         else
 		AudioManager.instance.PlayVideoGiftBag();
-		// This line is outside the else, so go is looked up for every gift id.
-		go=GameObject.FindObjectOfType<MainView>();
+		// This line is outside the else, so mainView is looked up for every gift id.
+		mainView=GameObject.FindObjectOfType<MainView>();
 	  
 		
     }
@@ -88,7 +88,7 @@ public class GiftBuyManager : MonoBehaviour {
         GameSettings.AddCountEXPCoin(info.GoodAmountOrId2);
         // carIdInfo is read as [carId, coins, expCoins]. An already unlocked car pays the coin and
         // experience values in its place. Only car ids 0 to 15 are handled.
-        if(carIdInfo !=null && carIdInfo[0] >=0 && carIdInfo[0] < 16)
+        if(carIdInfo !=null && carIdInfo[0] >=0 && carIdInfo[0] < CarInfoData._ID_MAX)
         {
             if (CarInfoManager.GetCarInfoById(carIdInfo[0]).IsLocked == false)
             {
@@ -111,15 +111,15 @@ public class GiftBuyManager : MonoBehaviour {
     //对購買成功的禮包隱藏對應按鈕
     public void Hidebutton()
     {
-		if(giftId==73 && go!=null)
+		if(giftId==73 && mainView!=null)
 		{
-			go.btnGiftFirst.gameObject.SetActive(false);
+			mainView.btnGiftFirst.gameObject.SetActive(false);
 		}
 		if(giftId==75)
 		{
-			if(go!=null)
+			if(mainView!=null)
 			{
-				go.btnGiftSecond.gameObject.SetActive(false);
+				mainView.btnGiftSecond.gameObject.SetActive(false);
 			}
 			ShowCarModelInExam showData=null;
 			showData=GameObject.FindObjectOfType<ShowCarModelInExam>();

@@ -248,11 +248,11 @@ public class LoadingView : AbstractView
             String name = levelInfo.TrackInfo.TrackName;
             // Level within a chapter is Id mod 6 plus 1, e.g. Id 14 shows as level 3; this assumes
             // six levels per chapter.
-            int level = (levelInfo.Id % 6) + 1;
+            int level = (levelInfo.Id % LevelView.LEVELS_PER_CHAPTER) + 1;
 
             // Chapters 9 and up are exam levels: shown with chapter "L" and numbered from the
             // first exam level, e.g. first exam Id 54 and this Id 56 give level 3.
-            if (levelInfo.ChapterId >= 9)
+            if (levelInfo.ChapterId >= LevelInfoData.CHAPTER_EXAM)
             {
                 chapterId = "L";
                 level = levelInfo.Id - LevelInfoManager.GetExamChapter().LevelInfos[0].Id + 1;
@@ -288,7 +288,7 @@ public class LoadingView : AbstractView
 
             }
 
-            if (levelInfo.ChapterId >= 9)
+            if (levelInfo.ChapterId >= LevelInfoData.CHAPTER_EXAM)
             {
                 panelRegular.SetActive(false);
 

@@ -328,7 +328,7 @@ public class MainController : AbstractController
 
         UMengConstant.CheckFirstLevelView();
         UMengConstant.CheckFirstClickLevel();
-        SceneConstant.ShowCommonScene(0);
+        SceneConstant.ShowCommonScene(SceneConstant.VIEW_LEVEL);
     }
 
     private void ShowExamMode(GameObject button)
@@ -347,7 +347,7 @@ public class MainController : AbstractController
             }
         }
 
-        SceneConstant.ShowCommonScene(2);
+        SceneConstant.ShowCommonScene(SceneConstant.VIEW_EXAM);
     }
 
     private void ShowGarage(GameObject button)
@@ -359,7 +359,7 @@ public class MainController : AbstractController
         UMengConstant.CheckFirstClickCar();
         SceneConstant.isAwardRank = false;
         PanMainController.canShowAd = 1;
-        SceneConstant.ShowCommonScene(1);
+        SceneConstant.ShowCommonScene(SceneConstant.VIEW_MAIN);
     }
 
     private void ShowMoreGames(GameObject go)
@@ -370,7 +370,7 @@ public class MainController : AbstractController
     private void ShowAwardRank(GameObject button)
     {
         AudioUtil.PlaySoundEffect(mainView.soundContinue);
-        SceneConstant.ShowCommonScene(3);
+        SceneConstant.ShowCommonScene(SceneConstant.VIEW_AWARD_RANK);
     }
 
     private void ShowGiftFirst(GameObject go)

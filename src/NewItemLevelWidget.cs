@@ -148,10 +148,9 @@ public class NewItemLevelWidget : AbstractWidget
 
 	public string GetIconName(LevelInfo info)
 	{
-		int id = info.TrackInfo.Id;
-		int id2 = info.RaceType.Id;
-		string result = id + "_" + id2;
-		return result;
+		int trackId = info.TrackInfo.Id;
+		int raceTypeId = info.RaceType.Id;
+		return trackId + "_" + raceTypeId;
 	}
 
 	/// <summary>
@@ -159,9 +158,9 @@ public class NewItemLevelWidget : AbstractWidget
 	/// </summary>
 	public string GetTypeIconName(LevelInfo info)
 	{
-		int id = info.RaceType.Id;
+		int raceTypeId = info.RaceType.Id;
 		string result = string.Empty;
-		switch (id)
+		switch (raceTypeId)
 		{
 		case 0:
 			result = "2_1";
@@ -178,9 +177,9 @@ public class NewItemLevelWidget : AbstractWidget
 
 	public string GetCircleName(LevelInfo info, int id)
 	{
-		int id2 = info.RaceType.Id;
+		int raceTypeId = info.RaceType.Id;
 		string result = string.Empty;
-		switch (id2)
+		switch (raceTypeId)
 		{
 		case 0:
 			result = "q_01_" + id;

@@ -96,7 +96,7 @@ public class NewMainView : AbstractController
 
 	public void ShowGift()
 	{
-		int num = PlayerPrefs.GetInt("GiftId_", 0);
+		int giftId = PlayerPrefs.GetInt("GiftId_", 0);
 		// Once LastEnterGameTime hours have passed since the last entry, the video bag is offered
 		// instead and the timer restarts.
 		if (DateTime.Compare(DateTime.Parse(PlayerPrefs.GetString("LastEnterGame", DateTime.Now.ToString())).AddHours(AdController.instance.LastEnterGameTime), DateTime.Now) < 0)
@@ -110,12 +110,12 @@ public class NewMainView : AbstractController
 		// all are owned, nothing is shown.
 		for (int i = 0; i < 3; i++)
 		{
-			int num2 = (num + i) % 3;
-			ShopInfo shopInfo = ShopInfoData.datas[num2 + 73];
+			int index = (giftId + i) % 3;
+			ShopInfo shopInfo = ShopInfoData.datas[index + 73];
 			if (!shopInfo.IsGot)
 			{
-				GiftShowManager.instance.ShowGiftPopup(num2 + 1, null);
-				PlayerPrefs.SetInt("GiftId_", num2 + 1);
+				GiftShowManager.instance.ShowGiftPopup(index + 1, null);
+				PlayerPrefs.SetInt("GiftId_", index + 1);
 				break;
 			}
 		}
@@ -157,7 +157,7 @@ public class NewMainView : AbstractController
 
 	public void LoadNextScene()
 	{
-		SceneConstant.ReplaceScene(this, 1, 2);
+		SceneConstant.ReplaceScene(this, SceneConstant.VIEW_MAIN, SceneConstant.VIEW_EXAM);
 	}
 
 	private void BackToMainView(GameObject obj)

@@ -63,7 +63,7 @@ public class NewPanelWinManager : MonoBehaviour
 		nameNO1.text = name;
 		timeNO1.text = time;
 		// Level 66 hides the columns at index 2 and 4 in every reward row.
-		if (LevelInfoManager.GetSelectedLevelInfo().Id == 66)
+		if (LevelInfoManager.GetSelectedLevelInfo().Id == RaceConst.TUTORIAL_LEVEL_ID)
 		{
 			rewardslable1[2].gameObject.SetActive(value: false);
 			rewardslable2[2].gameObject.SetActive(value: false);
@@ -177,17 +177,17 @@ public class NewPanelWinManager : MonoBehaviour
 	{
 		// Each reward is split into addCount equal steps. For example, 150 coins over addCount 30
 		// adds 5 per tick.
-		float sp = (float)coins1 / AdController.instance.addCount;
-		float sp2 = (float)coins2 / AdController.instance.addCount;
-		float sp3 = (float)coins3 / AdController.instance.addCount;
-		float sp4 = (float)EXPCoin1 / AdController.instance.addCount;
-		float sp5 = (float)EXPCoin2 / AdController.instance.addCount;
-		StartCoroutine(DelayAddCoins(sp, sp2, sp3, sp4, sp5));
+		float sp1 = coins1 / AdController.instance.addCount;
+		float sp2 = coins2 / AdController.instance.addCount;
+		float sp3 = coins3 / AdController.instance.addCount;
+		float sp4 = EXPCoin1 / AdController.instance.addCount;
+		float sp5 = EXPCoin2 / AdController.instance.addCount;
+		StartCoroutine(DelayAddCoins(sp1, sp2, sp3, sp4, sp5));
 	}
 
 	private IEnumerator DelayAddCoins(float sp1, float sp2, float sp3, float sp4, float sp5)
 	{
-		int id = 0;
+		int tick = 0;
 		float coin_1 = 0f;
 		float coin_2 = 0f;
 		float coin_3 = 0f;
@@ -195,7 +195,7 @@ public class NewPanelWinManager : MonoBehaviour
 		float expcoin_2 = 0f;
 		// The displayed value is truncated on each tick, so the final exact totals are written
 		// after the loop.
-		while (id < (int)AdController.instance.addCount)
+		while (tick < (int)AdController.instance.addCount)
 		{
 			coin_1 += sp1;
 			rewardslable1[1].text = ((int)coin_1).ToString();
@@ -207,7 +207,7 @@ public class NewPanelWinManager : MonoBehaviour
 			rewardslable1[3].text = ((int)expcoin_1).ToString();
 			expcoin_2 += sp5;
 			rewardslable2[3].text = ((int)expcoin_2).ToString();
-			id++;
+			tick++;
 			yield return new WaitForSeconds(AdController.instance.spaceTime);
 		}
 		rewardslable1[1].text = coins1.ToString();

@@ -56,7 +56,7 @@ public class NewPauseController : AbstractController
 			GameSettings.TutorialId++;
 			AdController.instance.RefreshMode();
 		}
-		SceneConstant.ShowCommonScene(1);
+		SceneConstant.ShowCommonScene(SceneConstant.VIEW_MAIN);
 	}
 
 	/// <summary>

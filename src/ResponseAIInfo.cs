@@ -90,13 +90,13 @@ public class ResponseAIInfo : ResponseQueryBase
 		int n20Count = aiList[index].n2oCount.Value;
 		// Top speed and acceleration come from the car table at the ranked player's car level, not
 		// from speedLvl.
-		int speedLvlFactor = CarInfoManager.GetCarMaxSpeed(carId,aiList[index].carLevel.Value);
+		int maxSpeed = CarInfoManager.GetCarMaxSpeed(carId,aiList[index].carLevel.Value);
 		int accele = CarInfoManager.GetCarAccele(carId,aiList[index].carLevel.Value);
 
 		AIInfoMatch ai = new AIInfoMatch(aiId,gId,difficulty,speedLvl,carId,paintId,
 		                                 group,compensate,rotate,n20Count,rhythmType,
 		                                 0,0,0,
-		                                 speedLvlFactor,accele);
+		                                 maxSpeed,accele);
 
 		RoleInfoMatch role = new RoleInfoMatch();
 		role.SetName(aiList[index].aiName);

@@ -112,17 +112,17 @@ public class RewardToastManager : MonoBehaviour {
 	/// </summary>
 	public static void RewardToast(GameObject parentPanel)
 	{
-		GameObject obj = (GameObject)Instantiate(Resources.Load("Prefab/Component/RewardToast"));
+		GameObject toast = (GameObject)Instantiate(Resources.Load("Prefab/Component/RewardToast"));
 
 		// With no parent given, the toast is attached under the object tagged PanelRoot.
 		if (null == parentPanel) parentPanel = GameObject.FindGameObjectWithTag("PanelRoot");
-		obj.transform.parent = parentPanel.transform;
+		toast.transform.parent = parentPanel.transform;
 		// The parent's local transform values are copied so the toast lines up with the panel.
-		obj.transform.localPosition = parentPanel.transform.localPosition;
-		obj.transform.localScale = parentPanel.transform.localScale;
-		obj.transform.localEulerAngles = parentPanel.transform.localEulerAngles;
+		toast.transform.localPosition = parentPanel.transform.localPosition;
+		toast.transform.localScale = parentPanel.transform.localScale;
+		toast.transform.localEulerAngles = parentPanel.transform.localEulerAngles;
 		// Init reads and clears toastItem, so the queue must be filled before this call.
-		obj.GetComponent<RewardToastManager>().Init();
+		toast.GetComponent<RewardToastManager>().Init();
 	}
 
 

@@ -299,8 +299,8 @@ public class StoreCoinManager : MonoBehaviour
         {
             return true;
         }
-        var temp = DateTime.Parse(date);
-        if (temp.CompareTo(DateTime.Now) <= 0)
+        var endTime = DateTime.Parse(date);
+        if (endTime.CompareTo(DateTime.Now) <= 0)
         {
             return true;
         }
@@ -314,10 +314,10 @@ public class StoreCoinManager : MonoBehaviour
     public string GetCoolTime()
     {
         var time = DateTime.Parse(date);
-        TimeSpan cha = time - DateTime.Now;
-        float hour = cha.Hours;
-        float minute = cha.Minutes;
-        float second = cha.Seconds;
+        TimeSpan left = time - DateTime.Now;
+        float hour = left.Hours;
+        float minute = left.Minutes;
+        float second = left.Seconds;
         string s_hour = hour.ToString();
         string s_min = minute.ToString();
         string s_sec = second.ToString();
@@ -334,14 +334,14 @@ public class StoreCoinManager : MonoBehaviour
         {
             s_sec = "0" + second.ToString();
         }
-        string temp = s_hour + ":" + s_min + ":" + s_sec;
+        string text = s_hour + ":" + s_min + ":" + s_sec;
         // At zero the buttons are refreshed a second later so they come back once CheckTime turns
         // true.
         if (s_hour == "00" && s_min == "00" && s_sec == "00")
         {
             Invoke("UpdateVideoTimeAndButton", 1.0f);
         }
-        return temp;
+        return text;
     }
 
     void GetRewards()

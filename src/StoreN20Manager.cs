@@ -196,8 +196,8 @@ public class StoreN20Manager : MonoBehaviour
         {
             return true;
         }
-        var temp = DateTime.Parse(date);
-        if (temp.CompareTo(DateTime.Now) <= 0)
+        var endTime = DateTime.Parse(date);
+        if (endTime.CompareTo(DateTime.Now) <= 0)
         {
             return true;
         }
@@ -209,10 +209,10 @@ public class StoreN20Manager : MonoBehaviour
     /// </summary>
     string GetCoolTime(){
         var time = DateTime.Parse(date);
-        TimeSpan cha = time - DateTime.Now;
-        float hour = cha.Hours;
-        float minute = cha.Minutes;
-        float second = cha.Seconds;
+        TimeSpan left = time - DateTime.Now;
+        float hour = left.Hours;
+        float minute = left.Minutes;
+        float second = left.Seconds;
         string s_hour = hour.ToString();
         string s_min = minute.ToString();
         string s_sec = second.ToString();
@@ -229,12 +229,12 @@ public class StoreN20Manager : MonoBehaviour
         {
             s_sec = "0" + second.ToString();
         }
-        string temp = s_hour + ":" + s_min + ":" + s_sec;
+        string text = s_hour + ":" + s_min + ":" + s_sec;
         if (s_hour == "00" && s_min == "00" && s_sec == "00")
         {
             Invoke("UpdateVideoTimeAndButton", 1.0f);
         }
-        return temp;
+        return text;
     }
 
     /// <summary>

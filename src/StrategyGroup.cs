@@ -63,7 +63,7 @@ public class StrategyGroup
         
         		// Only the first 8 matching cars fit the fixed array; a ninth car of the same type
         		// would overflow it.
-        		for (int i = 0, mm = raceMgr.PlayerCount; i < mm; ++ i) {
+        		for (int i = 0, playerCount = raceMgr.PlayerCount; i < playerCount; ++ i) {
 			if (type == raceMgr.cars[i].carType) {
 				cars[carCount++] = raceMgr.cars[i];
 			}

@@ -29,7 +29,7 @@ public class ViewOnline : AbstractView {
 	/// <summary>
 	/// Matches the default of Show's exam parameter and CurrentExam's fallback.
 	/// </summary>
-	private static int examId = 54;
+	private static int examId = LevelInfoData.LEVEL_EXAM_FIRST;
 	private static MainController mainController;
 
 	private string savedName;
@@ -53,7 +53,7 @@ public class ViewOnline : AbstractView {
 
 	public static int CurrentExam {
 		get {
-			return PlayerPrefs.GetInt(KEY_LAST_EXAM, 54);
+			return PlayerPrefs.GetInt(KEY_LAST_EXAM, LevelInfoData.LEVEL_EXAM_FIRST);
 		}
 		set {
 			PlayerPrefs.SetInt(KEY_LAST_EXAM, value);
@@ -77,7 +77,7 @@ public class ViewOnline : AbstractView {
 	/// Order matters: statics are set before Create, because Awake on the new instance reads
 	/// levelId and examId.
 	/// </summary>
-	public static void Show(MainController controller, GameObject parentPanel = null, TabEnum index = TabEnum.Skill, int lvl = 0, int exam = 54) {
+	public static void Show(MainController controller, GameObject parentPanel = null, TabEnum index = TabEnum.Skill, int lvl = 0, int exam = LevelInfoData.LEVEL_EXAM_FIRST) {
 		showTab = index;
 		levelId = lvl;
 		examId = exam;

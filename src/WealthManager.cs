@@ -132,8 +132,8 @@ public class WealthManager
     public static void UpdateWealth()
 	{
         // Goods 0 and 3 give the per-unit wealth of coins and nitro.
-        int totalWealth = GameSettings.CountCoin * GetGoodWealthByGoodID(0);
-        totalWealth += GameSettings.CountN2O * GetGoodWealthByGoodID(3);
+        int totalWealth = GameSettings.CountCoin * GetGoodWealthByGoodID(TypeInfoData._ID_TYPE_COIN);
+        totalWealth += GameSettings.CountN2O * GetGoodWealthByGoodID(TypeInfoData._ID_TYPE_N2O);
 
         totalWealth += CarInfoManager.GetUnlockCarsWealth();
         Wealth = totalWealth + PaintInfoManager.GetUnlockedPaintsWealth();
