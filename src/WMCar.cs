@@ -772,7 +772,7 @@ public class WMCar : WMH1 {
 			switch (other.gameObject.layer) {
 				// Layer 12 holds nitro pickups and layer 13 holds checkpoints. A finished car
 				// ignores both.
-				case 12: {
+				case NitroPointManager.LAYER_NITRO: {
 					if (this.sound != null) { 
 						sound.PlayToolSound(SoundController.SoundType.AUDIO_EATN2O);
 					}

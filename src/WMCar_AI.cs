@@ -170,7 +170,7 @@ public class WMCar_AI : WMCar
 			// Layer 21 stops the scan, so contacts after it in reverse order are not looked at.
 			case 21:
 				return;
-			case 14:
+			case RaceManager.LAYER_CAR:
 				break;
 			case 22:
 				// The speed penalty on layer 22 applies once per contact. OnCollisionExit re-arms

@@ -308,7 +308,7 @@ public class WMCar_Ghost : WMCar
 		crashRoadSideTime = Time.time;
 		Vector3 localPoint = bodyTransform.InverseTransformPoint(point);
 		PlayCrashFire(localPoint);
-		if (layer == 14)
+		if (layer == RaceManager.LAYER_CAR)
 		{
 			sound.PlayCrash(SoundController.SoundType.AUDIO_CRASHCAR);
 		}
@@ -365,7 +365,7 @@ public class WMCar_Ghost : WMCar
 				}
 				return;
 			}
-			case 14:
+			case RaceManager.LAYER_CAR:
 			{
 				Vector3 localPoint = carTransform.InverseTransformPoint(collInfo.contacts[i].point);
 				if (localPoint.x < 0f)

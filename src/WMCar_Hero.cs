@@ -226,7 +226,7 @@ public class WMCar_Hero : WMCar
 				}
 				return;
 			}
-			case 14:
+			case RaceManager.LAYER_CAR:
 			{
 				Vector3 localPoint = carTransform.InverseTransformPoint(collInfo.contacts[i].point);
 				if (localPoint.x < 0f)
@@ -279,7 +279,7 @@ public class WMCar_Hero : WMCar
 		carTransform.RotateAround(position, carTransform.up, angle);
 		Vector3 localPoint = bodyTransform.InverseTransformPoint(point);
 		PlayCrashFire(localPoint);
-		if (layer == 14)
+		if (layer == RaceManager.LAYER_CAR)
 		{
 			sound.PlayCrash(SoundController.SoundType.AUDIO_CRASHCAR);
 		}
